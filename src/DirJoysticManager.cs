@@ -1,0 +1,66 @@
+using UnityEngine;
+using Games.GlobeDefine;
+
+public class DirJoysticManager : SingletonTemplate<DirJoysticManager>
+{
+    ActorPlayer mPlayer;
+
+    public void Init(bool isStatic = true)
+    {
+        mPlayer = SingletonTemplate<PlayerManager>.Singleton.MainPlayer;
+        if (isStatic)
+        {
+            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowJoystick"))
+                SingletonTemplate<WindowManager>.Singleton.openRoot("WindowJoystick", null, UILayout.Center, UILayer.Popup);
+        }
+        else
+        {
+            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowJoystickDynamic"))
+                SingletonTemplate<WindowManager>.Singleton.openRoot("WindowJoystickDynamic", null, UILayout.Center, UILayer.Popup);
+        }
+    }
+
+    /// <summary>
+    /// Under chaos the direction is inverted, so every arrow moves the character the opposite way.
+    /// </summary>
+    public void SetDirection(Vector3 dir)
+    {
+        if (mPlayer == null)
+        {
+            mPlayer = SingletonTemplate<PlayerManager>.Singleton.MainPlayer;
+        }
+
+        // mPlayer is dereferenced even if MainPlayer is still null, so calling this before a
+        // player exists throws.
+        if (mPlayer.isBeChaos)
+        {
+            dir *= -1;
+        }
+        SingletonTemplate<JoystickManager>.Singleton.SetDirection(dir);
+
+    }
+
+    void Move()
+    {
+        if (mPlayer.getCurrentState() != ActorState.Move)
+        {
+            mPlayer.changeState(ActorState.Move);
+        }
+    }
+
+    /// <summary>
+    /// Switches the player into the Move state only when the player is shown, able to move, not
+    /// already moving and not hurt. It never leaves the Move state itself.
+    /// </summary>
+    public void Update()
+    {
+        if (mPlayer == null || mPlayer.getShowObj == null || !mPlayer.isCanMove())
+            return;
+
+        if (mPlayer.getCurrentState() == ActorState.Move)
+            return;
+        if (mPlayer.IsHurt())
+            return;
+        Move();
+    }
+}

@@ -1,0 +1,145 @@
+using UnityEngine;
+using System.Collections;
+using quicksdk;
+
+
+public class HttpReq : SingletonTemplate<HttpReq>
+{
+    public HttpReq() { }
+
+
+
+    /// <summary>
+    /// Opens the waiting window, which every callback closes again.
+    /// </summary>
+    public void reqHttp(string url, Hashtable param)
+    {
+        SingletonTemplate<HttpRequest>.Singleton.Request(url, param, new System.Action<WWW>(LoginCallback), new System.Action(LoginErrorCallback), new System.Action(LoginTimeoutCallback));
+        PublicWindowManager.Singleton.openServiceDataWindow();
+    }
+
+    public void reqGuestLogin()
+    {
+        Hashtable t = new Hashtable();
+        // The guest account is keyed to the device identifier.
+        t.Add("imei", SystemInfo.deviceUniqueIdentifier);
+        t.Add("platform", AppConst.GetPlatform());
+        t.Add("version", Application.version);
+        reqHttp("/LoginServer/guestLogin", t);
+    }
+
+    public void reqQuickyLogin(UserInfo userInfo)
+    {
+        Hashtable t = new Hashtable();
+        t.Add("platform", QuickSDK.getInstance().channelType());
+        t.Add("uid", userInfo.uid);
+        t.Add("token", userInfo.token);
+        t.Add("version", Application.version);
+        reqHttp("/LoginServer/quickLogin", t);
+    }
+
+    private void LoginCallback(WWW www)
+    {
+        PublicWindowManager.Singleton.closeServiceDataWindow();
+        // If the reply does not parse, the waiting window is closed but no tip is shown.
+        Hashtable t = www.text.ToHashtable();
+        if (t == null)
+            return;
+
+        loginState(t);
+    }
+
+    private void loginState(Hashtable hash)
+    {
+        // Tip ids run from 975 downward by state. For example, state -3 gives tip 978, and any
+        // unlisted state gives 990.
+        switch (hash.HashToInt("state"))
+        {
+            case 0:
+                // Token and user id are stored before the event is dispatched, so listeners can
+                // read them.
+                PlayerInfo.Singleton.SetToken(hash.HashToString("token"));
+                PlayerInfo.Singleton.SetUserId(hash.HashToString("userID"));
+                Hashtable[] servers = hash.HashToHashArr("servers");
+                ServiceListManager.Singleton.setServiceList(servers);
+                GED.Singleton.ED.dispatchEvent((int)EventId.LoginServerSucess, null);
+                PublicWindowManager.Singleton.openTipWindow(975, 2f);
+                break;
+            case -1: PublicWindowManager.Singleton.openTipWindow(976, 2f); break;
+            case -2: PublicWindowManager.Singleton.openTipWindow(977, 2f); break;
+            case -3: PublicWindowManager.Singleton.openTipWindow(978, 2f); break;
+            case -4:
+                PublicWindowManager.Singleton.openTipWindow(979, 2f);
+                // State -4 also raises LoginServerError for listeners.
+                GED.Singleton.ED.dispatchEvent((int)EventId.LoginServerError, null);
+                break;
+            case -5: PublicWindowManager.Singleton.openTipWindow(980, 2f); break;
+            case -6: PublicWindowManager.Singleton.openTipWindow(981, 2f); break;
+            case -7: PublicWindowManager.Singleton.openTipWindow(982, 2f); break;
+            case -8: PublicWindowManager.Singleton.openTipWindow(983, 2f); break;
+            case -9: PublicWindowManager.Singleton.openTipWindow(984, 2f); break;
+            case -10: PublicWindowManager.Singleton.openTipWindow(985, 2f); break;
+            case -11: PublicWindowManager.Singleton.openTipWindow(986, 2f); break;
+            case -12: PublicWindowManager.Singleton.openTipWindow(987, 2f); break;
+            case -13:
+                PublicWindowManager.Singleton.openTipWindow(988, 2f);
+                // State -13 marks the account as bound and raises WeiXinBindSuccess.
+                PlayerInfo.Singleton.setIsBind(true);
+                GED.Singleton.ED.dispatchEvent((int)EventId.WeiXinBindSuccess, null);
+                break;
+            case -14: PublicWindowManager.Singleton.openTipWindow(989, 2f); break;
+            default: PublicWindowManager.Singleton.openTipWindow(990, 2f); break;
+        }
+    }
+
+    private void LoginErrorCallback()
+    {
+        PublicWindowManager.Singleton.closeServiceDataWindow();
+        PublicWindowManager.Singleton.openTipWindow(991, 2f);
+    }
+
+    private void LoginTimeoutCallback()
+    {
+        PublicWindowManager.Singleton.closeServiceDataWindow();
+        PublicWindowManager.Singleton.openTipWindow(992, 2f);
+    }
+
+    /// <summary>
+    /// Needs the token and user id set by a state 0 login reply.
+    /// </summary>
+    public void reqPushHeadIcon(byte[] bytes)
+    {
+        WWWForm form = new WWWForm();
+        form.AddField("token", PlayerInfo.Singleton.token);
+        form.AddField("userID", PlayerInfo.Singleton.userId);
+        form.AddField("roleId", PlayerInfo.Singleton.roleId.ToString());
+        form.AddBinaryData("headIcon", bytes, Tools.GetImageFormat(bytes));
+        // RequestWebForm takes the full URL built from HttpUrl, whereas Request in reqHttp is
+        // given only a path.
+        SingletonTemplate<HttpRequest>.Singleton.RequestWebForm(SingletonTemplate<HttpRequest>.Singleton.HttpUrl + "/LoginServer/SubmitHeadIcon", form, new System.Action<WWW>(PushCallBack), new System.Action<string>(PushLose));
+        PublicWindowManager.Singleton.openServiceDataWindow();
+    }
+
+    private void PushCallBack(WWW www)
+    {
+        PublicWindowManager.Singleton.closeServiceDataWindow();
+        Hashtable t = www.text.ToHashtable();
+        if (t == null)
+            return;
+
+        int state = t.HashToInt("state");
+        if (state == 0)
+        {
+            PlayerInfo.Singleton.setHeadUrl(t.HashToString("headIconUrl"));
+            PublicWindowManager.Singleton.openTipWindow(993, 2f);
+            PlayerService.Singleton.reqUploadHeadIcon(t.HashToString("headIconUrl"));
+        }
+        else
+            PublicWindowManager.Singleton.openTipWindow(994, 2f);
+    }
+
+    private void PushLose(string error)
+    {
+        Logger.err("上传头像失败:" + error);
+    }
+}
