@@ -1,4 +1,3 @@
-using SDk;
 using UnityEngine;
 using UnityEngine.UI;
 

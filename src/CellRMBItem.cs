@@ -1,5 +1,4 @@
 using Data.Beans;
-using Popo.Resource;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,11 +1,7 @@
-using Com.Game.Data;
-using Com.Game.Data.Beans;
-using Com.Game.Utils;
 using Com.Proto;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using Com.Game.Utils.LanguageHelper;
 
 /// <summary>
 /// One leaderboard row: rank digits, head, name, sex icon and two stat texts.

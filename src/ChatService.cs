@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Thrift.Protocol;
 using Message;
-using Thrift.Transport;
 
 /// <summary>
 /// Client chat state: per-channel message lists keyed by id (10000 world, 20000 team, otherwise a

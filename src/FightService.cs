@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Message;
 using Data.Beans;
-using Managers;
 
 /// <summary>
 /// Sends battle requests and applies server battle broadcasts to actors, bombs, props and map

@@ -1,11 +1,9 @@
 using UnityEngine;
 using Message;
 using System;
-using Inspect;
 using Core.Singleton;
 using Core.Logger;
 using Core.Utils;
-using Business;
 using Data.Beans;
 using Data.Containers;
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using Message;
-using Business;
 
 /// <summary>
 /// 全局的服务器消息监听器 用来监听一些全局情况下需要处理的消息,例如 地图信息,匹配成功等

@@ -1,5 +1,4 @@
 using Debug = UnityEngine.Debug;
-using LostIslandMsg;
 
 /// <summary>
 /// An empty class with no members.

@@ -2,9 +2,7 @@ using Data.Beans;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Thrift.Protocol;
 using Message;
-using Thrift.Transport;
 
 /// <summary>
 /// Holds the mailbox as sent by the server, plus local changes after read, claim and delete

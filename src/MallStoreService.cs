@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Thrift.Protocol;
-using Thrift.Transport;
 using Message;
 using Data.Beans;
 using UnityEngine;

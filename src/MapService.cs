@@ -1,6 +1,5 @@
 using System;
 using Message;
-using Mogo.Util;
 using UnityEngine;
 
 /// <summary>

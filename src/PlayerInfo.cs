@@ -2,7 +2,6 @@ using UnityEngine;
 using Data.Beans;
 using Data;
 using Message;
-using GCGame.Table;
 
 /// <summary>
 /// Process-wide holder of the signed-in player's profile, currencies and owned items, filled from

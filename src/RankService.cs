@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Data.Beans;
 using Message;
+using Com.Proto;
 
 /// <summary>
 /// Caches ranking lists grouped by the rank bean's group and keyed inside the group by bean id.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.IO;
-using cCommon.Tools;
 
 public class SDKHandler : MonoBehaviour {
     private static SDKHandler instance;

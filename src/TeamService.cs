@@ -1,4 +1,3 @@
-using Managers;
 using System.Collections.Generic;
 using Data.Beans;
 

@@ -1,6 +1,5 @@
 using Data.Beans;
 using DG.Tweening;
-using Game.Core;
 using Message;
 using System.Collections;
 using UnityEngine;

@@ -1,12 +1,7 @@
-using Com.Game.Data;
-using Com.Game.Module;
-using Com.Game.Utils;
 using Com.Proto;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Com.Game.Utils.LanguageHelper;
-using Com.Game.Data.Beans;
 
 /// <summary>
 /// Compact chat preview; the mode passed to Init decides which chat tag the full chat window opens

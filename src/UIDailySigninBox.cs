@@ -1,13 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Common.ResMagic;
-using Common.Base;
-using Common;
-using Common.ExtendComponent;
 using Data.Beans;
-using Assets.Scripts.Model.SigninSystemModel;
-using Assets.Scripts.Model;
 
 /// <summary>
 /// Panel that shows this month's check-in progress and reward boxes, and drives the single sign-in

@@ -1,9 +1,6 @@
 using System;
-using Component.Common;
 using Data.Beans;
 using DG.Tweening;
-using HotAndColdTools;
-using ThinkingAnalyticsAPI;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,7 +1,4 @@
-using Com.Game.Data;
-using Com.Game.Data.Beans;
-using Com.Game.Data.Containers;
-using Com.Game.Utils;
+using Data.Beans;
 using UnityEngine;
 using UnityEngine.UI;
 using System;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using CProtocol;
 
 /// <summary>
 /// One card panel in the VIP card window. The window calls Init on the same instance with a card id

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Component.Common;
-using LostIslandMsg;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;

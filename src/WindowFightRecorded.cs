@@ -3,7 +3,6 @@ using Message;
 using Data;
 using Data.Beans;
 using Data.Containers;
-using Engine.Utility;
 
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Popo.Resource;
 using Data.Beans;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Message;
-using SweetSugar.Scripts.System;
 using UnityEngine.UI;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using Data;
 using Data.Beans;
 using Data.Containers;
-using Engine.Utility;
 
 
 /// <summary>

@@ -4,7 +4,6 @@ using System.Text;
 using Data;
 using Data.Beans;
 using Data.Containers;
-using Engine.Utility;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

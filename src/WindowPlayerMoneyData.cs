@@ -1,7 +1,5 @@
-using LinqTools;
 using UnityEngine;
 using UnityEngine.UI;
-using GameCore;
 
 public class WindowPlayerMoneyData :BaseUIWindow
 {

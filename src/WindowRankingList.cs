@@ -1,12 +1,8 @@
-using Com.Game.Data.Beans;
-using Com.Game.Data.Containers;
-using Com.Game.Module;
-using Com.Game.Utils;
+using Data.Beans;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using Com.Game.Utils.LanguageHelper;
 
 /// <summary>
 /// Leaderboard window. The main tab picks a rank group, the sub tab picks a rank bean id, and each
@@ -278,12 +274,3 @@ public class WindowRankingList : BaseUIWindow
     }
 }
 
-public class RankingData
-{
-    public Dictionary<int, List<Com.Proto.RankerInfo>> dicRank;
-
-    public RankingData()
-    {
-        dicRank = new Dictionary<int, List<Com.Proto.RankerInfo>>();
-    }
-}

@@ -4,7 +4,6 @@ using Message;
 using UnityEngine.UI;
 using System;
 using Data.Beans;
-using Data.Beans.Tables;
 
 public class WindowReadyScreen : BaseUIWindow
 {

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using Message;
-using Engine.Utility;
 
 /// <summary>
 /// Records, previews and uploads a voice greeting of 1 to 11 seconds; recording stops on its own at

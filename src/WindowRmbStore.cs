@@ -49,7 +49,7 @@ public class WindowRmbStore : BaseUIWindow
         int type = -1;
         type = 0;
 
-        List<t_coinmallBean> datas = Data.Beans.BeanFactory.GetBeanDataManager().t_coinmallContainer.getList();
+        List<t_coinmallBean> datas = BeanFactory.GetBeanDataManager().t_coinmallContainer.getList();
 
         List<SampleCell> cellDatas = new List<SampleCell>();
 

@@ -1,0 +1,31 @@
+using Data.Beans;
+using UnityEngine;
+
+/// <summary>
+/// Confuses the hero for its time: the joystick works the other way round (Actor.isBeChaos).
+/// </summary>
+public class BuffChaosInput : Buff
+{
+    public BuffChaosInput(Actor user, t_buffBean bean) : base(user, bean)
+    {
+    }
+
+    public override void onEnter()
+    {
+        base.onEnter();
+        mActor.isBeChaos = true;
+    }
+
+    public override void Update()
+    {
+        base.Update();
+        if (isUse && Time.time >= totalTime)
+            mActor.buffManager.RemoveBuff(buffId);
+    }
+
+    public override void onLevel()
+    {
+        base.onLevel();
+        mActor.isBeChaos = false;
+    }
+}

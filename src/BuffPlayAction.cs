@@ -1,0 +1,33 @@
+using Data.Beans;
+using UnityEngine;
+
+/// <summary>
+/// Takes control of the hero for its time: the hero is held in the BeControl state, and back in
+/// Idle when the buff ends.
+/// </summary>
+public class BuffPlayAction : Buff
+{
+    public BuffPlayAction(Actor user, t_buffBean bean) : base(user, bean)
+    {
+    }
+
+    public override void onEnter()
+    {
+        base.onEnter();
+        mActor.changeState(ActorState.BeControl);
+    }
+
+    public override void Update()
+    {
+        base.Update();
+        if (isUse && Time.time >= totalTime)
+            mActor.buffManager.RemoveBuff(buffId);
+    }
+
+    public override void onLevel()
+    {
+        base.onLevel();
+        if (mActor.getCurState() == ActorState.BeControl)
+            mActor.changeState(ActorState.Idle);
+    }
+}

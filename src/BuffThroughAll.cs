@@ -1,0 +1,31 @@
+using Data.Beans;
+using UnityEngine;
+
+/// <summary>
+/// Lets the hero walk through bombs and obstacles (all but move type 2) for its time.
+/// </summary>
+public class BuffThroughAll : Buff
+{
+    public BuffThroughAll(Actor user, t_buffBean bean) : base(user, bean)
+    {
+    }
+
+    public override void onEnter()
+    {
+        base.onEnter();
+        mActor.buffManager.SetBuffThroughType(BuffThroughTypeConfig.THROUGH_ALL);
+    }
+
+    public override void Update()
+    {
+        base.Update();
+        if (isUse && Time.time >= totalTime)
+            mActor.buffManager.RemoveBuff(buffId);
+    }
+
+    public override void onLevel()
+    {
+        base.onLevel();
+        mActor.buffManager.SetBuffThroughType(BuffThroughTypeConfig.NOT_THROUGH);
+    }
+}

@@ -1,0 +1,4 @@
+// (parts helper: in progress)
+public class CellDailyTask
+{
+}

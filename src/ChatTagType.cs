@@ -1,0 +1,4 @@
+public enum ChatTagType
+{
+    WORLD = 1,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Ids of GED events between windows; cast to int.
+/// </summary>
+public enum EventEnum_Window
+{
+    On_MailAttachReceived = 900501,
+}

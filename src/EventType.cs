@@ -1,0 +1,9 @@
+/// <summary>
+/// Ids of GED events of the money bar.
+/// </summary>
+public static class EventType
+{
+    public const int PlayerMoney_Change = 901301;
+    public const int Set_MoneyInfo = 901302;
+    public const int Change_NetPing_Info = 901303;
+}

@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using Message;
+
+/// <summary>
+/// Which functions the server has opened. A function the server never named counts as open;
+/// getFuncSwichType tells a closed function's look (0 hidden, else shown grey).
+/// </summary>
+public class FunctionService : BaseService<FunctionService>
+{
+    private readonly Dictionary<int, FuncSwitchInfo> mFuncs = new Dictionary<int, FuncSwitchInfo>();
+
+    public override void initService()
+    {
+        base.initService();
+        removeMsgReceiver<ResFunctionSwitch>(resFunctionSwitch);
+        addMsgReceiver<ResFunctionSwitch>(resFunctionSwitch);
+    }
+
+    private void resFunctionSwitch(RMessage rMsg)
+    {
+        ResFunctionSwitch msg = rMsg.deserialize<ResFunctionSwitch>();
+        foreach (FuncSwitchInfo f in msg.funcs)
+        {
+            mFuncs[f.id] = f;
+        }
+    }
+
+    public bool getFuncSwich(int id)
+    {
+        FuncSwitchInfo f;
+        return !mFuncs.TryGetValue(id, out f) || f.open;
+    }
+
+    public int getFuncSwichType(int id)
+    {
+        FuncSwitchInfo f;
+        return mFuncs.TryGetValue(id, out f) ? f.type : 0;
+    }
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// The global event dispatcher: every window and service shares GED's ED.
+/// </summary>
+public class GED : SingletonTemplate<GED>
+{
+    public ED ED = new ED();
+
+    public static GED Inst
+    {
+        get { return Singleton; }
+    }
+}

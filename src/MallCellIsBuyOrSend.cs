@@ -1,0 +1,5 @@
+public enum MallCellIsBuyOrSend
+{
+    Buy,
+    Send,
+}

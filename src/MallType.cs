@@ -1,0 +1,4 @@
+public enum MallType
+{
+    HeroStore = 1,
+}

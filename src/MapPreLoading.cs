@@ -1,0 +1,98 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Loads what a map needs before it is built: its layout text asset "Map/map_ID" (JSON: name,
+/// width, height, unit, and "decorate" with the "block" resource id of every floor cell, row by
+/// row, and the "edge" pieces {resId,x,y,z,angle}), and the bundle its models come from ("map_ID").
+/// </summary>
+public class MapPreLoading : SingletonTemplate<MapPreLoading>
+{
+    public string mapName { get; private set; }
+    public Hashtable MapConfig { get; private set; }
+    public Hashtable MapDecorateConfig { get; private set; }
+
+    private AssetBundle mBundle;
+
+    public MapPreLoading()
+    {
+        mapName = string.Empty;
+        MapConfig = new Hashtable();
+        MapDecorateConfig = new Hashtable();
+    }
+
+    /// <summary>
+    /// Reports progress 1 and then calls finished, or error when the layout is missing.
+    /// </summary>
+    public void Load(long mapId, Action finished, Action<float> progress, Action error)
+    {
+        ClearAll();
+        TextAsset text = Resources.Load<TextAsset>("Map/map_" + mapId);
+        Hashtable config = text != null ? ToHashtable(MiniJSON.Json.Deserialize(text.text)) : null;
+        if (config == null)
+        {
+            Logger.err("地图配置加载失败:" + mapId);
+            if (error != null)
+                error();
+            return;
+        }
+        MapConfig = config;
+        MapDecorateConfig = ToHashtable(config["decorate"]) ?? new Hashtable();
+        mapName = config.ContainsKey("name") ? config["name"].ToString() : mapId.ToString();
+        mBundle = AssetBundle.LoadFromFile(System.IO.Path.Combine(AppConst.AssetDir, "map_" + mapId + AppConst.ExtName));
+        if (progress != null)
+            progress(1f);
+        if (finished != null)
+            finished();
+    }
+
+    public AssetBundle GetBundle(int resId)
+    {
+        return mBundle;
+    }
+
+    public void ClearAll()
+    {
+        if (mBundle != null)
+            mBundle.Unload(false);
+        mBundle = null;
+        mapName = string.Empty;
+        MapConfig = new Hashtable();
+        MapDecorateConfig = new Hashtable();
+    }
+
+    /// <summary>
+    /// MiniJSON objects and arrays become Hashtable and ArrayList, as the Hashtable readers expect.
+    /// </summary>
+    static object Convert(object o)
+    {
+        Dictionary<string, object> d = o as Dictionary<string, object>;
+        if (d != null)
+            return ToHashtable(d);
+        List<object> l = o as List<object>;
+        if (l != null)
+        {
+            ArrayList a = new ArrayList();
+            foreach (object i in l)
+                a.Add(Convert(i));
+            return a;
+        }
+        return o;
+    }
+
+    static Hashtable ToHashtable(object o)
+    {
+        Hashtable h = o as Hashtable;
+        if (h != null)
+            return h;
+        Dictionary<string, object> d = o as Dictionary<string, object>;
+        if (d == null)
+            return null;
+        h = new Hashtable();
+        foreach (KeyValuePair<string, object> kv in d)
+            h[kv.Key] = Convert(kv.Value);
+        return h;
+    }
+}

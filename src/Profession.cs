@@ -1,0 +1,4 @@
+public enum Profession
+{
+    PunkBoy = 1,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// What the skill/item explanation window describes.
+/// </summary>
+public enum PublicSkillItemExplain
+{
+    Item,
+    Skill,
+}

@@ -1,0 +1,5 @@
+public enum ShopType
+{
+    Mall = 1,
+    Exchange = 2,
+}

@@ -1,0 +1,7 @@
+public enum TaskType
+{
+    Growup = 1,
+    Daily = 2,
+    Activity = 3,
+    NewUser = 4,
+}

@@ -1,0 +1,6 @@
+public enum TaskUIState
+{
+    UNARRIVED = 0,
+    UNRECEIVE = 1,
+    RECEIVED = 2,
+}

@@ -1,0 +1,7 @@
+// Row of the config table t_Challenge (Resources/Config/t_Challenge.txt).
+namespace Data.Beans
+{
+    public class t_ChallengeBean
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Row of the config table t_box (Resources/Config/t_box.txt).
+namespace Data.Beans
+{
+    public class t_boxBean
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Row of the config table t_wing (Resources/Config/t_wing.txt).
+namespace Data.Beans
+{
+    public class t_wingBean
+    {
+        public string t_name;
+        public string t_icon;
+        public string t_model;
+        public int t_attributeId;
+    }
+}

@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace StubServer
+{
+    /// <summary>
+    /// The three listeners. TCP frames are NetworkManager's ([int32 len][int32 msgId][content]);
+    /// UDP packets are UDPConnect's: client data [seq][roleId int64][msgId][content] is acked with
+    /// [-4][seq]; server data [seq][msgId][content] is resent every 200 ms until acked with [-4][seq]
+    /// or on a [-2][seq] request; a handshake [-1] is answered [-1][0], a ping [-3] with [-3][0].
+    /// </summary>
+    public class StubServers : IDisposable
+    {
+        private readonly Script mScript;
+        private HttpListener mHttp;
+        private TcpListener mTcp;
+        private UdpClient mUdp;
+        private volatile bool mStopped;
+        private readonly List<TcpClient> mClients = new List<TcpClient>();
+        private readonly Dictionary<int, byte[]> mUdpUnacked = new Dictionary<int, byte[]>();
+        private int mUdpSeq;
+        private IPEndPoint mUdpPeer;
+
+        public StubServers(Script script)
+        {
+            mScript = script;
+        }
+
+        public int HttpPort { get { return mScript.HttpPort; } }
+        public int TcpPort { get { return ((IPEndPoint)mTcp.LocalEndpoint).Port; } }
+        public int UdpPort { get { return ((IPEndPoint)mUdp.Client.LocalEndPoint).Port; } }
+        public int TcpRequests;
+
+        public void Start()
+        {
+            mHttp = new HttpListener();
+            mHttp.Prefixes.Add("http://127.0.0.1:" + mScript.HttpPort + "/");
+            mHttp.Start();
+            mTcp = new TcpListener(IPAddress.Loopback, mScript.TcpPort);
+            mTcp.Start();
+            mUdp = new UdpClient(new IPEndPoint(IPAddress.Loopback, mScript.UdpPort));
+            Run(HttpLoop);
+            Run(TcpLoop);
+            Run(UdpLoop);
+            Run(UdpResendLoop);
+        }
+
+        private static void Run(ThreadStart f)
+        {
+            Thread t = new Thread(f);
+            t.IsBackground = true;
+            t.Start();
+        }
+
+        private void HttpLoop()
+        {
+            try
+            {
+                while (!mStopped)
+                {
+                    HttpListenerContext ctx = mHttp.GetContext();
+                    string body;
+                    string path = ctx.Request.Url.AbsolutePath;
+                    Console.WriteLine("http " + path);
+                    if (mScript.Http.TryGetValue(path, out body))
+                    {
+                        byte[] b = Encoding.UTF8.GetBytes(body);
+                        ctx.Response.ContentType = "application/json";
+                        ctx.Response.ContentLength64 = b.Length;
+                        ctx.Response.OutputStream.Write(b, 0, b.Length);
+                    }
+                    else
+                    {
+                        ctx.Response.StatusCode = 404;
+                    }
+                    ctx.Response.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void TcpLoop()
+        {
+            try
+            {
+                while (!mStopped)
+                {
+                    TcpClient c = mTcp.AcceptTcpClient();
+                    lock (mClients) mClients.Add(c);
+                    Run(() => Serve(c));
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void Serve(TcpClient c)
+        {
+            try
+            {
+                NetworkStream s = c.GetStream();
+                Send(s, mScript.OnConnect);
+                int msgId;
+                while (NetworkManager.readFrame(s, out msgId) != null)
+                {
+                    Interlocked.Increment(ref TcpRequests);
+                    Console.WriteLine("tcp " + msgId);
+                    List<Reply> replies;
+                    if (mScript.Tcp.TryGetValue(msgId, out replies)) Send(s, replies);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            c.Close();
+        }
+
+        private static void Send(Stream s, List<Reply> replies)
+        {
+            foreach (Reply r in replies)
+            {
+                byte[] f = NetworkManager.pack(r.MsgId, r.Content);
+                s.Write(f, 0, f.Length);
+            }
+        }
+
+        private void UdpLoop()
+        {
+            try
+            {
+                while (!mStopped)
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    byte[] p = mUdp.Receive(ref from);
+                    mUdpPeer = from;
+                    if (p.Length < 4) continue;
+                    int head = ReadInt(p, 0);
+                    if (head == -1 || head == -3)
+                    {
+                        UdpSend(Ints(head, 0));
+                    }
+                    else if (head == -4 && p.Length >= 8)
+                    {
+                        lock (mUdpUnacked) mUdpUnacked.Remove(ReadInt(p, 4));
+                    }
+                    else if (head == -2 && p.Length >= 8)
+                    {
+                        byte[] again;
+                        lock (mUdpUnacked) mUdpUnacked.TryGetValue(ReadInt(p, 4), out again);
+                        if (again != null) UdpSend(again);
+                    }
+                    else if (head > 0 && p.Length >= 16)
+                    {
+                        UdpSend(Ints(-4, head));
+                        int msgId = ReadInt(p, 12);
+                        Console.WriteLine("udp " + msgId);
+                        List<Reply> replies;
+                        if (!mScript.Udp.TryGetValue(msgId, out replies)) continue;
+                        foreach (Reply r in replies)
+                        {
+                            byte[] d = new byte[8 + r.Content.Length];
+                            int seq = Interlocked.Increment(ref mUdpSeq);
+                            Array.Copy(Ints(seq, r.MsgId), d, 8);
+                            Array.Copy(r.Content, 0, d, 8, r.Content.Length);
+                            lock (mUdpUnacked) mUdpUnacked[seq] = d;
+                            UdpSend(d);
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void UdpResendLoop()
+        {
+            while (!mStopped)
+            {
+                Thread.Sleep(200);
+                List<byte[]> pending;
+                lock (mUdpUnacked) pending = new List<byte[]>(mUdpUnacked.Values);
+                foreach (byte[] d in pending) UdpSend(d);
+            }
+        }
+
+        private void UdpSend(byte[] d)
+        {
+            if (mUdpPeer == null) return;
+            try
+            {
+                mUdp.Send(d, d.Length, mUdpPeer);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private static byte[] Ints(int a, int b)
+        {
+            return new byte[] { (byte)(a >> 24), (byte)(a >> 16), (byte)(a >> 8), (byte)a, (byte)(b >> 24), (byte)(b >> 16), (byte)(b >> 8), (byte)b };
+        }
+
+        private static int ReadInt(byte[] b, int off)
+        {
+            return (b[off] << 24) | (b[off + 1] << 16) | (b[off + 2] << 8) | b[off + 3];
+        }
+
+        public void Dispose()
+        {
+            mStopped = true;
+            try { mHttp.Close(); } catch (Exception) { }
+            try { mTcp.Stop(); } catch (Exception) { }
+            try { mUdp.Close(); } catch (Exception) { }
+            lock (mClients)
+            {
+                foreach (TcpClient c in mClients) c.Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,70 @@
+// Stand-in for UnityEngine.Application: data folders (writable, under the output dir or UNITY_DATA_ROOT),
+// platform, version, log event and Quit (which EngineLoop.QuitRequested reports to the player).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11,
+        LinuxPlayer = 13, LinuxEditor = 16
+    }
+    public enum UserAuthorization { WebCam = 1, Microphone = 2 }
+    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        public static event LogCallback logMessageReceived;
+        [ThreadStatic] static bool s_inLog;
+
+        internal static void RaiseLog(string condition, string stackTrace, LogType type)
+        {
+            LogCallback cb = logMessageReceived;
+            if (cb == null || s_inLog) return;   // a log written by a handler is not reported again
+            s_inLog = true;
+            try { cb(condition, stackTrace, type); }
+            finally { s_inLog = false; }
+        }
+
+        static string DataRoot()
+        {
+            string root = Environment.GetEnvironmentVariable("UNITY_DATA_ROOT");
+            if (string.IsNullOrEmpty(root)) root = Path.Combine(AppContext.BaseDirectory, "UnityData");
+            return root;
+        }
+        static string Dir(string name)
+        {
+            string d = Path.Combine(DataRoot(), name).Replace('\\', '/');
+            Directory.CreateDirectory(d);
+            return d;
+        }
+        public static string dataPath { get { return Dir("Data"); } }
+        public static string streamingAssetsPath { get { return Dir("StreamingAssets"); } }
+        public static string persistentDataPath { get { return Dir("Persistent"); } }
+        public static string temporaryCachePath { get { return Dir("Cache"); } }
+
+        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        public static bool isEditor { get { return false; } }
+        public static string version { get; set; } = "1.0.0";
+        public static bool runInBackground { get; set; }
+        public static int targetFrameRate { get; set; } = -1;
+        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+
+        public static void Quit() { EngineLoop.RequestQuit(); }
+
+        // Links are not opened by the stand-in; the last one asked for is kept.
+        public static string lastOpenedURL { get; private set; }
+        public static void OpenURL(string url) { lastOpenedURL = url; Debug.Log("OpenURL: " + url); }
+
+        // No camera or microphone is present: permission requests finish at once, ungranted.
+        public static AsyncOperation RequestUserAuthorization(UserAuthorization mode)
+        {
+            AsyncOperation op = new AsyncOperation();
+            op.SetDone();
+            return op;
+        }
+        public static bool HasUserAuthorization(UserAuthorization mode) { return false; }
+    }
+}

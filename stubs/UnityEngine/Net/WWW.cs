@@ -1,0 +1,148 @@
+// Stand-ins for UnityEngine.WWW and WWWForm. A WWW starts its request when made and is a CustomYieldInstruction:
+// "yield return www" keeps the coroutine waiting until the transfer is done.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class WWW : CustomYieldInstruction, IDisposable
+    {
+        readonly HttpTransfer m_Transfer;
+        readonly string m_Url;
+        Texture2D m_Texture;
+
+        public WWW(string url) : this(url, null, null) { }
+        public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
+        public WWW(string url, byte[] postData) : this(url, postData, null) { }
+        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        {
+            m_Url = url;
+            Dictionary<string, string> h = headers;
+            if (postData != null && (h == null || !h.ContainsKey("Content-Type")))
+            {
+                h = h == null ? new Dictionary<string, string>() : new Dictionary<string, string>(h);
+                h["Content-Type"] = "application/x-www-form-urlencoded";
+            }
+            m_Transfer = new HttpTransfer(postData == null ? "GET" : "POST", url, postData, h);
+        }
+
+        public override bool keepWaiting { get { return !m_Transfer.done; } }
+        public string url { get { return m_Url; } }
+        public bool isDone { get { return m_Transfer.done; } }
+        public float progress { get { return m_Transfer.progress; } }
+        public float uploadProgress { get { return m_Transfer.done ? 1f : 0f; } }
+        public int bytesDownloaded { get { return m_Transfer.done ? m_Transfer.data.Length : 0; } }
+        // Null while running or after success; the failure message, or "<status> <reason>" for an HTTP error status.
+        public string error { get { return m_Transfer.done ? m_Transfer.error : null; } }
+        public Dictionary<string, string> responseHeaders { get { return m_Transfer.done ? m_Transfer.headers : new Dictionary<string, string>(); } }
+        public byte[] bytes { get { return m_Transfer.done ? m_Transfer.data : new byte[0]; } }
+        public string text
+        {
+            get
+            {
+                byte[] b = bytes;
+                int bom = b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? 3 : 0;
+                return Encoding.UTF8.GetString(b, bom, b.Length - bom);
+            }
+        }
+        public Texture2D texture
+        {
+            get
+            {
+                if (m_Texture == null) { m_Texture = new Texture2D(2, 2); LoadImageIntoTexture(m_Texture); }
+                return m_Texture;
+            }
+        }
+        public AssetBundle assetBundle
+        {
+            get { return isDone ? AssetBundle.Named(Path.GetFileNameWithoutExtension(new Uri(m_Url).LocalPath)) : null; }
+        }
+        public void LoadImageIntoTexture(Texture2D tex) { if (isDone) tex.LoadImage(bytes); }
+
+        public void Dispose() { if (!m_Transfer.done) m_Transfer.Abort(); }
+
+        // Percent-encodes as Unity does: bytes outside printable ASCII and the reserved characters become %xx
+        // (lower-case hex), a space becomes "+".
+        public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
+        public static string EscapeURL(string s, Encoding e)
+        {
+            if (s == null) return null;
+            const string forbidden = "@&;:<>=?\"'/\\!#%+$,{}|^[]`";
+            StringBuilder sb = new StringBuilder();
+            foreach (byte b in e.GetBytes(s))
+            {
+                if (b == ' ') sb.Append('+');
+                else if (b < 32 || b > 126 || forbidden.IndexOf((char)b) >= 0) sb.Append('%').Append(b.ToString("x2"));
+                else sb.Append((char)b);
+            }
+            return sb.ToString();
+        }
+        public static string UnEscapeURL(string s) { return s == null ? null : Uri.UnescapeDataString(s.Replace('+', ' ')); }
+    }
+
+    // A POST body: url-encoded fields, or multipart/form-data once binary data is added.
+    public class WWWForm
+    {
+        readonly List<string> m_Names = new List<string>();
+        readonly List<byte[]> m_Data = new List<byte[]>();
+        readonly List<string> m_FileNames = new List<string>();
+        readonly List<string> m_Types = new List<string>();
+        readonly string m_Boundary = "----UnityForm" + Guid.NewGuid().ToString("N").Substring(0, 16);
+        bool m_ContainsFiles;
+
+        public void AddField(string fieldName, string value) { AddField(fieldName, value, Encoding.UTF8); }
+        public void AddField(string fieldName, string value, Encoding e) { Add(fieldName, e.GetBytes(value ?? ""), null, "text/plain; charset=\"utf-8\""); }
+        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+        public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
+        public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
+        public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
+        {
+            m_ContainsFiles = true;
+            Add(fieldName, contents, fileName ?? fieldName + ".dat", mimeType ?? "application/octet-stream");
+        }
+        void Add(string name, byte[] data, string file, string type)
+        {
+            m_Names.Add(name); m_Data.Add(data); m_FileNames.Add(file); m_Types.Add(type);
+        }
+
+        public Dictionary<string, string> headers
+        {
+            get
+            {
+                Dictionary<string, string> h = new Dictionary<string, string>();
+                h["Content-Type"] = m_ContainsFiles ? "multipart/form-data; boundary=\"" + m_Boundary + "\"" : "application/x-www-form-urlencoded";
+                return h;
+            }
+        }
+
+        public byte[] data
+        {
+            get
+            {
+                MemoryStream ms = new MemoryStream();
+                if (!m_ContainsFiles)
+                {
+                    for (int i = 0; i < m_Names.Count; i++)
+                    {
+                        if (i > 0) ms.WriteByte((byte)'&');
+                        Write(ms, WWW.EscapeURL(m_Names[i]) + "=" + WWW.EscapeURL(Encoding.UTF8.GetString(m_Data[i])));
+                    }
+                    return ms.ToArray();
+                }
+                for (int i = 0; i < m_Names.Count; i++)
+                {
+                    Write(ms, "--" + m_Boundary + "\r\nContent-Type: " + m_Types[i] + "\r\nContent-disposition: form-data; name=\"" + m_Names[i] + "\"");
+                    if (m_FileNames[i] != null) Write(ms, "; filename=\"" + m_FileNames[i] + "\"");
+                    Write(ms, "\r\n\r\n");
+                    ms.Write(m_Data[i], 0, m_Data[i].Length);
+                    Write(ms, "\r\n");
+                }
+                Write(ms, "--" + m_Boundary + "--\r\n");
+                return ms.ToArray();
+            }
+        }
+        static void Write(MemoryStream ms, string s) { byte[] b = Encoding.UTF8.GetBytes(s); ms.Write(b, 0, b.Length); }
+    }
+}
