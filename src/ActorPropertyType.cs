@@ -3,7 +3,6 @@
 /// </summary>
 public enum ActorPropertyType
 {
-    None = 0,
     Speed = 1,
     MaxHP = 2,
     HP = 3,

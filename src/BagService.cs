@@ -9,9 +9,9 @@ public class BagService : BaseService<BagService>
     /// <summary>t_itemBean.t_type of the items a player can take into battle.</summary>
     public const int FIGHT_ITEM_TYPE = 2;
 
-    public Dictionary<int, BagItem> mDicBagList = new Dictionary<int, BagItem>();
+    public Dictionary<long, BagItem> mDicBagList = new Dictionary<long, BagItem>();
     /// <summary>Grid of the item WindowItemSell shows.</summary>
-    public XProperty<int> gridID = new XProperty<int>(0);
+    public XProperty<long> gridID = new XProperty<long>(0);
     public XProperty<bool> isHaveNewItem = new XProperty<bool>(false);
 
     public override void initService()
@@ -81,7 +81,7 @@ public class BagService : BaseService<BagService>
         return list;
     }
 
-    public void reqSellItem(int gridId, int count)
+    public void reqSellItem(long gridId, int count)
     {
         ReqSellItem req = new ReqSellItem();
         req.gridId = gridId;
@@ -89,7 +89,7 @@ public class BagService : BaseService<BagService>
         sendMessage(req);
     }
 
-    public void reqUseItem(int gridId, int count)
+    public void reqUseItem(long gridId, int count)
     {
         ReqUseItem req = new ReqUseItem();
         req.gridId = gridId;

@@ -176,8 +176,8 @@ public class BaseWindow
     {
         foreach (BaseWindow win in mChildWindows)
         {
-            if (win.Name == name && win.mWinPrefab != null)
-                win.mWinPrefab.SetActive(false);
+            if (win.Name == name)
+                hideView(win);
         }
     }
 
@@ -185,9 +185,18 @@ public class BaseWindow
     {
         foreach (BaseWindow win in mChildWindows)
         {
-            if (Array.IndexOf(names, win.Name) < 0 && win.mWinPrefab != null)
-                win.mWinPrefab.SetActive(false);
+            if (Array.IndexOf(names, win.Name) < 0)
+                hideView(win);
         }
+    }
+
+    static void hideView(BaseWindow win)
+    {
+        BaseUIChildWindow child = win as BaseUIChildWindow;
+        if (child != null && win.mWinPrefab != null)
+            child.onDesappear();
+        else if (win.mWinPrefab != null)
+            win.mWinPrefab.SetActive(false);
     }
 
     /// <summary>

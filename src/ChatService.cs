@@ -13,6 +13,9 @@ using Message;
 /// </summary>
 public class ChatService : BaseService<ChatService>
 {
+    public const long WORLD_ID = (long)ChatTagType.WORLD;
+    public const long TEAM_ID = (long)ChatTagType.TEAM;
+
     private XProperty<long> mIndexForTag;
 
     public XProperty<Message.ChatType> chatType;

@@ -3,6 +3,6 @@
 /// </summary>
 public enum ClientEvent
 {
-    JoyStop = 900801,
-    JoyResume = 900802,
+    JoyStop = 80003,
+    JoyResume = 80004,
 }

@@ -8,11 +8,11 @@ public static class E
     /// </summary>
     public enum EVENT_NOTICE
     {
-        signChange = 901201,
-        signChangeAward = 901202,
-        signChangeNewUser = 901203,
+        signChange = 101065,
+        signChangeAward = 101066,
+        signChangeNewUser = 101067,
         UploadVoice = 901204,
-        CDResultBack = 901205,
+        CDResultBack = 101034,
         ChangeMapLoadSceneName = 901206,
     }
 }

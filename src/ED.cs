@@ -9,24 +9,24 @@ using System.Collections.Generic;
 /// </summary>
 public class ED
 {
-    public const int refreshChat = 900001;
+    public const int refreshChat = 101044;
     public const int refreshChatTagList = 900002;
-    public const int refreshMailWindow = 900003;
+    public const int refreshMailWindow = 101064;
     public const int refreshMailListWindow = 900004;
     public const int readMail = 900005;
     public const int getMailItemSucess = 900006;
     public const int refreshMallWindow = 900007;
     public const int refreshExStoreWindow = 900008;
     public const int BroadcastVoice = 900009;
-    public const int BuildMoodFinished = 900010;
-    public const int CancelFollowPlayerSuc = 900011;
-    public const int DeleteFriendRefushWindow = 900012;
-    public const int FunctionStatueUpdata = 900013;
-    public const int PhotoFromAlbumChoosePhoto = 900014;
-    public const int PushVoiceIsSuc = 900015;
-    public const int UpdataHead = 900016;
-    public const int UpdateHead = 900017;
-    public const int UpdateNameNSigna = 900018;
+    public const int BuildMoodFinished = ED_type.PostCommunityMood;
+    public const int CancelFollowPlayerSuc = 101053;
+    public const int DeleteFriendRefushWindow = 101052;
+    public const int FunctionStatueUpdata = 101036;
+    public const int PhotoFromAlbumChoosePhoto = (int)SDKHandler.SDKEvent.SelectImg;
+    public const int PushVoiceIsSuc = (int)E.EVENT_NOTICE.UploadVoice;
+    public const int UpdataHead = EventDefine.PLAYER_HEAD_CHANGE;
+    public const int UpdateHead = 101037;
+    public const int UpdateNameNSigna = EventDefine.PLAYER_DATA_CHANGE;
     public const int UpdatePlayerData = 900019;
 
     readonly Dictionary<int, List<Action<BaseEvent>>> mListeners = new Dictionary<int, List<Action<BaseEvent>>>();

@@ -10,5 +10,5 @@ public static class EventDefine
     public const int PLAYER_EXP_CHANGE = 900705;
     public const int PLAYER_HEAD_CHANGE = 900706;
     public const int DOUBLE_TIME_CHANGE = 900707;
-    public const int LEVEL_OVER = 900708;
+    public const int LEVEL_OVER = 101085;
 }

@@ -3,7 +3,7 @@
 /// </summary>
 public static class EventEnum
 {
-    public const int FriendAddCntChanged = 900401;
-    public const int FriendGetAwardSuc = 900402;
-    public const int FriendSendGoldChanged = 900403;
+    public const int FriendAddCntChanged = 101056;
+    public const int FriendGetAwardSuc = 101059;
+    public const int FriendSendGoldChanged = 101057;
 }

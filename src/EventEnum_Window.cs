@@ -3,5 +3,5 @@
 /// </summary>
 public enum EventEnum_Window
 {
-    On_MailAttachReceived = 900501,
+    On_MailAttachReceived = ED.getMailItemSucess,
 }

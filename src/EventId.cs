@@ -3,10 +3,23 @@
 /// </summary>
 public enum EventId
 {
-    LoginServerSucess = 900101,
-    LoginServerError = 900102,
-    WeiXinBindSuccess = 900103,
+    LoginServerSucess = 101010,
+    LoginServerError = 101011,
+    WeiXinBindSuccess = 101014,
     SET_INVITE_TIMES = 900104,
-    TEAMER_CHANGED = 900105,
-    TEAMER_INVITE_TIMER = 900106,
+    TEAMER_CHANGED = 101073,
+    TEAMER_INVITE_TIMER = 101075,
+}
+
+// EventID lives in this file: a file EventID.cs beside EventId.cs differs only in case, which
+// MSBuild and case-insensitive file systems take for one file.
+/// <summary>
+/// Ids of GED events of tasks and activities; cast to uint when listened for.
+/// </summary>
+public enum EventID
+{
+    LEVELUPDATA = EventDefine.PLAYER_LEVEL_UP,
+    OPENTASKREC = 900202,
+    TASKUPDATE = OPENTASKREC,
+    ACTIVITYOPEN = 900204,
 }

@@ -3,7 +3,7 @@
 /// </summary>
 public static class EventType
 {
-    public const int PlayerMoney_Change = 901301;
+    public const int PlayerMoney_Change = EventDefine.PLAYER_GET__GOLD;
     public const int Set_MoneyInfo = 901302;
     public const int Change_NetPing_Info = 901303;
 }

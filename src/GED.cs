@@ -4,9 +4,4 @@
 public class GED : SingletonTemplate<GED>
 {
     public ED ED = new ED();
-
-    public static GED Inst
-    {
-        get { return Singleton; }
-    }
 }

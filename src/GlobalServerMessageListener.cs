@@ -1,5 +1,4 @@
 using Core.Singleton;
-using Core.Timer;
 using System;
 using System.Collections;
 using UnityEngine;

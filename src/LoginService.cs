@@ -17,6 +17,8 @@ public class LoginService : BaseService<LoginService>
         addMsgReceiver<ResPlayerInfo>(resPlayerInfo);
         removeMsgReceiver<ResCreateFail>(resCreateFail);
         addMsgReceiver<ResCreateFail>(resCreateFail);
+        removeMsgReceiver<ResNeedCreateRole>(resNeedCreateRole);
+        addMsgReceiver<ResNeedCreateRole>(resNeedCreateRole);
     }
 
     /// <summary>
@@ -50,6 +52,15 @@ public class LoginService : BaseService<LoginService>
     private void resPlayerInfo(RMessage rMsg)
     {
         obs_resPlayerInfo.setProperty(rMsg.deserialize<ResPlayerInfo>());
+    }
+
+    /// <summary>
+    /// The account has no character on this server yet: the login window gives way to creation.
+    /// </summary>
+    private void resNeedCreateRole(RMessage rMsg)
+    {
+        SingletonTemplate<WindowManager>.Singleton.close(WinNames.WindowLogin);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowCreateCharacter, null, UILayout.Center, UILayer.Popup);
     }
 
     private void resCreateFail(RMessage rMsg)

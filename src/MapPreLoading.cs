@@ -30,7 +30,7 @@ public class MapPreLoading : SingletonTemplate<MapPreLoading>
     {
         ClearAll();
         TextAsset text = Resources.Load<TextAsset>("Map/map_" + mapId);
-        Hashtable config = text != null ? ToHashtable(MiniJSON.Json.Deserialize(text.text)) : null;
+        Hashtable config = text != null ? text.text.ToHashtable() : null;
         if (config == null)
         {
             Logger.err("地图配置加载失败:" + mapId);
@@ -39,7 +39,7 @@ public class MapPreLoading : SingletonTemplate<MapPreLoading>
             return;
         }
         MapConfig = config;
-        MapDecorateConfig = ToHashtable(config["decorate"]) ?? new Hashtable();
+        MapDecorateConfig = config["decorate"] as Hashtable ?? new Hashtable();
         mapName = config.ContainsKey("name") ? config["name"].ToString() : mapId.ToString();
         mBundle = AssetBundle.LoadFromFile(System.IO.Path.Combine(AppConst.AssetDir, "map_" + mapId + AppConst.ExtName));
         if (progress != null)
@@ -61,38 +61,5 @@ public class MapPreLoading : SingletonTemplate<MapPreLoading>
         mapName = string.Empty;
         MapConfig = new Hashtable();
         MapDecorateConfig = new Hashtable();
-    }
-
-    /// <summary>
-    /// MiniJSON objects and arrays become Hashtable and ArrayList, as the Hashtable readers expect.
-    /// </summary>
-    static object Convert(object o)
-    {
-        Dictionary<string, object> d = o as Dictionary<string, object>;
-        if (d != null)
-            return ToHashtable(d);
-        List<object> l = o as List<object>;
-        if (l != null)
-        {
-            ArrayList a = new ArrayList();
-            foreach (object i in l)
-                a.Add(Convert(i));
-            return a;
-        }
-        return o;
-    }
-
-    static Hashtable ToHashtable(object o)
-    {
-        Hashtable h = o as Hashtable;
-        if (h != null)
-            return h;
-        Dictionary<string, object> d = o as Dictionary<string, object>;
-        if (d == null)
-            return null;
-        h = new Hashtable();
-        foreach (KeyValuePair<string, object> kv in d)
-            h[kv.Key] = Convert(kv.Value);
-        return h;
     }
 }

@@ -1,5 +1,4 @@
 using Core.Singleton;
-using Core.Timer;
 using CodeStage.AntiCheat.Detectors;
 using CodeStage.AntiCheat.ObscuredTypes;
 

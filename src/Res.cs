@@ -12,7 +12,6 @@ using UnityEngine.UI;
 /// </summary>
 public class Res : SingletonTemplate<Res>
 {
-    public static Res Inst { get { return Singleton; } }
 
     GameObject instantiate(string folder, string name)
     {
@@ -76,11 +75,15 @@ public class Res : SingletonTemplate<Res>
             Object.Destroy(obj);
     }
 
-    public void SetImageSprite(Image image, string spriteName)
+    /// <summary>
+    /// True when a sprite was set; an empty name leaves the image as it is.
+    /// </summary>
+    public bool SetImageSprite(Image image, string spriteName)
     {
         if (image == null || string.IsNullOrEmpty(spriteName))
-            return;
+            return false;
         image.sprite = SingletonTemplate<UIAtlasManager>.Singleton.GetSprite(spriteName);
+        return image.sprite != null;
     }
 
     /// <summary>

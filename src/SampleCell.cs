@@ -12,6 +12,7 @@ public class SampleCell
     public Vector2? mSize;
     public object[] mDatas;
     Func<SampleUICell> mMaker;
+    SampleUICell mCellUI;
 
     public static SampleCell create<T>(GameObject template, BaseWindow window, Vector2? size, params object[] datas) where T : SampleUICell, new()
     {
@@ -40,7 +41,16 @@ public class SampleCell
                 rt.sizeDelta = mSize.Value;
         }
         SampleUICell ui = mMaker();
+        mCellUI = ui;
         ui.attach(go.GetComponent<UIInterface>(), mWindow, mDatas);
         return ui;
+    }
+
+    /// <summary>
+    /// The cell code last built from this data, as T; null before it is shown.
+    /// </summary>
+    public T GetCellUI<T>() where T : SampleUICell
+    {
+        return mCellUI as T;
     }
 }

@@ -18,6 +18,11 @@ public class SingletonTemplate<T> where T : class, new()
         }
     }
 
+    public static T Inst
+    {
+        get { return Singleton; }
+    }
+
     /// <summary>
     /// 释放这个Singleton对象
     /// </summary>

@@ -45,7 +45,7 @@ public class UIFacePlayerInfo : UIInterfaceItem
     /// Exp and buff components are cached before setPlayerExpPro and setDoubleBuff, which
     /// dereference them.
     /// </summary>
-    public override void Init(object param)
+    public override void Init(object param = null)
     {
         base.Init(param);
         setName();

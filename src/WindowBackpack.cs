@@ -41,13 +41,13 @@ public class WindowBackpack : BaseUIWindow
     /// <summary>
     /// Redraws the list; the explain panel shows while a grid still in the bag is chosen.
     /// </summary>
-    void onGridChanged(int gridId)
+    void onGridChanged(long gridId)
     {
-        Dictionary<int, BagItem> bag = SingletonTemplate<BagService>.Singleton.mDicBagList;
-        List<int> ids = new List<int>(bag.Keys);
+        Dictionary<long, BagItem> bag = SingletonTemplate<BagService>.Singleton.mDicBagList;
+        List<long> ids = new List<long>(bag.Keys);
         ids.Sort();
         List<SampleCell> cells = new List<SampleCell>();
-        foreach (int id in ids)
+        foreach (long id in ids)
             cells.Add(SampleCell.create<CellBagItem>(mCellItem, this, null, id, bag[id]));
         mContainer.setDatas(cells);
         mContainer.display();
@@ -61,7 +61,7 @@ public class WindowBackpack : BaseUIWindow
 
     class CellBagItem : SampleUICell
     {
-        int gridId;
+        long gridId;
 
         protected override void addListeners()
         {
@@ -72,7 +72,7 @@ public class WindowBackpack : BaseUIWindow
         protected override void onShow()
         {
             base.onShow();
-            gridId = (int)mDatas[0];
+            gridId = (long)mDatas[0];
             BagItem item = mDatas[1] as BagItem;
             Data.Beans.t_itemBean bean = BeanFactory.getItemBean(item.modelId);
             if (bean != null)

@@ -3,6 +3,7 @@ namespace Data.Beans
 {
     public class t_runeBean
     {
+        public string t_desc;
         public int t_id;
         public string t_name;
         public int t_level;

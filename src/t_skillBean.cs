@@ -3,6 +3,7 @@ namespace Data.Beans
 {
     public class t_skillBean
     {
+        public int t_id;
         public int t_skill_type;
         public string t_icon;
         public string t_introduce;

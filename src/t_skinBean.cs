@@ -3,6 +3,7 @@ namespace Data.Beans
 {
     public class t_skinBean
     {
+        public string t_bg_icon;
         public string t_name;
         public int t_heroId;
         public string t_avatar;

@@ -3,6 +3,7 @@ namespace Data.Beans
 {
     public class t_wingBean
     {
+        public int t_id;
         public string t_name;
         public string t_icon;
         public string t_model;

@@ -45,6 +45,17 @@ namespace Message {
       eMsgID = 130202    }
   }
 
+  [Serializable, ProtoContract(Name = @"ResNeedCreateRole")]
+  public partial class ResNeedCreateRole : IExtensible {
+    public ResNeedCreateRole() {}
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    [ProtoContract(Name=@"MsgID")]
+    public enum MsgID {
+      [ProtoEnum(Name=@"eMsgID", Value=130101)]
+      eMsgID = 130101    }
+  }
+
   [Serializable, ProtoContract(Name = @"ReqCreateRole")]
   public partial class ReqCreateRole : IExtensible {
     public ReqCreateRole() {}
@@ -71,9 +82,9 @@ namespace Message {
   [Serializable, ProtoContract(Name = @"BagGrid")]
   public partial class BagGrid : IExtensible {
     public BagGrid() {}
-    private int _gridId;
+    private long _gridId;
     [ProtoMember(1, IsRequired = true, Name = @"gridId", DataFormat = DataFormat.TwosComplement)]
-    public int gridId {
+    public long gridId {
       get { return _gridId; }
       set { _gridId = value; }
     }
@@ -123,9 +134,9 @@ namespace Message {
   [Serializable, ProtoContract(Name = @"ReqSellItem")]
   public partial class ReqSellItem : IExtensible {
     public ReqSellItem() {}
-    private int _gridId;
+    private long _gridId;
     [ProtoMember(1, IsRequired = true, Name = @"gridId", DataFormat = DataFormat.TwosComplement)]
-    public int gridId {
+    public long gridId {
       get { return _gridId; }
       set { _gridId = value; }
     }
@@ -146,9 +157,9 @@ namespace Message {
   [Serializable, ProtoContract(Name = @"ReqUseItem")]
   public partial class ReqUseItem : IExtensible {
     public ReqUseItem() {}
-    private int _gridId;
+    private long _gridId;
     [ProtoMember(1, IsRequired = true, Name = @"gridId", DataFormat = DataFormat.TwosComplement)]
-    public int gridId {
+    public long gridId {
       get { return _gridId; }
       set { _gridId = value; }
     }

@@ -44,7 +44,8 @@ namespace StubServer
             if (root["udpPort"] != null) s.UdpPort = (int)root["udpPort"];
             if (root["http"] is JsonObject http)
             {
-                foreach (var kv in http) s.Http[kv.Key] = kv.Value.ToJsonString();
+                // A JSON string is sent as its text (a version number, a file list); anything else as JSON.
+                foreach (var kv in http) s.Http[kv.Key] = kv.Value is JsonValue v && v.TryGetValue(out string text) ? text : kv.Value.ToJsonString();
             }
             if (root["onConnect"] is JsonArray oc) s.OnConnect = Replies(oc);
             ReadMap(root["tcp"] as JsonObject, s.Tcp);

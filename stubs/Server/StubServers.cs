@@ -17,7 +17,7 @@ namespace StubServer
     public class StubServers : IDisposable
     {
         private readonly Script mScript;
-        private HttpListener mHttp;
+        private TcpListener mHttp;
         private TcpListener mTcp;
         private UdpClient mUdp;
         private volatile bool mStopped;
@@ -31,15 +31,14 @@ namespace StubServer
             mScript = script;
         }
 
-        public int HttpPort { get { return mScript.HttpPort; } }
+        public int HttpPort { get { return ((IPEndPoint)mHttp.LocalEndpoint).Port; } }
         public int TcpPort { get { return ((IPEndPoint)mTcp.LocalEndpoint).Port; } }
         public int UdpPort { get { return ((IPEndPoint)mUdp.Client.LocalEndPoint).Port; } }
         public int TcpRequests;
 
         public void Start()
         {
-            mHttp = new HttpListener();
-            mHttp.Prefixes.Add("http://127.0.0.1:" + mScript.HttpPort + "/");
+            mHttp = new TcpListener(IPAddress.Loopback, mScript.HttpPort);
             mHttp.Start();
             mTcp = new TcpListener(IPAddress.Loopback, mScript.TcpPort);
             mTcp.Start();
@@ -57,33 +56,65 @@ namespace StubServer
             t.Start();
         }
 
+        // HTTP/1.1 on a plain socket, so that requests sent through it as an HTTP proxy (absolute
+        // URLs, any Host) are served too. The reply is looked up by path and query, then by path.
         private void HttpLoop()
         {
             try
             {
                 while (!mStopped)
                 {
-                    HttpListenerContext ctx = mHttp.GetContext();
-                    string body;
-                    string path = ctx.Request.Url.AbsolutePath;
-                    Console.WriteLine("http " + path);
-                    if (mScript.Http.TryGetValue(path, out body))
-                    {
-                        byte[] b = Encoding.UTF8.GetBytes(body);
-                        ctx.Response.ContentType = "application/json";
-                        ctx.Response.ContentLength64 = b.Length;
-                        ctx.Response.OutputStream.Write(b, 0, b.Length);
-                    }
-                    else
-                    {
-                        ctx.Response.StatusCode = 404;
-                    }
-                    ctx.Response.Close();
+                    TcpClient c = mHttp.AcceptTcpClient();
+                    Run(() => ServeHttp(c));
                 }
             }
             catch (Exception)
             {
             }
+        }
+
+        private void ServeHttp(TcpClient c)
+        {
+            using (c)
+            {
+                try
+                {
+                    NetworkStream s = c.GetStream();
+                    string[] request = ReadLine(s).Split(' ');
+                    int length = 0;
+                    string header;
+                    while ((header = ReadLine(s)).Length > 0)
+                    {
+                        if (header.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+                            length = int.Parse(header.Substring(15).Trim());
+                    }
+                    byte[] form = new byte[length];
+                    for (int read = 0; read < length; ) read += s.Read(form, read, length - read);
+                    Uri uri = new Uri(new Uri("http://127.0.0.1/"), request[1]);
+                    string body;
+                    Console.WriteLine("http " + uri.PathAndQuery + (length > 0 ? " " + Encoding.UTF8.GetString(form) : ""));
+                    bool found = mScript.Http.TryGetValue(uri.PathAndQuery, out body) || mScript.Http.TryGetValue(uri.AbsolutePath, out body);
+                    byte[] b = Encoding.UTF8.GetBytes(found ? body : "");
+                    string head = "HTTP/1.1 " + (found ? "200 OK" : "404 Not Found") + "\r\nContent-Type: text/plain; charset=utf-8\r\nContent-Length: " + b.Length + "\r\nConnection: close\r\n\r\n";
+                    byte[] h = Encoding.ASCII.GetBytes(head);
+                    s.Write(h, 0, h.Length);
+                    s.Write(b, 0, b.Length);
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        private static string ReadLine(Stream s)
+        {
+            StringBuilder sb = new StringBuilder();
+            int ch;
+            while ((ch = s.ReadByte()) >= 0 && ch != '\n')
+            {
+                if (ch != '\r') sb.Append((char)ch);
+            }
+            return sb.ToString();
         }
 
         private void TcpLoop()
@@ -217,7 +248,7 @@ namespace StubServer
         public void Dispose()
         {
             mStopped = true;
-            try { mHttp.Close(); } catch (Exception) { }
+            try { mHttp.Stop(); } catch (Exception) { }
             try { mTcp.Stop(); } catch (Exception) { }
             try { mUdp.Close(); } catch (Exception) { }
             lock (mClients)

@@ -41,7 +41,8 @@ namespace UnityEngine
             return d;
         }
         public static string dataPath { get { return Dir("Data"); } }
-        public static string streamingAssetsPath { get { return Dir("StreamingAssets"); } }
+        // Read-only files shipped with the build: the StreamingAssets folder of the Resources folder.
+        public static string streamingAssetsPath { get { return Path.Combine(Resources.Root, "StreamingAssets").Replace('\\', '/'); } }
         public static string persistentDataPath { get { return Dir("Persistent"); } }
         public static string temporaryCachePath { get { return Dir("Cache"); } }
 
