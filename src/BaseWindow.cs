@@ -9,7 +9,7 @@ using UnityEngine;
 /// addListeners and onShow; onClose undoes them in reverse order and destroys the view.
 /// Special child windows are other registered windows opened inside this one's view.
 /// </summary>
-public class BaseWindow
+public class BaseWindow : UIInterfaceHolder
 {
     public string Name { get; set; }
     public bool IsOpen { get; private set; }
@@ -17,7 +17,6 @@ public class BaseWindow
     protected string mPrefabPath;
     protected object mWinParam;
     protected GameObject mWinPrefab;
-    protected UIInterface mInterface;
     protected Transform mParentTrans;
     protected UILayout mLayout;
     protected UILayer mLayer;
@@ -105,14 +104,16 @@ public class BaseWindow
 
     /// <summary>
     /// Listens to the property until the window closes; with callNow the callback first gets the
-    /// current value. Binding the same callback again replaces the old binding.
+    /// current value. Left out, it gets a value that is set (a tab index) but not an unset message,
+    /// which first-commit handlers bound in addListeners dereference. Binding the same callback
+    /// again replaces the old binding.
     /// </summary>
-    public void bindProperty<T>(XProperty<T> property, Action<T> callback, bool callNow = true)
+    public void bindProperty<T>(XProperty<T> property, Action<T> callback, bool? callNow = null)
     {
         property.removeListener(callback);
         property.addListener(callback);
         mUnbinds.Add(delegate { property.removeListener(callback); });
-        if (callNow)
+        if (callNow == true || (callNow == null && property.getProperty() != null))
             callback(property.getProperty());
     }
 

@@ -16,5 +16,6 @@ public class GameLoginState : GameBaseState
     {
         base.onLeave(stateID);
         SingletonTemplate<WindowManager>.Singleton.close(WinNames.WindowLogin);
+        SingletonTemplate<WindowManager>.Singleton.close(WinNames.WindowCreateCharacter);
     }
 }

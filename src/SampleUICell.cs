@@ -6,9 +6,8 @@ using UnityEngine.UI;
 /// Code of one cell made by a SampleContainer from a SampleCell: it gets the copy's UIInterface
 /// and the data, then addListeners and onShow run; onDestroy runs when the container drops it.
 /// </summary>
-public class SampleUICell
+public class SampleUICell : UIInterfaceHolder
 {
-    protected UIInterface mInterface;
     protected BaseWindow baseWindow;
     protected object[] mDatas;
 
@@ -41,44 +40,6 @@ public class SampleUICell
     public bool getDisplayState()
     {
         return mInterface != null && mInterface.gameObject.activeInHierarchy;
-    }
-
-    public T getComponent<T>(int index) { return mInterface.getComponent<T>(index); }
-
-    public T getComponent<T>(string name) { return mInterface.getComponent<T>(name); }
-
-    public GameObject getGameobject(int index) { return mInterface.getGameobject(index); }
-
-    public GameObject getGameobject(string name) { return mInterface.getGameobject(name); }
-
-    public void setText(Text text, string content) { UIInterface.setText(text, content); }
-
-    public void setText(string name, string content) { mInterface.setText(name, content); }
-
-    public void setImage(Image image, string spriteName) { UIInterface.setImage(image, spriteName); }
-
-    public void setImage(string name, string spriteName) { mInterface.setImage(name, spriteName); }
-
-    public void setGameobjectActive(string name, bool active)
-    {
-        GameObject go = getGameobject(name);
-        if (go != null)
-            go.SetActive(active);
-    }
-
-    public void addButtonListener(Button button, UnityAction action, bool removeOld = false)
-    {
-        UIInterface.addButtonListener(button, action, removeOld);
-    }
-
-    public void addButtonListener(string name, UnityAction action, bool removeOld = false)
-    {
-        UIInterface.addButtonListener(getComponent<Button>(name), action, removeOld);
-    }
-
-    public void addToggleListener(Toggle toggle, UnityAction<bool> action)
-    {
-        toggle.onValueChanged.AddListener(action);
     }
 
     public void playChooseVoice()

@@ -17,4 +17,15 @@ public class SingletonBehaviour<T> : BaseBehaviour where T : BaseBehaviour {
         }
     }
 
+    /// <summary>
+    /// A singleton placed in a scene (GameManager in the first one) is kept across scene loads, as
+    /// the ones AddSingleComponent makes are.
+    /// </summary>
+    public override void Awake() {
+        base.Awake();
+        if (transform.parent == null) {
+            DontDestroyOnLoad(gameObject);
+        }
+    }
+
 }

@@ -1,6 +1,10 @@
+/// <summary>
+/// A task's state as the task lists show it; TaskSystem.sortList puts lower values first, so
+/// tasks waiting to be claimed come before unfinished ones, and claimed ones last.
+/// </summary>
 public enum TaskUIState
 {
-    UNARRIVED = 0,
-    UNRECEIVE = 1,
+    UNRECEIVE = 0,
+    UNARRIVED = 1,
     RECEIVED = 2,
 }

@@ -407,6 +407,8 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
                 sendMsgs.RemoveAt(0);
             }
             sendMsgs.Add(bts, sendMsgIndex);
+            sendMsgList[sendMsgIndex] = bts;
+            sendMsgList.Remove(sendMsgIndex - SENDMSGCOUNT - 1);
         }
     }
 
@@ -442,7 +444,7 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
             udp.Close();
         if (onDispath != null)
         {
-            onDispath.Abort();
+            onDispath.Interrupt();
             onDispath = null;
         }
 

@@ -78,7 +78,6 @@ public class UDPNet
         catch (Exception e)
         {
             Close();
-            Thread.ResetAbort();
             Debug.LogError(e.Message);
         }
 
@@ -100,8 +99,6 @@ public class UDPNet
     /// </summary>
     public void Close()
     {
-        if (receiveThread != null)
-            receiveThread.Abort();
         if (socket != null)
         {
             socket.Close();

@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.SceneManagement.SceneManager: loading a scene by name destroys the root objects not kept by
-// DontDestroyOnLoad and instantiates Resources/Scenes/<name>.prefab when that file exists.
+// Stand-in for UnityEngine.SceneManagement.SceneManager: the game's scenes are not part of this build, so loading a
+// scene by name destroys the root objects not kept by DontDestroyOnLoad and leaves an empty scene that, as a new
+// Unity scene does, holds a "Main Camera".
 namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
@@ -8,12 +9,9 @@ namespace UnityEngine.SceneManagement
         {
             foreach (GameObject go in EngineLoop.Roots())
                 if (!go.m_dontDestroy) EngineLoop.DestroyNow(go);
-            GameObject prefab = Resources.LoadPrefab("Scenes/" + sceneName);
-            if (prefab)
-            {
-                GameObject root = (GameObject)Object.Instantiate(prefab);
-                root.name = prefab.name;
-            }
+            GameObject camera = new GameObject("Main Camera");
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>();
         }
 
         // The load happens at the start of the next frame; the operation is done from then on.

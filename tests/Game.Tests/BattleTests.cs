@@ -1,7 +1,14 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using Message;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The battle through FightService's message handlers: actors made by ActorManager on a 10x10 map,
@@ -123,5 +130,156 @@ public class BattleTests
         receive(dame);
         Assert.Null(MapManager.Singleton.GetObstacle(4, 5));
         Assert.Equal(ActorState.Floating, p.getCurState());
+    }
+
+    // A match as the program joins it: GameManager (its inspector state: the main screen), assets and
+    // services loaded as after the update check, a loopback server peer.
+    NetworkStream peer;
+    BlockingCollection<KeyValuePair<int, byte[]>> got = new BlockingCollection<KeyValuePair<int, byte[]>>();
+
+    [Fact]
+    public void MatchLoadsMapThenJoystickSkillHitAndEndReachTheBattleWindows()
+    {
+        const long Me = 9001;
+        EngineLoop.Reset();
+        WindowManager.Singleton.Destroy();
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        Thread t = new Thread(() =>
+        {
+            peer = listener.AcceptTcpClient().GetStream();
+            int id;
+            try { while (true) { byte[] b = NetworkManager.readFrame(peer, out id); got.Add(new KeyValuePair<int, byte[]>(id, b)); } }
+            catch (Exception) { }
+        });
+        t.IsBackground = true;
+        t.Start();
+        try
+        {
+            GameObject root = new GameObject("GameManager");
+            root.SetActive(false);
+            root.AddComponent<GameManager>()._CurrentState = GameManager.GameState.Main;
+            PlayerPrefs.SetInt("fixedJoystick", 0);
+            root.SetActive(true);
+            GameManager gm = GameManager.Singleton;
+            gm.initAssets();
+            PlayerInfo.Singleton.Init(new ResPlayerInfo { roleId = Me, name = "me", level = 1 });
+            PlayerInfo.Singleton.guideOver = true;
+            NetworkManager.Singleton.connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            pump(() => peer != null);
+
+            ResMapAllInfo map = new ResMapAllInfo { type = (int)ReqFightType.Solo, mapId = 1 };
+            map.roles.Add(new MapRole { roleId = Me, heroId = 101, skinId = 1011, camp = 1, x = 1.5f, y = 1.5f, maxHp = 100, curHp = 100, maxMp = 10, curMp = 10 });
+            map.roles.Add(new MapRole { roleId = Other, heroId = 101, skinId = 1011, camp = 2, x = 5.5f, y = 5.5f, maxHp = 100, curHp = 100 });
+            send(map);
+            expect<ReqLoadMapState>(m => m.amount == 100);
+            Assert.Equal(GameManager.GameState.InPreparation, gm.CurrentState);
+            Assert.NotNull(PlayerManager.Singleton.getPlayer(Other));
+            ActorPlayer me = PlayerManager.Singleton.MainPlayer;
+            Assert.Equal(Me, me.getActorId());
+
+            send(new ResStartBattle());
+            pump(() => WindowManager.Singleton.isWindowOpen("WindowBattling"));
+
+            // A thumb dragged right on the joystick walks the hero; lifted, it stops him.
+            drag();
+            Assert.Equal(1f, expect<ReqMove>().dir.x);
+            Input.SetTouches();
+            expect<ReqStopMove>();
+
+            // Skill button 1 sends the first skill; the reply plays it and starts its cool-down.
+            ui<Button>("btnSkill1").onClick.Invoke();
+            ReqUseSkill use = expect<ReqUseSkill>();
+            Assert.Equal(1001, use.skillId);
+            send(new ResUseSkill { roleId = Me, skillId = 1001, dir = use.dir, startPos = use.startPos });
+            pump(() => me.skillManager.IsUseSkill(1001));
+            pump(() => ui<Image>("imgCd1").fillAmount > 0);
+
+            // Confused by buff 3, the same drag walks the other way.
+            send(new ResAddBuff { roleId = Me, buffId = 3 });
+            pump(() => me.isBeChaos);
+            drag();
+            Assert.Equal(-1f, expect<ReqMove>().dir.x);
+            Input.SetTouches();
+
+            // Hit, death (the revive countdown), revive.
+            send(new ResSynHP { roleId = Me, maxHp = 100, curHp = 40 });
+            send(new ResBeAttact { roleId = Me, die = true });
+            pump(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowDeathPrompts));
+            Assert.Equal(ActorState.Dead, me.getCurState());
+            send(new ResRelive { roleId = Me, maxHp = 100, curHp = 100, x = 2.5f, y = 2.5f });
+            pump(() => !WindowManager.Singleton.isWindowOpen(WinNames.WindowDeathPrompts));
+            Assert.Equal(100, me.getProperty(ActorPropertyType.HP));
+
+            // The end: the result effect, then the settlement window in its own state.
+            ResMapBattleInfo end = new ResMapBattleInfo { type = (int)ReqFightType.Solo, isWin = true, selfCamp = new BattleCampInfo { camp = 1, score = 3 } };
+            end.selfCamp.members.Add(new BattleRoleInfo { roleId = Me, heroId = 101, skinId = 1011, headId = 1, touchCount = 2 });
+            end.otherCamps.Add(new BattleCampInfo { camp = 2, score = 1 });
+            send(end);
+            pump(() => WindowManager.Singleton.isWindowOpen("WindowPlayEnd"));
+            pump(() => gm.CurrentState == GameManager.GameState.BattleJiesuan);
+            Assert.Equal("3:1", ui<Text>("txt_score").text);
+            Assert.Equal("2", ui<Text>("txt_killCount").text);
+            Assert.Null(PlayerManager.Singleton.MainPlayer);
+        }
+        finally
+        {
+            NetworkManager.Singleton.close();
+            listener.Stop();
+            EngineLoop.Reset();
+        }
+    }
+
+    static void drag()
+    {
+        Input.SetTouches(new Touch { fingerId = 1, phase = TouchPhase.Began, position = new Vector2(200, 200) });
+        EngineLoop.Frame();
+        Input.SetTouches(new Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(400, 200) });
+    }
+
+    static T ui<T>(string name) where T : Component
+    {
+        foreach (T c in WindowManager.Singleton.getPanel(UILayer.HUD).GetComponentsInChildren<T>())
+            if (c.name == name) return c;
+        return null;
+    }
+
+    void send<M>(M msg)
+    {
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, msg);
+        byte[] frame = NetworkManager.pack(BaseService<FightService>.getMsgId<M>(), body.ToArray());
+        peer.Write(frame, 0, frame.Length);
+    }
+
+    static void pump(Func<bool> done)
+    {
+        Stopwatch sw = Stopwatch.StartNew();
+        while (!done() && sw.ElapsedMilliseconds < 5000)
+        {
+            EngineLoop.Frame();
+            Thread.Sleep(2);
+        }
+        Assert.True(done());
+    }
+
+    // Runs frames until the peer gets a request M that `keep` accepts.
+    M expect<M>(Func<M, bool> keep = null)
+    {
+        int id = BaseService<FightService>.getMsgId<M>();
+        Stopwatch sw = Stopwatch.StartNew();
+        while (sw.ElapsedMilliseconds < 5000)
+        {
+            EngineLoop.Frame();
+            Thread.Sleep(2);
+            KeyValuePair<int, byte[]> m;
+            while (got.TryTake(out m))
+            {
+                if (m.Key != id) continue;
+                M req = ProtoBuf.Serializer.Deserialize<M>(new MemoryStream(m.Value));
+                if (keep == null || keep(req)) return req;
+            }
+        }
+        throw new Exception(typeof(M).Name);
     }
 }
