@@ -34,7 +34,9 @@ static class Program
             string line;
             if (wait == 0 && commands.TryTake(out line))
             {
-                wait = Run(line.Trim());
+                // As Unity's event system does, an exception in a handler is logged and play goes on.
+                try { wait = Run(line.Trim()); }
+                catch (Exception e) { Debug.LogException(e); }
                 continue;
             }
             if (wait == 0 && commands.IsCompleted) break;
