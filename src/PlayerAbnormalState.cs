@@ -10,9 +10,4 @@ public class PlayerAbnormalState : ActorBaseState
         SetAnimationName(ActorAction.Hurt);
         PlayAnimation();
     }
-
-    public override int getStateId()
-    {
-        return (int)ActorState.BeControl;
-    }
 }

@@ -33,9 +33,4 @@ public class PlayerDeadState : ActorBaseState
     {
         return mOwner.getActorId() == PlayerInfo.Singleton.roleId;
     }
-
-    public override int getStateId()
-    {
-        return (int)ActorState.Dead;
-    }
 }

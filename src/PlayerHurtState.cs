@@ -35,9 +35,4 @@ public class PlayerHurtState : ActorBaseState
         if (mDone)
             mOwner.changeState(ActorState.Idle);
     }
-
-    public override int getStateId()
-    {
-        return (int)ActorState.Hurt;
-    }
 }

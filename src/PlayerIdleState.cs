@@ -19,9 +19,4 @@ public class PlayerIdleState : ActorBaseState
         if (SingletonTemplate<JoystickManager>.Singleton.MoveDirection != Vector3.zero)
             mOwner.changeState(ActorState.Move);
     }
-
-    public override int getStateId()
-    {
-        return (int)ActorState.Idle;
-    }
 }

@@ -47,9 +47,4 @@ public class PlayerMoveState : ActorBaseState
         }
         return true;
     }
-
-    public override int getStateId()
-    {
-        return (int)ActorState.Move;
-    }
 }

@@ -24,9 +24,4 @@ public class PlayerReviveState : ActorBaseState
         if (Time.time >= mEndTime)
             mOwner.changeState(ActorState.Idle);
     }
-
-    public override int getStateId()
-    {
-        return (int)ActorState.Revive;
-    }
 }

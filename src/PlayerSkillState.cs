@@ -4,8 +4,4 @@
 /// </summary>
 public class PlayerSkillState : ActorBaseState
 {
-    public override int getStateId()
-    {
-        return (int)ActorState.Skill;
-    }
 }

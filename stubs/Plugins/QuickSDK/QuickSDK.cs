@@ -31,10 +31,7 @@ namespace quicksdk
     {
         public string goodsID;
         public string goodsName;
-        public string goodsDesc;
-        public string quantifier;
         public string cpOrderID;
-        public string callbackUrl;
         public string extrasParams;
         public double price;
         public double amount;
@@ -43,23 +40,15 @@ namespace quicksdk
 
     public class GameRoleInfo
     {
-        public string serverID;
         public string serverName;
         public string gameRoleName;
         public string gameRoleID;
-        public string gameRoleBalance;
-        public string vipLevel;
         public string gameRoleLevel;
-        public string partyName;
-        public string roleCreateTime;
     }
 
     public abstract class QuickSDKListener : MonoBehaviour
     {
-        public virtual void onInitSuccess() { }
-        public virtual void onInitFailed(ErrorMsg message) { }
         public virtual void onLoginSuccess(UserInfo userInfo) { }
-        public virtual void onSwitchAccountSuccess(UserInfo userInfo) { }
         public virtual void onLoginFailed(ErrorMsg errMsg) { }
         public virtual void onLogoutSuccess() { }
         public virtual void onPaySuccess(PayResult payResult) { }
@@ -73,7 +62,6 @@ namespace quicksdk
         static QuickSDK instance;
         static UserInfo testUser;
         static bool testPaid;
-        static int testChannel;
         static int paySeq;
 
         QuickSDKListener listener;
@@ -85,15 +73,14 @@ namespace quicksdk
         }
 
         // Test hooks: a user that later logins succeed with (null: not signed in), whether later payments
-        // succeed, and the channel type reported.
+        // succeed.
         public static void SetTestLogin(UserInfo user) { testUser = user; }
         public static void SetTestPaid(bool paid) { testPaid = paid; }
-        public static void SetTestChannel(int channel) { testChannel = channel; }
-        public static void ResetTest() { testUser = null; testPaid = false; testChannel = 0; }
+        public static void ResetTest() { testUser = null; testPaid = false; }
 
         public void setListener(QuickSDKListener l) { listener = l; }
 
-        public int channelType() { return testChannel; }
+        public int channelType() { return 0; }
 
         public void login()
         {
@@ -106,7 +93,6 @@ namespace quicksdk
 
         public void exit() { Post(l => l.onExitSuccess()); }
 
-        public void updateRole(GameRoleInfo roleInfo) { }
 
         public void pay(OrderInfo orderInfo, GameRoleInfo roleInfo)
         {

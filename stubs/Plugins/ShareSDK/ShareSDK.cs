@@ -41,7 +41,6 @@ namespace cn.sharesdk.unity3d
         public void SetUrl(string url) { content["url"] = url; }
         public void SetImageUrl(string imageUrl) { content["imageUrl"] = imageUrl; }
         public void SetShareType(int type) { content["type"] = type; }
-        public Hashtable GetShareParamsHashtable() { return content; }
     }
 
     public class ShareSDK : MonoBehaviour
@@ -56,19 +55,15 @@ namespace cn.sharesdk.unity3d
         static Hashtable testData;
         static int reqSeq;
 
-        readonly HashSet<PlatformType> authorized = new HashSet<PlatformType>();
         readonly List<System.Action> pending = new List<System.Action>();
 
         // Test hook: every later Authorize/GetUserInfo/ShareContent answers with this state and data
         // (the user info for a sign-in, e.g. openID/userID, userName, userIcon).
         public static void SetTestResult(ResponseState state, Hashtable data) { testState = state; testData = data; }
-        public static void ResetTestResult() { testState = ResponseState.Fail; testData = null; }
 
         public int Authorize(PlatformType platform) { return Answer(platform, true, () => authHandler); }
         public int GetUserInfo(PlatformType platform) { return Answer(platform, true, () => showUserHandler); }
         public int ShareContent(PlatformType platform, ShareContent content) { return Answer(platform, false, () => shareHandler); }
-        public bool IsAuthorized(PlatformType platform) { return authorized.Contains(platform); }
-        public void CancelAuthorize(PlatformType platform) { authorized.Remove(platform); }
 
         int Answer(PlatformType platform, bool signIn, System.Func<EventHandler> handler)
         {
@@ -80,10 +75,6 @@ namespace cn.sharesdk.unity3d
                 data = new Hashtable();
                 data["error_code"] = -1;
                 data["error_msg"] = signIn ? "not signed in" : "not shared";
-            }
-            else if (signIn)
-            {
-                authorized.Add(platform);
             }
             pending.Add(() =>
             {

@@ -15,7 +15,6 @@ public class TDGAAccount
     public static TDGAAccount SetAccount(string accountId) { return new TDGAAccount(); }
     public void SetAccountName(string accountName) { }
     public void SetLevel(int level) { }
-    public void SetGameServer(string gameServer) { }
 }
 
 public static class TDGAMission

@@ -1,5 +1,5 @@
-// Stand-ins for Unity audio: AudioClip (a real float sample buffer), AudioSource (play state on game time),
-// AudioListener and Microphone (no microphone on this player). Nothing is heard.
+// Stand-ins for Unity audio: AudioClip (a real float sample buffer), AudioSource (settings and play state),
+// and Microphone (no microphone on this player). Nothing is heard.
 using System;
 
 namespace UnityEngine
@@ -38,41 +38,13 @@ namespace UnityEngine
     public sealed class AudioSource : Behaviour
     {
         bool m_Playing;
-        float m_Started;
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public float spatialBlend { get; set; }
-        // Playing from Play until Stop, or until a one-shot clip's length has passed in game time.
-        public bool isPlaying
-        {
-            get
-            {
-                if (!m_Playing || clip == null) return false;
-                if (!loop && Time.time - m_Started >= clip.length / Math.Max(0.01f, Math.Abs(pitch))) m_Playing = false;
-                return m_Playing;
-            }
-        }
-        public float time { get { return isPlaying ? (Time.time - m_Started) * pitch % Math.Max(clip.length, 1e-6f) : 0f; } }
-
         void Awake() { if (playOnAwake && clip != null) Play(); }
-        public void Play() { m_Playing = true; m_Started = Time.time; }
-        public void Play(ulong delay) { Play(); }
+        public void Play() { m_Playing = true; }
         public void Stop() { m_Playing = false; }
-        public void Pause() { m_Playing = false; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
-    }
-
-    public sealed class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public static class Microphone
@@ -81,7 +53,5 @@ namespace UnityEngine
         // With no device, recording cannot start and Unity returns no clip.
         public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency) { return null; }
         public static void End(string deviceName) { }
-        public static bool IsRecording(string deviceName) { return false; }
-        public static int GetPosition(string deviceName) { return 0; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-ins for Renderer and its kinds: they hold materials (a renderer's own copy made on first .material access,
+// Stand-ins for Renderer and SkinnedMeshRenderer: they hold materials (a renderer's own copy made on first .material access,
 // as in Unity), the enabled flag and sorting values; nothing is drawn.
 namespace UnityEngine
 {
@@ -8,10 +8,6 @@ namespace UnityEngine
         Material m_Instance;
         public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-
-        public Material sharedMaterial { get { return m_Shared; } set { m_Shared = value; m_Instance = null; } }
         public Material material
         {
             get
@@ -25,18 +21,9 @@ namespace UnityEngine
                 }
                 return m_Instance;
             }
-            set { sharedMaterial = value; m_Instance = value; }
+            set { m_Shared = value; m_Instance = value; }
         }
     }
 
-    public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
-
-    public sealed class SpriteRenderer : Renderer
-    {
-        public Sprite sprite { get; set; }
-        public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
-    }
 }

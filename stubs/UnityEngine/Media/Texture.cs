@@ -6,8 +6,6 @@ using System.IO.Compression;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-
     public class Texture : Object
     {
         protected int m_Width, m_Height;
@@ -18,12 +16,10 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         Color32[] m_Pixels;
-        public TextureFormat format { get; private set; }
 
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
+        public Texture2D(int width, int height)
         {
-            m_Width = width; m_Height = height; format = textureFormat;
+            m_Width = width; m_Height = height;
             m_Pixels = new Color32[width * height];
         }
 
@@ -33,15 +29,7 @@ namespace UnityEngine
             if (colors == null || colors.Length != m_Pixels.Length) throw new ArgumentException("Array size must be at least width*height");
             Array.Copy(colors, m_Pixels, colors.Length);
         }
-        public Color GetPixel(int x, int y) { return m_Pixels[Mathf.Clamp(y, 0, m_Height - 1) * m_Width + Mathf.Clamp(x, 0, m_Width - 1)]; }
-        public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < m_Width && y < m_Height) m_Pixels[y * m_Width + x] = color; }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
-        public bool Resize(int width, int height)
-        {
-            m_Width = width; m_Height = height; m_Pixels = new Color32[width * height];
-            return true;
-        }
 
         // Replaces size and pixels with a decoded PNG; other formats are refused and leave the texture as it was.
         public bool LoadImage(byte[] data)
@@ -55,30 +43,22 @@ namespace UnityEngine
         public byte[] EncodeToPNG() { return Png.Encode(m_Pixels, m_Width, m_Height); }
     }
 
-    public class RenderTexture : Texture
-    {
-        public int depth { get; set; }
-        public RenderTexture(int width, int height, int depth) { m_Width = width; m_Height = height; this.depth = depth; }
-    }
+    public class RenderTexture : Texture { }
 
     public struct WebCamDevice
     {
         public string name { get; set; }
-        public bool isFrontFacing { get; set; }
     }
 
     // No camera is attached to this player: devices is empty and a texture stays black.
     public class WebCamTexture : Texture
     {
         public static WebCamDevice[] devices { get { return new WebCamDevice[0]; } }
-        public string deviceName { get; set; }
-        public bool isPlaying { get; private set; }
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight)
         {
-            this.deviceName = deviceName; m_Width = requestedWidth; m_Height = requestedHeight;
+            m_Width = requestedWidth; m_Height = requestedHeight;
         }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
         public Color32[] GetPixels32() { return new Color32[m_Width * m_Height]; }
     }
 
@@ -86,16 +66,11 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect { get { return rect; } }
-        public Vector2 pivot { get; private set; }
-        public float pixelsPerUnit { get; private set; }
 
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
             Sprite s = new Sprite();
-            s.texture = texture; s.rect = rect; s.pixelsPerUnit = pixelsPerUnit;
-            s.pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height);
+            s.texture = texture; s.rect = rect;
             s.name = texture == null ? string.Empty : texture.name;
             return s;
         }

@@ -1,25 +1,13 @@
-// Stand-ins for the canvas side of Unity UI: Canvas, CanvasGroup, CanvasRenderer (UnityEngine) and CanvasScaler,
-// GraphicRaycaster, Mask, RectMask2D and ContentSizeFitter (UnityEngine.UI). Sorting and scaling values are kept.
+// Stand-ins for the canvas side of Unity UI: Canvas and CanvasGroup (UnityEngine), CanvasScaler and ContentSizeFitter
+// (UnityEngine.UI). Sorting and scaling values are kept.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
-
     public sealed class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; }
-        public Camera worldCamera { get; set; }
-        public float planeDistance { get; set; } = 100f;
         public float scaleFactor { get; set; } = 1f;
-        public bool overrideSorting { get; set; }
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool pixelPerfect { get; set; }
-        public bool isRootCanvas
-        {
-            get { Transform p = transform.parent; return p == null || p.GetComponentInParent<Canvas>() == null; }
-        }
     }
 
     public sealed class CanvasGroup : Behaviour
@@ -27,16 +15,6 @@ namespace UnityEngine
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
         public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
-    }
-
-    public sealed class CanvasRenderer : Component
-    {
-        Color m_Color = new Color(1f, 1f, 1f, 1f);
-        public void SetColor(Color color) { m_Color = color; }
-        public Color GetColor() { return m_Color; }
-        public void SetAlpha(float alpha) { m_Color.a = alpha; }
-        public float GetAlpha() { return m_Color.a; }
     }
 }
 
@@ -53,10 +31,8 @@ namespace UnityEngine.UI
         [SerializeField] ScreenMatchMode m_ScreenMatchMode = ScreenMatchMode.MatchWidthOrHeight;
         [SerializeField] float m_MatchWidthOrHeight;
 
-        public ScaleMode uiScaleMode { get { return m_UiScaleMode; } set { m_UiScaleMode = value; } }
         public float scaleFactor { get { return m_ScaleFactor; } set { m_ScaleFactor = Mathf.Max(0.01f, value); } }
         public Vector2 referenceResolution { get { return m_ReferenceResolution; } set { m_ReferenceResolution = value; } }
-        public ScreenMatchMode screenMatchMode { get { return m_ScreenMatchMode; } set { m_ScreenMatchMode = value; } }
         public float matchWidthOrHeight { get { return m_MatchWidthOrHeight; } set { m_MatchWidthOrHeight = value; } }
 
         // Sets the canvas scale factor each frame from the screen size, as Unity's scaler does.
@@ -74,28 +50,13 @@ namespace UnityEngine.UI
         }
     }
 
-    public class GraphicRaycaster : UIBehaviour
-    {
-        public bool ignoreReversedGraphics = true;
-    }
-
-    public class Mask : UIBehaviour
-    {
-        [SerializeField] bool m_ShowMaskGraphic = true;
-        public bool showMaskGraphic { get { return m_ShowMaskGraphic; } set { m_ShowMaskGraphic = value; } }
-    }
-
-    public class RectMask2D : UIBehaviour { }
-
     public class ContentSizeFitter : UIBehaviour
     {
         public enum FitMode { Unconstrained = 0, MinSize = 1, PreferredSize = 2 }
         [SerializeField] FitMode m_HorizontalFit = FitMode.Unconstrained;
-        [SerializeField] FitMode m_VerticalFit = FitMode.Unconstrained;
         public FitMode horizontalFit { get { return m_HorizontalFit; } set { m_HorizontalFit = value; } }
-        public FitMode verticalFit { get { return m_VerticalFit; } set { m_VerticalFit = value; } }
 
-        // Sizes the rect to the preferred size of the Text on the same object, once a frame as Unity's layout pass does.
+        // Sizes the rect's width to the preferred width of the Text on the same object, once a frame as Unity's layout pass does.
         protected virtual void LateUpdate()
         {
             RectTransform rt = transform as RectTransform;
@@ -103,7 +64,6 @@ namespace UnityEngine.UI
             if (rt == null || t == null) return;
             Vector2 s = rt.sizeDelta;
             if (m_HorizontalFit != FitMode.Unconstrained) s.x = m_HorizontalFit == FitMode.PreferredSize ? t.preferredWidth : 0f;
-            if (m_VerticalFit != FitMode.Unconstrained) s.y = m_VerticalFit == FitMode.PreferredSize ? t.preferredHeight : 0f;
             rt.sizeDelta = s;
         }
     }

@@ -27,7 +27,6 @@ namespace UnityEngine.UI
                 {
                     if (!g.enabled) continue;
                     if (!g.interactable) return false;
-                    if (g.ignoreParentGroups) return true;
                 }
             }
             return true;
