@@ -11,7 +11,6 @@ namespace UnityEngine
         LinuxPlayer = 13, LinuxEditor = 16
     }
     public enum UserAuthorization { WebCam = 1, Microphone = 2 }
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
 
     public static class Application
     {
@@ -47,17 +46,14 @@ namespace UnityEngine
         public static string temporaryCachePath { get { return Dir("Cache"); } }
 
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
         public static string version { get; set; } = "1.0.0";
         public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
         public static void Quit() { EngineLoop.RequestQuit(); }
 
-        // Links are not opened by the stand-in; the last one asked for is kept.
-        public static string lastOpenedURL { get; private set; }
-        public static void OpenURL(string url) { lastOpenedURL = url; Debug.Log("OpenURL: " + url); }
+        // Links are not opened by the stand-in, only logged.
+        public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
 
         // No camera or microphone is present: permission requests finish at once, ungranted.
         public static AsyncOperation RequestUserAuthorization(UserAuthorization mode)

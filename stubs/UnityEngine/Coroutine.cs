@@ -1,6 +1,5 @@
 // Stand-ins for Unity's coroutine handle and yield instructions (WaitForSeconds on game time, WaitForEndOfFrame,
 // WaitForFixedUpdate, CustomYieldInstruction, AsyncOperation) that EngineLoop resumes.
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -43,24 +42,7 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         bool m_done;
-        Action<AsyncOperation> m_completed;
         public virtual bool isDone { get { return m_done; } }
-        public virtual float progress { get { return m_done ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed
-        {
-            add { if (isDone) value(this); else m_completed += value; }
-            remove { m_completed -= value; }
-        }
-        // Marks the operation finished and calls its completed handlers.
-        protected internal void SetDone()
-        {
-            if (m_done) return;
-            m_done = true;
-            Action<AsyncOperation> c = m_completed;
-            m_completed = null;
-            if (c != null) c(this);
-        }
+        protected internal void SetDone() { m_done = true; }
     }
 }

@@ -46,7 +46,6 @@ namespace UnityEngine
             Send("LateUpdate");
             ResumeCoroutines(Coroutine.Wait.EndOfFrame);
             RunDestroyQueue();
-            Input.EndFrame();
         }
 
         // Clears the scene (destroying every object), timers and the quit flag; for tests.

@@ -12,12 +12,7 @@ namespace UnityEngine
         [NonSerialized] internal bool m_dontDestroy;
         [NonSerialized] Transform m_transform;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
         internal GameObject(string name, bool inScene, bool rect = false)
         {
             this.name = name;
@@ -75,7 +70,6 @@ namespace UnityEngine
         public Component[] GetComponents(Type type) { List<Component> l = new List<Component>(); Collect(type, false, true, l); return l.ToArray(); }
         public T[] GetComponents<T>() { return Cast<T>(GetComponents(typeof(T))); }
 
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             List<Component> l = new List<Component>();
@@ -83,7 +77,6 @@ namespace UnityEngine
             return l.Count > 0 ? l[0] : null;
         }
         public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
         {
             List<Component> l = new List<Component>();

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.RectTransform: anchors, pivot, size and the anchored position of a UI element.
-using System;
 
 namespace UnityEngine
 {

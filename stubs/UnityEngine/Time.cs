@@ -1,12 +1,9 @@
 // Stand-in for UnityEngine.Time: game time advances by a fixed step (1/60 s times timeScale) per EngineLoop frame.
-using System.Diagnostics;
-
 namespace UnityEngine
 {
     public static class Time
     {
         public const float FrameStep = 1f / 60f;
-        static readonly Stopwatch s_clock = Stopwatch.StartNew();
         static float s_deltaTime;
         static bool s_inFixed;
 
@@ -16,7 +13,6 @@ namespace UnityEngine
         public static float fixedDeltaTime { get; set; } = FrameStep;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
-        public static float realtimeSinceStartup { get { return (float)s_clock.Elapsed.TotalSeconds; } }
 
         internal static void Advance()
         {

@@ -7,36 +7,18 @@ namespace CodeStage.AntiCheat.Detectors
     public static class SpeedHackDetector
     {
         static Action callback;
-        public static bool IsRunning { get; private set; }
-        public static float Interval { get; private set; }
 
-        public static void StartDetection(Action detectionCallback, float checkInterval)
-        {
-            callback = detectionCallback;
-            Interval = checkInterval;
-            IsRunning = true;
-        }
+        public static void StartDetection(Action detectionCallback, float checkInterval) { callback = detectionCallback; }
 
-        public static void Detect()
-        {
-            if (IsRunning && callback != null) callback();
-        }
+        public static void Detect() { if (callback != null) callback(); }
     }
 
     public static class ObscuredCheatingDetector
     {
         static Action callback;
-        public static bool IsRunning { get; private set; }
 
-        public static void StartDetection(Action detectionCallback)
-        {
-            callback = detectionCallback;
-            IsRunning = true;
-        }
+        public static void StartDetection(Action detectionCallback) { callback = detectionCallback; }
 
-        public static void Detect()
-        {
-            if (IsRunning && callback != null) callback();
-        }
+        public static void Detect() { if (callback != null) callback(); }
     }
 }

@@ -39,7 +39,7 @@ namespace DG.Tweening
             });
         }
 
-        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
+        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration)
         {
             return new Tweener(target, duration, () =>
             {
@@ -48,7 +48,6 @@ namespace DG.Tweening
                 {
                     Vector3 v = target.localPosition;
                     v.x = from + (endValue - from) * p;
-                    if (snapping) v.x = System.MathF.Round(v.x);
                     target.localPosition = v;
                 };
             });
@@ -101,17 +100,12 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions46
     {
-        public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
+        public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration)
         {
             return new Tweener(target, duration, () =>
             {
                 Vector2 from = target.anchoredPosition;
-                return p =>
-                {
-                    Vector2 v = from + (endValue - from) * p;
-                    if (snapping) v = new Vector2(System.MathF.Round(v.x), System.MathF.Round(v.y));
-                    target.anchoredPosition = v;
-                };
+                return p => target.anchoredPosition = from + (endValue - from) * p;
             });
         }
     }

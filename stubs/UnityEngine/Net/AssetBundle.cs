@@ -7,14 +7,10 @@ namespace UnityEngine
 {
     public class AssetBundle : Object
     {
-        internal static AssetBundle Named(string name) { AssetBundle b = new AssetBundle(); b.name = name ?? string.Empty; return b; }
+        public static AssetBundle LoadFromFile(string path) { AssetBundle b = new AssetBundle(); b.name = Path.GetFileNameWithoutExtension(path) ?? string.Empty; return b; }
 
-        public static AssetBundle LoadFromFile(string path) { return Named(Path.GetFileNameWithoutExtension(path)); }
-        public static AssetBundle LoadFromMemory(byte[] binary) { return Named(string.Empty); }
-
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
-        public Object LoadAsset(string name, Type type)
+        Object LoadAsset(string name, Type type)
         {
             Object o = null;
             if (!string.IsNullOrEmpty(this.name)) o = Resources.Load(this.name + "/" + name, type);

@@ -1,4 +1,4 @@
-// The HTTP transfer behind WWW and UnityWebRequest: a real request through .NET's HttpClient (which honours the
+// The HTTP transfer behind WWW: a real request through .NET's HttpClient (which honours the
 // proxy environment variables) on a background task, or a local file read for file:// URLs.
 using System;
 using System.Collections.Generic;
@@ -19,9 +19,6 @@ namespace UnityEngine
         public bool done { get { return m_done; } }
         public byte[] data { get; private set; }
         public string error { get; private set; }
-        public long status { get; private set; }
-        public bool networkError { get; private set; }
-        public Dictionary<string, string> headers { get; private set; }
         public float progress
         {
             get
@@ -34,7 +31,6 @@ namespace UnityEngine
 
         public HttpTransfer(string method, string url, byte[] body, Dictionary<string, string> requestHeaders)
         {
-            headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             Task.Run(() => Run(method, url, body, requestHeaders));
         }
 
@@ -48,8 +44,8 @@ namespace UnityEngine
                 if (uri.IsFile)
                 {
                     string path = uri.LocalPath;
-                    if (File.Exists(path)) { data = File.ReadAllBytes(path); status = 200; }
-                    else { error = "Couldn't open file " + path; networkError = true; }
+                    if (File.Exists(path)) data = File.ReadAllBytes(path);
+                    else error = "Couldn't open file " + path;
                     return;
                 }
                 HttpRequestMessage req = new HttpRequestMessage(new HttpMethod(method), uri);
@@ -63,9 +59,7 @@ namespace UnityEngine
                         }
                 using (HttpResponseMessage resp = await s_client.SendAsync(req, HttpCompletionOption.ResponseHeadersRead, m_cancel.Token))
                 {
-                    status = (int)resp.StatusCode;
-                    foreach (var h in resp.Headers) headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-                    foreach (var h in resp.Content.Headers) headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
+                    int status = (int)resp.StatusCode;
                     if (resp.Content.Headers.ContentLength.HasValue) Interlocked.Exchange(ref m_total, resp.Content.Headers.ContentLength.Value);
                     MemoryStream ms = new MemoryStream();
                     using (Stream s = await resp.Content.ReadAsStreamAsync())
@@ -82,13 +76,12 @@ namespace UnityEngine
                     if (status >= 400) error = status + " " + resp.ReasonPhrase;
                 }
             }
-            catch (OperationCanceledException) { error = "Request aborted"; networkError = true; }
+            catch (OperationCanceledException) { error = "Request aborted"; }
             catch (Exception e)
             {
                 Exception inner = e;
                 while (inner.InnerException != null) inner = inner.InnerException;
                 error = inner.Message;
-                networkError = true;
             }
             finally
             {

@@ -11,12 +11,10 @@ namespace UnityEngine
     {
         readonly HttpTransfer m_Transfer;
         readonly string m_Url;
-        Texture2D m_Texture;
 
         public WWW(string url) : this(url, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             m_Url = url;
             Dictionary<string, string> h = headers;
@@ -32,11 +30,8 @@ namespace UnityEngine
         public string url { get { return m_Url; } }
         public bool isDone { get { return m_Transfer.done; } }
         public float progress { get { return m_Transfer.progress; } }
-        public float uploadProgress { get { return m_Transfer.done ? 1f : 0f; } }
-        public int bytesDownloaded { get { return m_Transfer.done ? m_Transfer.data.Length : 0; } }
         // Null while running or after success; the failure message, or "<status> <reason>" for an HTTP error status.
         public string error { get { return m_Transfer.done ? m_Transfer.error : null; } }
-        public Dictionary<string, string> responseHeaders { get { return m_Transfer.done ? m_Transfer.headers : new Dictionary<string, string>(); } }
         public byte[] bytes { get { return m_Transfer.done ? m_Transfer.data : new byte[0]; } }
         public string text
         {
@@ -47,31 +42,18 @@ namespace UnityEngine
                 return Encoding.UTF8.GetString(b, bom, b.Length - bom);
             }
         }
-        public Texture2D texture
-        {
-            get
-            {
-                if (m_Texture == null) { m_Texture = new Texture2D(2, 2); LoadImageIntoTexture(m_Texture); }
-                return m_Texture;
-            }
-        }
-        public AssetBundle assetBundle
-        {
-            get { return isDone ? AssetBundle.Named(Path.GetFileNameWithoutExtension(new Uri(m_Url).LocalPath)) : null; }
-        }
         public void LoadImageIntoTexture(Texture2D tex) { if (isDone) tex.LoadImage(bytes); }
 
         public void Dispose() { if (!m_Transfer.done) m_Transfer.Abort(); }
 
         // Percent-encodes as Unity does: bytes outside printable ASCII and the reserved characters become %xx
         // (lower-case hex), a space becomes "+".
-        public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
-        public static string EscapeURL(string s, Encoding e)
+        public static string EscapeURL(string s)
         {
             if (s == null) return null;
             const string forbidden = "@&;:<>=?\"'/\\!#%+$,{}|^[]`";
             StringBuilder sb = new StringBuilder();
-            foreach (byte b in e.GetBytes(s))
+            foreach (byte b in Encoding.UTF8.GetBytes(s))
             {
                 if (b == ' ') sb.Append('+');
                 else if (b < 32 || b > 126 || forbidden.IndexOf((char)b) >= 0) sb.Append('%').Append(b.ToString("x2"));
@@ -79,7 +61,6 @@ namespace UnityEngine
             }
             return sb.ToString();
         }
-        public static string UnEscapeURL(string s) { return s == null ? null : Uri.UnescapeDataString(s.Replace('+', ' ')); }
     }
 
     // A POST body: url-encoded fields, or multipart/form-data once binary data is added.
@@ -92,15 +73,12 @@ namespace UnityEngine
         readonly string m_Boundary = "----UnityForm" + Guid.NewGuid().ToString("N").Substring(0, 16);
         bool m_ContainsFiles;
 
-        public void AddField(string fieldName, string value) { AddField(fieldName, value, Encoding.UTF8); }
-        public void AddField(string fieldName, string value, Encoding e) { Add(fieldName, e.GetBytes(value ?? ""), null, "text/plain; charset=\"utf-8\""); }
+        public void AddField(string fieldName, string value) { Add(fieldName, Encoding.UTF8.GetBytes(value ?? ""), null, "text/plain; charset=\"utf-8\""); }
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-        public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
+        public void AddBinaryData(string fieldName, byte[] contents, string fileName)
         {
             m_ContainsFiles = true;
-            Add(fieldName, contents, fileName ?? fieldName + ".dat", mimeType ?? "application/octet-stream");
+            Add(fieldName, contents, fileName ?? fieldName + ".dat", "application/octet-stream");
         }
         void Add(string name, byte[] data, string file, string type)
         {

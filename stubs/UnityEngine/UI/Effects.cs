@@ -1,4 +1,4 @@
-// Stand-ins for UnityEngine.UI's mesh effects: UIVertex, VertexHelper, BaseMeshEffect, Shadow and Outline. The mesh
+// Stand-ins for UnityEngine.UI's mesh effects: UIVertex, VertexHelper, BaseMeshEffect and Shadow. The mesh
 // is plain data: a list of vertices and triangle indices that the effects edit.
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -8,10 +8,8 @@ namespace UnityEngine
     public struct UIVertex
     {
         public Vector3 position;
-        public Vector3 normal;
         public Color32 color;
         public Vector2 uv0;
-        public Vector2 uv1;
     }
 }
 
@@ -23,16 +21,14 @@ namespace UnityEngine.UI
         readonly List<int> m_Indices = new List<int>();
 
         public int currentVertCount { get { return m_Verts.Count; } }
-        public int currentIndexCount { get { return m_Indices.Count; } }
 
         public void Clear() { m_Verts.Clear(); m_Indices.Clear(); }
         public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = m_Verts[i]; }
         public void SetUIVertex(UIVertex vertex, int i) { m_Verts[i] = vertex; }
-        public void AddVert(UIVertex v) { m_Verts.Add(v); }
         public void AddVert(Vector3 position, Color32 color, Vector2 uv0)
         {
             UIVertex v = new UIVertex();
-            v.position = position; v.color = color; v.uv0 = uv0; v.normal = Vector3.back;
+            v.position = position; v.color = color; v.uv0 = uv0;
             m_Verts.Add(v);
         }
         public void AddTriangle(int idx0, int idx1, int idx2) { m_Indices.Add(idx0); m_Indices.Add(idx1); m_Indices.Add(idx2); }
@@ -60,7 +56,6 @@ namespace UnityEngine.UI
 
     public abstract class BaseMeshEffect : UIBehaviour, IMeshModifier
     {
-        public Graphic graphic { get { return GetComponent<Graphic>(); } }
         public abstract void ModifyMesh(VertexHelper vh);
     }
 
@@ -71,11 +66,9 @@ namespace UnityEngine.UI
         [SerializeField] bool m_UseGraphicAlpha = true;
 
         public Color effectColor { get { return m_EffectColor; } set { m_EffectColor = value; } }
-        public Vector2 effectDistance { get { return m_EffectDistance; } set { m_EffectDistance = value; } }
-        public bool useGraphicAlpha { get { return m_UseGraphicAlpha; } set { m_UseGraphicAlpha = value; } }
 
         // Puts a tinted copy of the triangles, offset by (x, y), under the original ones.
-        protected void ApplyShadow(List<UIVertex> verts, int start, int end, float x, float y)
+        void ApplyShadow(List<UIVertex> verts, int start, int end, float x, float y)
         {
             Color32 c = m_EffectColor;
             for (int i = start; i < end; i++)
@@ -96,24 +89,6 @@ namespace UnityEngine.UI
             List<UIVertex> verts = new List<UIVertex>();
             vh.GetUIVertexStream(verts);
             ApplyShadow(verts, 0, verts.Count, m_EffectDistance.x, m_EffectDistance.y);
-            vh.Clear();
-            vh.AddUIVertexTriangleStream(verts);
-        }
-    }
-
-    public class Outline : Shadow
-    {
-        public override void ModifyMesh(VertexHelper vh)
-        {
-            if (!IsActive()) return;
-            List<UIVertex> verts = new List<UIVertex>();
-            vh.GetUIVertexStream(verts);
-            int n = verts.Count;
-            Vector2 d = effectDistance;
-            ApplyShadow(verts, 0, n, d.x, d.y);
-            ApplyShadow(verts, n, 2 * n, d.x, -d.y);
-            ApplyShadow(verts, 2 * n, 3 * n, -d.x, d.y);
-            ApplyShadow(verts, 3 * n, 4 * n, -d.x, -d.y);
             vh.Clear();
             vh.AddUIVertexTriangleStream(verts);
         }
