@@ -34,7 +34,6 @@ namespace StubServer
         public int HttpPort { get { return ((IPEndPoint)mHttp.LocalEndpoint).Port; } }
         public int TcpPort { get { return ((IPEndPoint)mTcp.LocalEndpoint).Port; } }
         public int UdpPort { get { return ((IPEndPoint)mUdp.Client.LocalEndPoint).Port; } }
-        public int TcpRequests;
 
         public void Start()
         {
@@ -142,7 +141,6 @@ namespace StubServer
                 int msgId;
                 while (NetworkManager.readFrame(s, out msgId) != null)
                 {
-                    Interlocked.Increment(ref TcpRequests);
                     Console.WriteLine("tcp " + msgId);
                     List<Reply> replies;
                     if (mScript.Tcp.TryGetValue(msgId, out replies)) Send(s, replies);

@@ -1,9 +1,8 @@
 using System;
 using System.Diagnostics;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Message;
+using StubServer;
 using UnityEngine;
 using Xunit;
 
@@ -35,48 +34,34 @@ public class NetServiceTests
     {
         EngineLoop.Reset();
         new GameObject("queue").AddComponent<CrossThreadQueue>();
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        int received = 0;
-        Thread server = new Thread(() =>
+        // The servers' stand-in answers a ReqLogin with the scripted ResPlayerInfo, so the reply
+        // only comes back if the request reached it.
+        Script script = Script.Parse(@"{ ""httpPort"": 0, ""tcpPort"": 0, ""udpPort"": 0, ""tcp"": {
+            ""ReqLogin"": [ { ""type"": ""ResPlayerInfo"", ""fields"": { ""roleId"": 7, ""name"": ""Bubble"" } } ] } }");
+        using (StubServers servers = new StubServers(script))
         {
-            using (TcpClient c = listener.AcceptTcpClient())
+            servers.Start();
+            bool connected = false;
+            CrossThreadQueue.ServerReplyHandler onConnect = m => connected = true;
+            MessageUtils.addNetworkListener((int)MHeroMsgID.M_CONNECT_SUCCESS, onConnect);
+            LoginService.Singleton.initService();
+            ResPlayerInfo got = null;
+            LoginService.Singleton.obs_resPlayerInfo.addListener(r => got = r);
+            try
             {
-                NetworkStream s = c.GetStream();
-                int id;
-                byte[] content = NetworkManager.readFrame(s, out id);
-                ReqLogin req = ProtoBuf.Serializer.Deserialize<ReqLogin>(new System.IO.MemoryStream(content));
-                if (id == (int)ReqLogin.MsgID.eMsgID && req.token == "tok") received = id;
-                byte[] reply = NetworkManager.pack((int)ResPlayerInfo.MsgID.eMsgID, new byte[0]);
-                s.Write(reply, 0, reply.Length);
-                Thread.Sleep(500);
+                NetworkManager.Singleton.connect("127.0.0.1", servers.TcpPort);
+                pumpUntil(() => connected);
+                Assert.True(connected);
+                LoginService.Singleton.reqLogin("u1", "tok");
+                pumpUntil(() => got != null);
+                Assert.NotNull(got);
+                Assert.Equal("Bubble", got.name);
             }
-        });
-        server.IsBackground = true;
-        server.Start();
-
-        bool connected = false;
-        CrossThreadQueue.ServerReplyHandler onConnect = m => connected = true;
-        MessageUtils.addNetworkListener((int)MHeroMsgID.M_CONNECT_SUCCESS, onConnect);
-        LoginService.Singleton.initService();
-        ResPlayerInfo got = null;
-        LoginService.Singleton.obs_resPlayerInfo.addListener(r => got = r);
-        try
-        {
-            NetworkManager.Singleton.connect("127.0.0.1", port);
-            pumpUntil(() => connected);
-            Assert.True(connected);
-            LoginService.Singleton.reqLogin("u1", "tok");
-            pumpUntil(() => got != null);
-            Assert.Equal((int)ReqLogin.MsgID.eMsgID, received);
-            Assert.NotNull(got);
-        }
-        finally
-        {
-            MessageUtils.removeNetworkListener((int)MHeroMsgID.M_CONNECT_SUCCESS, onConnect);
-            NetworkManager.Singleton.close();
-            listener.Stop();
+            finally
+            {
+                MessageUtils.removeNetworkListener((int)MHeroMsgID.M_CONNECT_SUCCESS, onConnect);
+                NetworkManager.Singleton.close();
+            }
         }
     }
 }
