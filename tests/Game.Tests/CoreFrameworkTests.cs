@@ -93,7 +93,7 @@ public class CoreFrameworkTests
         Assert.Equal(12, files[0].HashToInt("size"));
         Assert.False(h.HashToBool("error"));
         Assert.Equal(1.5f, h.HashToFloat("rate"));
-        Assert.Equal(h.HashToInt("missing"), 0);
+        Assert.Equal(0, h.HashToInt("missing"));
         Assert.Equal(12, files[0].toJson().ToHashtable().HashToInt("size"));
     }
 }

@@ -139,6 +139,42 @@ public class ProtocolAndPluginTests
         }
     }
 
+    [Fact]
+    public void UdpRequestToServersStandInIsAnsweredAndDelivered()
+    {
+        EngineLoop.Reset();
+        new GameObject("queue").AddComponent<CrossThreadQueue>();
+        StubServer.Script script = StubServer.Script.Parse(@"{ ""httpPort"": 0, ""tcpPort"": 0, ""udpPort"": 0, ""udp"": {
+            ""ReqTeamInvite"": [ { ""type"": ""ResMove"", ""fields"": { ""roleId"": 9 } } ] } }");
+        using (StubServer.StubServers servers = new StubServer.StubServers(script))
+        {
+            servers.Start();
+            long got = 0;
+            CrossThreadQueue.Singleton.addHandlerOnThread((int)ResMove.MsgID.eMsgID,
+                m => Interlocked.Exchange(ref got, ProtoBuf.Serializer.Deserialize<ResMove>(new MemoryStream(m.Content)).roleId));
+            try
+            {
+                // As in ConnectUdp: the client binds a free port of its own, then aims at the stand-in's.
+                int port;
+                using (UdpClient free = new UdpClient(0)) port = ((IPEndPoint)free.Client.LocalEndPoint).Port;
+                UDPConnect.Singleton.Init("127.0.0.1", port);
+                EngineLoop.Frame();
+                object address = typeof(UDPConnect).GetField("serverIpAddress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UDPConnect.Singleton);
+                ((UDPNet.UdpIpAddress)address).UpdatePort(servers.UdpPort);
+                Stopwatch sw = Stopwatch.StartNew();
+                while (!UDPConnect.Singleton.connectSuccess && sw.ElapsedMilliseconds < 3000) { EngineLoop.Frame(); Thread.Sleep(5); }
+                Assert.True(UDPConnect.Singleton.connectSuccess);
+                UDPConnect.Singleton.sendMessage(new ReqTeamInvite { roleId = 5 });
+                while (Interlocked.Read(ref got) == 0 && sw.ElapsedMilliseconds < 6000) { EngineLoop.Frame(); Thread.Sleep(5); }
+                Assert.Equal(9, Interlocked.Read(ref got));
+            }
+            finally
+            {
+                EngineLoop.Reset();
+            }
+        }
+    }
+
     static byte[] Await(UdpClient peer, ref IPEndPoint client, Func<byte[], bool> match, bool frames, int ms = 3000)
     {
         Stopwatch sw = Stopwatch.StartNew();
