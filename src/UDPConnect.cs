@@ -439,7 +439,7 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
 
     void OnDestroy()
     {
-        // Closing UDPNet also stops its receive thread before dispatch is aborted.
+        // Closing UDPNet also stops its receive thread before the dispatch thread is interrupted.
         if (udp != null)
             udp.Close();
         if (onDispath != null)
