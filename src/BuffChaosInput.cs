@@ -1,10 +1,9 @@
 using Data.Beans;
-using UnityEngine;
 
 /// <summary>
 /// Confuses the hero for its time: the joystick works the other way round (Actor.isBeChaos).
 /// </summary>
-public class BuffChaosInput : Buff
+public class BuffChaosInput : BuffPlayEffect
 {
     public BuffChaosInput(Actor user, t_buffBean bean) : base(user, bean)
     {
@@ -14,13 +13,6 @@ public class BuffChaosInput : Buff
     {
         base.onEnter();
         mActor.isBeChaos = true;
-    }
-
-    public override void Update()
-    {
-        base.Update();
-        if (isUse && Time.time >= totalTime)
-            mActor.buffManager.RemoveBuff(buffId);
     }
 
     public override void onLevel()

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Leaves its effect object on the map where the hero stood when it started (instead of on the
 /// hero), for its time.
 /// </summary>
-public class BuffCreatObj : Buff
+public class BuffCreatObj : BuffPlayEffect
 {
     public BuffCreatObj(Actor user, t_buffBean bean) : base(user, bean)
     {
@@ -23,12 +23,5 @@ public class BuffCreatObj : Buff
         effect = Res.Singleton.InstantiateEffcet(mBean.t_buff_effectId);
         if (effect != null)
             effect.transform.position = mActor.TransformExt.position;
-    }
-
-    public override void Update()
-    {
-        base.Update();
-        if (isUse && Time.time >= totalTime)
-            mActor.buffManager.RemoveBuff(buffId);
     }
 }

@@ -1,11 +1,10 @@
 using Data.Beans;
-using UnityEngine;
 
 /// <summary>
 /// Makes the hero invisible to the others for its time: its model and health bar are hidden on
 /// every client but its own player's.
 /// </summary>
-public class BuffHideMe : Buff
+public class BuffHideMe : BuffPlayEffect
 {
     public BuffHideMe(Actor user, t_buffBean bean) : base(user, bean)
     {
@@ -15,13 +14,6 @@ public class BuffHideMe : Buff
     {
         base.onEnter();
         show(false);
-    }
-
-    public override void Update()
-    {
-        base.Update();
-        if (isUse && Time.time >= totalTime)
-            mActor.buffManager.RemoveBuff(buffId);
     }
 
     public override void onLevel()

@@ -1,11 +1,10 @@
 using Data.Beans;
-using UnityEngine;
 
 /// <summary>
 /// Takes control of the hero for its time: the hero is held in the BeControl state, and back in
 /// Idle when the buff ends.
 /// </summary>
-public class BuffPlayAction : Buff
+public class BuffPlayAction : BuffPlayEffect
 {
     public BuffPlayAction(Actor user, t_buffBean bean) : base(user, bean)
     {
@@ -15,13 +14,6 @@ public class BuffPlayAction : Buff
     {
         base.onEnter();
         mActor.changeState(ActorState.BeControl);
-    }
-
-    public override void Update()
-    {
-        base.Update();
-        if (isUse && Time.time >= totalTime)
-            mActor.buffManager.RemoveBuff(buffId);
     }
 
     public override void onLevel()

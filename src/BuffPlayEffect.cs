@@ -2,7 +2,8 @@ using Data.Beans;
 using UnityEngine;
 
 /// <summary>
-/// Shows its effect on the hero for its time (t_buff_time ms of game time), then removes itself.
+/// Shows its effect on the hero for its time (t_buff_time ms of game time), then removes itself;
+/// the other timed buffs build on it.
 /// </summary>
 public class BuffPlayEffect : Buff
 {

@@ -1,10 +1,9 @@
 using Data.Beans;
-using UnityEngine;
 
 /// <summary>
 /// Lets the hero walk through bombs and obstacles (all but move type 2) for its time.
 /// </summary>
-public class BuffThroughAll : Buff
+public class BuffThroughAll : BuffPlayEffect
 {
     public BuffThroughAll(Actor user, t_buffBean bean) : base(user, bean)
     {
@@ -14,13 +13,6 @@ public class BuffThroughAll : Buff
     {
         base.onEnter();
         mActor.buffManager.SetBuffThroughType(BuffThroughTypeConfig.THROUGH_ALL);
-    }
-
-    public override void Update()
-    {
-        base.Update();
-        if (isUse && Time.time >= totalTime)
-            mActor.buffManager.RemoveBuff(buffId);
     }
 
     public override void onLevel()
