@@ -193,14 +193,11 @@ public class NetworkManager : SingletonTemplate<NetworkManager>
 
     private static void writeInt(byte[] b, int off, int v)
     {
-        b[off] = (byte)(v >> 24);
-        b[off + 1] = (byte)(v >> 16);
-        b[off + 2] = (byte)(v >> 8);
-        b[off + 3] = (byte)v;
+        Array.Copy(BitConverter.GetBytes(BigEndian.ToBigEndian(v)), 0, b, off, 4);
     }
 
     private static int readInt(byte[] b, int off)
     {
-        return (b[off] << 24) | (b[off + 1] << 16) | (b[off + 2] << 8) | b[off + 3];
+        return BigEndian.ToBigEndian(BitConverter.ToInt32(b, off));
     }
 }
