@@ -168,6 +168,7 @@ public class GameManager : SingletonBehaviour<GameManager>
         DontDestroyOnLoad(GameObjectExt);
 
         Logger.dbg("---内存加密开始---");
+        ObscuredUser.init();
         Logger.dbg("---内存加密结束---");
 
         // Bean data loaded here early in debug mode is loaded again by loadPreuseData through

@@ -1,20 +1,29 @@
 // Stand-in for the Unity player, and no more: it makes the first scene's GameManager object, runs
 // frames until Application.Quit, and stands in for the screen and the finger with commands typed on
 // standard input:
-//   click PATH         invokes the Button on the object at PATH (e.g. GlobalUI/.../btnLogin)
+//   click PATH         invokes the Button on the object at PATH (e.g. GlobalUI/.../btnLogin), or, without one,
+//                      the pointer-click handlers of it or its nearest parent that has some, as a tap does
 //   type PATH TEXT     sets the InputField's text
 //   toggle PATH [on|off]  sets (or flips) the Toggle
+//   slide PATH VALUE   sets the Slider's value
+//   touch X,Y,PHASE    one touch (TouchPhase number: 0 began, 1 moved, 3 ended) in Input.touches for the next frame
 //   wait N             lets N frames pass before the next command
-//   tree               prints the active objects with their texts
+//   tree               prints the active objects with their texts and pictures
 //   quit               Application.Quit()
+// A path goes through active objects only; a segment name#N is the N-th active child of that name, and %20 in a
+// path stands for a space.
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 static class Program
 {
+    static bool s_touched;
+
     static int Main()
     {
         BlockingCollection<string> commands = new BlockingCollection<string>();
@@ -41,6 +50,7 @@ static class Program
             }
             if (wait == 0 && commands.IsCompleted) break;
             EngineLoop.Frame();
+            if (s_touched) { Input.SetTouches(); s_touched = false; }
             if (wait > 0) wait--;
             Thread.Sleep(16);
         }
@@ -64,7 +74,7 @@ static class Program
                 foreach (GameObject g in EngineLoop.Roots()) Print(g.transform, 0);
                 return 0;
             case "click":
-                With<Button>(arg, b => b.onClick.Invoke());
+                Click(arg);
                 return 1;
             case "type":
                 With<InputField>(arg, f => f.text = parts.Length > 2 ? parts[2] : "");
@@ -72,14 +82,82 @@ static class Program
             case "toggle":
                 With<Toggle>(arg, t => t.isOn = parts.Length > 2 ? parts[2] == "on" : !t.isOn);
                 return 1;
+            case "slide":
+                With<Slider>(arg, sl => sl.value = float.Parse(parts[2], CultureInfo.InvariantCulture));
+                return 1;
+            case "touch":
+                string[] xyp = arg.Split(',');
+                Touch touch = new Touch();
+                touch.position = new Vector2(float.Parse(xyp[0], CultureInfo.InvariantCulture), float.Parse(xyp[1], CultureInfo.InvariantCulture));
+                touch.phase = (TouchPhase)int.Parse(xyp[2]);
+                Input.SetTouches(touch);
+                s_touched = true;
+                return 1;
         }
         Console.WriteLine("? " + line);
         return 0;
     }
 
+    // The object at PATH, going through active objects only.
+    static GameObject Find(string path)
+    {
+        Transform found = null;
+        foreach (string segment in path.Replace("%20", " ").Split('/'))
+        {
+            string name = segment;
+            int nth = 1, hash = segment.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(segment.Substring(hash + 1), out nth)) name = segment.Substring(0, hash);
+            else nth = 1;
+            Transform next = null;
+            if (found == null)
+            {
+                foreach (GameObject root in EngineLoop.Roots())
+                    if (root.activeSelf && root.name == name && --nth == 0) { next = root.transform; break; }
+            }
+            else
+            {
+                for (int i = 0; i < found.childCount && next == null; i++)
+                {
+                    Transform ch = found.GetChild(i);
+                    if (ch.gameObject.activeSelf && ch.name == name && --nth == 0) next = ch;
+                }
+            }
+            if (next == null) return null;
+            found = next;
+        }
+        return found == null ? null : found.gameObject;
+    }
+
+    static void Click(string path)
+    {
+        GameObject go = Find(path);
+        Button b = go == null ? null : go.GetComponent<Button>();
+        if (b != null) { b.onClick.Invoke(); return; }
+        // As Unity's event system does on a tap: the click goes to the nearest object up from the one hit that
+        // handles it.
+        for (Transform t = go == null ? null : go.transform; t != null; t = t.parent)
+        {
+            bool handled = false;
+            foreach (Component c in t.GetComponents<Component>())
+            {
+                IPointerClickHandler h = c as IPointerClickHandler;
+                Behaviour be = c as Behaviour;
+                if (h == null || (be != null && !be.isActiveAndEnabled)) continue;
+                PointerEventData data = new PointerEventData(null);
+                RaycastResult hit = new RaycastResult();
+                hit.gameObject = go;
+                data.pointerCurrentRaycast = hit;
+                h.OnPointerClick(data);
+                handled = true;
+            }
+            if (handled) return;
+        }
+        Console.WriteLine("no Button or click handler at " + path);
+    }
+
     static void With<T>(string path, Action<T> act) where T : Component
     {
-        GameObject go = GameObject.Find(path);
+        GameObject go = Find(path);
         T c = go == null ? null : go.GetComponent<T>();
         if (c == null) Console.WriteLine("no " + typeof(T).Name + " at " + path);
         else act(c);
@@ -96,6 +174,10 @@ static class Program
         Toggle toggle = t.GetComponent<Toggle>();
         if (toggle != null) line += toggle.isOn ? " [on]" : " [off]";
         if (t.GetComponent<Button>() != null) line += " [button]";
+        Image image = t.GetComponent<Image>();
+        if (image != null && image.sprite != null) line += " [sprite " + image.sprite.name + "]";
+        RawImage raw = t.GetComponent<RawImage>();
+        if (raw != null && raw.texture != null) line += " [texture " + raw.texture.name + "]";
         Console.WriteLine(line);
         for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), depth + 1);
     }

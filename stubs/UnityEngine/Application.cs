@@ -55,13 +55,14 @@ namespace UnityEngine
         // Links are not opened by the stand-in, only logged.
         public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
 
-        // No camera or microphone is present: permission requests finish at once, ungranted.
+        // No camera is present; the microphone's stand-in is. Permission requests finish at once; the microphone's
+        // is granted.
         public static AsyncOperation RequestUserAuthorization(UserAuthorization mode)
         {
             AsyncOperation op = new AsyncOperation();
             op.SetDone();
             return op;
         }
-        public static bool HasUserAuthorization(UserAuthorization mode) { return false; }
+        public static bool HasUserAuthorization(UserAuthorization mode) { return mode == UserAuthorization.Microphone; }
     }
 }

@@ -20,6 +20,7 @@ namespace UnityEngine
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
         static readonly List<Action> s_nextFrame = new List<Action>();
         static bool s_quitSent;
+        static bool s_initialized;   // the first frame has run: the player has initialized
 
         // True once Application.Quit() has been called: the player should stop running frames.
         public static bool QuitRequested { get; internal set; }
@@ -31,6 +32,8 @@ namespace UnityEngine
             Action[] early = s_nextFrame.ToArray();
             s_nextFrame.Clear();
             foreach (Action a in early) a();
+            // As the player initializes, the scripts awoken so far hear OnApplicationPause(false) before their Start.
+            if (!s_initialized) { s_initialized = true; Pause(false); }
             RunStarts();
             while (Time.fixedTime + Time.fixedDeltaTime <= Time.time + 1e-5f)
             {
@@ -55,7 +58,7 @@ namespace UnityEngine
                 if (!go.m_destroyed && (object)go.transform.m_parent == null) DestroyNow(go);
             s_objects.Clear(); s_live.Clear(); s_toStart.Clear(); s_started.Clear();
             s_coroutines.Clear(); s_destroyQueue.Clear(); s_nextFrame.Clear();
-            QuitRequested = false; s_quitSent = false;
+            QuitRequested = false; s_quitSent = false; s_initialized = false;
             Time.Reset();
             Input.Reset();
         }
@@ -418,13 +421,13 @@ namespace UnityEngine
                     case Coroutine.Wait.EndOfFrame: go = phase == Coroutine.Wait.EndOfFrame; break;
                     case Coroutine.Wait.FixedUpdate: go = phase == Coroutine.Wait.FixedUpdate; break;
                     case Coroutine.Wait.Custom:
-                        if (phase == Coroutine.Wait.Frame)
+                        if (phase == Coroutine.Wait.Frame && co.frame < Time.frameCount)
                         {
                             try { go = !co.custom.keepWaiting; }
                             catch (Exception e) { Finish(co, false); Debug.LogException(e); }
                         }
                         break;
-                    case Coroutine.Wait.Async: go = phase == Coroutine.Wait.Frame && co.async.isDone; break;
+                    case Coroutine.Wait.Async: go = phase == Coroutine.Wait.Frame && co.frame < Time.frameCount && co.async.isDone; break;
                 }
                 if (go) Step(co);
             }

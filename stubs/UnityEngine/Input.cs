@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.Input: the touches that tests set (SetTouches). No mouse, keyboard or axis reaches the
-// stand-in, so buttons and keys read as not pressed, axes as 0 and the mouse position as the origin.
+// Stand-in for UnityEngine.Input: the touches that tests and the player set (SetTouches); a touch that begins is also
+// reported as the left mouse button going down, as Unity does on a touch screen. No mouse, keyboard or axis reaches
+// the stand-in otherwise, so buttons and keys read as not pressed, axes as 0 and the mouse position as the origin.
 
 namespace UnityEngine
 {
@@ -22,7 +23,12 @@ namespace UnityEngine
         public static int touchCount { get { return s_touches.Length; } }
 
         public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
+        public static bool GetMouseButtonDown(int button)
+        {
+            if (button == 0)
+                foreach (Touch t in s_touches) if (t.phase == TouchPhase.Began) return true;
+            return false;
+        }
         public static bool GetMouseButtonUp(int button) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static float GetAxis(string axisName) { return 0f; }

@@ -1,5 +1,5 @@
 // Stand-ins for Unity audio: AudioClip (a real float sample buffer), AudioSource (settings and play state),
-// and Microphone (no microphone on this player). Nothing is heard.
+// and Microphone (one device that hears silence). Nothing is heard.
 using System;
 
 namespace UnityEngine
@@ -47,11 +47,14 @@ namespace UnityEngine
         public void Stop() { m_Playing = false; }
     }
 
+    // Stand-in for the device: one microphone, recording silence into a clip of the length asked for.
     public static class Microphone
     {
-        public static string[] devices { get { return new string[0]; } }
-        // With no device, recording cannot start and Unity returns no clip.
-        public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency) { return null; }
+        public static string[] devices { get { return new string[] { "Microphone" }; } }
+        public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
+        {
+            return AudioClip.Create("Microphone", lengthSec * frequency, 1, frequency, false);
+        }
         public static void End(string deviceName) { }
     }
 }

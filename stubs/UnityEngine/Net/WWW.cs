@@ -1,5 +1,6 @@
 // Stand-ins for UnityEngine.WWW and WWWForm. A WWW starts its request when made and is a CustomYieldInstruction:
-// "yield return www" keeps the coroutine waiting until the transfer is done.
+// "yield return www" keeps the coroutine waiting until the transfer is done. As in Unity, a download is seen done
+// only from a later frame than the one that started it, never within the call that made it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +12,7 @@ namespace UnityEngine
     {
         readonly HttpTransfer m_Transfer;
         readonly string m_Url;
+        readonly int m_Frame = Time.frameCount;
 
         public WWW(string url) : this(url, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
@@ -26,13 +28,13 @@ namespace UnityEngine
             m_Transfer = new HttpTransfer(postData == null ? "GET" : "POST", url, postData, h);
         }
 
-        public override bool keepWaiting { get { return !m_Transfer.done; } }
+        public override bool keepWaiting { get { return !isDone; } }
         public string url { get { return m_Url; } }
-        public bool isDone { get { return m_Transfer.done; } }
-        public float progress { get { return m_Transfer.progress; } }
+        public bool isDone { get { return m_Transfer.done && Time.frameCount > m_Frame; } }
+        public float progress { get { return isDone ? 1f : Math.Min(0.99f, m_Transfer.progress); } }
         // Null while running or after success; the failure message, or "<status> <reason>" for an HTTP error status.
-        public string error { get { return m_Transfer.done ? m_Transfer.error : null; } }
-        public byte[] bytes { get { return m_Transfer.done ? m_Transfer.data : new byte[0]; } }
+        public string error { get { return isDone ? m_Transfer.error : null; } }
+        public byte[] bytes { get { return isDone ? m_Transfer.data : new byte[0]; } }
         public string text
         {
             get
