@@ -88,10 +88,12 @@ public class LoginManager : SingletonTemplate<LoginManager> {
 
     public void reqWeChatLogin() {
         SingletonTemplate<PublicWindowManager>.Singleton.openServiceDataWindow();
+        SingletonTemplate<ShareMrg>.Singleton.authorize(PlatformType.WeChat);
     }
 
     public void reqQQLogin() {
         SingletonTemplate<PublicWindowManager>.Singleton.openServiceDataWindow();
+        SingletonTemplate<ShareMrg>.Singleton.authorize(PlatformType.QQ);
     }
 
     public void disposeShareLoginData(PlatformType platformType, Hashtable result)

@@ -3,8 +3,9 @@ using cn.sharesdk.unity3d;
 using UnityEngine;
 
 /// <summary>
-/// Sharing through the ShareSDK component, kept on its own object across scenes. A third-party
-/// sign-in answered by ShareSDK goes to LoginManager.disposeShareLoginData; a share's result is
+/// Sharing and WeChat / QQ sign-in through the ShareSDK component, kept on its own object across
+/// scenes. A sign-in's answer closes the wait window; a success goes to
+/// LoginManager.disposeShareLoginData, a failure shows "登录失败"; a share's result is
 /// shown as a tip, and a successful share is reported to the server (ReqShareSuc).
 /// </summary>
 public class ShareMrg : SingletonTemplate<ShareMrg>
@@ -25,6 +26,11 @@ public class ShareMrg : SingletonTemplate<ShareMrg>
             }
             return mSdk;
         }
+    }
+
+    public void authorize(PlatformType platform)
+    {
+        Sdk.Authorize(platform);
     }
 
     public void shareToWeChatFriend(string title, string text, string url, string imageUrl, PlatformType platform)
@@ -55,6 +61,7 @@ public class ShareMrg : SingletonTemplate<ShareMrg>
 
     void onAuthResult(int reqID, ResponseState state, PlatformType type, Hashtable data)
     {
+        SingletonTemplate<PublicWindowManager>.Singleton.closeServiceDataWindow();
         if (state == ResponseState.Success)
         {
             SingletonTemplate<LoginManager>.Singleton.disposeShareLoginData(type, data);

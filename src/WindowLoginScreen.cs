@@ -71,8 +71,9 @@ public class WindowLoginScreen : BaseUIWindow
         btnGroup.SetActive(false);
         enterGame.Init();
 
-        // Loads the service to display before binding, and the true flag pushes the current value
-        // to the panel immediately.
+        // Loads the last entered server's id and the service to display before binding, and the
+        // true flag pushes the current value to the panel immediately.
+        SingletonTemplate<ServiceListManager>.Singleton.getLoginedServiceId();
         SingletonTemplate<ServiceListManager>.Singleton.getLoginShowService();
         bindProperty(SingletonTemplate<ServiceListManager>.Singleton.LoginShowService, enterGame.setService, true);
         SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10701);

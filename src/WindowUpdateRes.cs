@@ -86,6 +86,7 @@ public class WindowUpdateRes : MonoBehaviour {
 	}
 
 	private void VersionUpdate(int i){
+		Instantiate(Resources.Load<GameObject>("UI/WindowVersionTips"));
 	}
 
 	private void ErrorTips(string str){

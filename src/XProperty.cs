@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// An observable value: setProperty stores the value and, when it differs from the old one, calls
-/// the listeners with it in the order they were added.
+/// An observable value: setProperty stores the value and calls the listeners with it, even when it
+/// equals the old one, in the order they were added.
 /// </summary>
 public class XProperty<T>
 {
@@ -26,7 +26,6 @@ public class XProperty<T>
 
     public void setProperty(T value)
     {
-        if (EqualityComparer<T>.Default.Equals(mValue, value)) return;
         mValue = value;
         foreach (Action<T> listener in mListeners.ToArray())
         {

@@ -10,11 +10,15 @@ public class HttpReq : SingletonTemplate<HttpReq>
 
 
     /// <summary>
-    /// Opens the waiting window, which every callback closes again.
+    /// Opens the waiting window, which every callback closes again. A password change and a phone
+    /// code are answered to their window (ResetCallback), every other request as a login.
     /// </summary>
     public void reqHttp(string url, Hashtable param)
     {
-        SingletonTemplate<HttpRequest>.Singleton.Request(url, param, new System.Action<WWW>(LoginCallback), new System.Action(LoginErrorCallback), new System.Action(LoginTimeoutCallback));
+        System.Action<WWW> callback = LoginCallback;
+        if (url == "/LoginServer/changePassword" || url == "/LoginServer/phoneCode")
+            callback = www => ResetCallback(www, url == "/LoginServer/changePassword");
+        SingletonTemplate<HttpRequest>.Singleton.Request(url, param, callback, new System.Action(LoginErrorCallback), new System.Action(LoginTimeoutCallback));
         PublicWindowManager.Singleton.openServiceDataWindow();
     }
 
@@ -47,6 +51,20 @@ public class HttpReq : SingletonTemplate<HttpReq>
             return;
 
         loginState(t);
+    }
+
+    private void ResetCallback(WWW www, bool change)
+    {
+        PublicWindowManager.Singleton.closeServiceDataWindow();
+        Hashtable t = www.text.ToHashtable();
+        if (t == null)
+            return;
+        // A failure shows the state's tip as a login does; a sent phone code shows nothing.
+        int state = t.HashToInt("state");
+        if (state != 0)
+            PublicWindowManager.Singleton.openTipWindow(state < 0 && state >= -14 ? 975 - state : 990, 2f);
+        if (change)
+            GED.Singleton.ED.dispatchEvent(state == 0 ? (int)WindowEvents.Event_reset_reptSuc : (int)WindowEvents.Event_reset_reptFailed, null);
     }
 
     private void loginState(Hashtable hash)

@@ -18,18 +18,6 @@ public class CoreFrameworkTests
         Assert.Equal(new object[] { 7 }, got.ToArray());
     }
 
-    [Fact]
-    public void XPropertyCallsListenersOnChangeOnly()
-    {
-        XProperty<int> p = new XProperty<int>(1);
-        List<int> got = new List<int>();
-        p.addListener(got.Add);
-        p.setProperty(2);
-        p.setProperty(2);
-        p.setProperty(3);
-        Assert.Equal(new[] { 2, 3 }, got.ToArray());
-    }
-
     class Recording : State<List<string>>
     {
         readonly string mName;
