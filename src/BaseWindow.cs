@@ -113,7 +113,7 @@ public class BaseWindow : UIInterfaceHolder
         property.removeListener(callback);
         property.addListener(callback);
         mUnbinds.Add(delegate { property.removeListener(callback); });
-        if (callNow == true || (callNow == null && property.getProperty() != null))
+        if (callNow == true || (callNow == null && property.isSet() && property.getProperty() != null))
             callback(property.getProperty());
     }
 

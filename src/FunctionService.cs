@@ -23,6 +23,7 @@ public class FunctionService : BaseService<FunctionService>
         {
             mFuncs[f.id] = f;
         }
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent((int)ED.FunctionStatueUpdata, null);
     }
 
     public bool getFuncSwich(int id)

@@ -27,6 +27,7 @@ public class GameLoadingState : GameBaseState
         mParam = obj;
         GameManager gm = SingletonBehaviour<GameManager>.Singleton;
         recordUI(gm.NextState, obj);
+        SingletonTemplate<WindowManager>.Singleton.closeAll();
         SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowLoading, null, UILayout.Center, UILayer.Loading);
         gm.StartCoroutine(loadScene(gm.CurrentScene));
     }

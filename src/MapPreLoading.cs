@@ -58,7 +58,6 @@ public class MapPreLoading : SingletonTemplate<MapPreLoading>
         if (mBundle != null)
             mBundle.Unload(false);
         mBundle = null;
-        mapName = string.Empty;
         MapConfig = new Hashtable();
         MapDecorateConfig = new Hashtable();
     }

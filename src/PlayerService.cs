@@ -68,6 +68,12 @@ public class PlayerService : BaseService<PlayerService>
         removeMsgReceiver<ResUpdateHeroLevelInfo>(resUpdateHeroLevelInfo);
         addMsgReceiver<ResUpdateHeroLevelInfo>(resUpdateHeroLevelInfo);
 
+        removeMsgReceiver<ResPlayerMoney>(resPlayerMoney);
+        addMsgReceiver<ResPlayerMoney>(resPlayerMoney);
+
+        removeMsgReceiver<ResPlayerLevel>(resPlayerLevel);
+        addMsgReceiver<ResPlayerLevel>(resPlayerLevel);
+
 
 
         SingletonBehaviour<WaitData>.Singleton.AddStartUpWait((int)OP.C2S.Range_LookPlayerInfo);
@@ -88,6 +94,26 @@ public class PlayerService : BaseService<PlayerService>
         var message = rMsg.deserialize<Message.ResUpdateHeroLevelInfo>();
 
         PlayerInfo.Singleton.playerHero.UpdateHeroLevel(message.heroId, message.level, message.exp);
+    }
+
+    private void resPlayerMoney(RMessage msg)
+    {
+        ResPlayerMoney message = msg.deserialize<ResPlayerMoney>();
+        PlayerInfo.Singleton.setPlayerGolds(message.gold, message.diamond, message.rmb, message.mwsp);
+    }
+
+    /// <summary>
+    /// A higher level than the one held is a level-up, which opens WindowPlayerLevelUp.
+    /// </summary>
+    private void resPlayerLevel(RMessage msg)
+    {
+        ResPlayerLevel message = msg.deserialize<ResPlayerLevel>();
+        if (message.level > PlayerInfo.Singleton.level)
+        {
+            PlayerInfo.Singleton.setPlayerLevel(message.level);
+            SingletonTemplate<PlayerLevelUpData>.Singleton.SetData(message.level);
+        }
+        PlayerInfo.Singleton.setPlayerExp(message.exp);
     }
 
     private void resSimpleInfo(RMessage msg)

@@ -105,6 +105,7 @@ public class WindowBattling : BaseUIWindow
         // The score property is cleared so the next match does not start with the previous match's
         // score.
         FightService.Inst.scoreData.clearProperty();
+        FightService.Inst.popNum.clearProperty();
     }
 
     private void popNumShow(int i)

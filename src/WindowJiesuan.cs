@@ -40,6 +40,7 @@ public class WindowJiesuan : BaseUIWindow {
 	
 	protected override void removeListeners() {
 		base.removeListeners();
+		SingletonTemplate<FightService>.Singleton.mapBattleInfo.clearProperty();
 	}
 	
 	protected override void onShow() {

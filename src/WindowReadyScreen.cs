@@ -160,6 +160,7 @@ public class WindowReadyScreen : BaseUIWindow
         MapService.Singleton.obs_resAddMatchRole.removeListener(resAddMatchRole);
         MapService.Singleton.obs_resRemoveMatchRole.removeListener(resRemoveMatchRole);
         MapService.Singleton.obs_resSelectHeroRes.removeListener(resSelectHeroRes);
+        MapService.Singleton.obs_resSendMatchRemain5.clearProperty();
         GED.Singleton.ED.removeListener((uint)ENGDEvent.HERO_CHANGE, OnHeroChange);
         GED.Singleton.ED.removeListener((uint)ENGDEvent.ADD_CHATFACE, UIChat.addListenGED);
         GED.Singleton.ED.removeListener((uint)ENGDEvent.PRIVATE_INFOR, UIChat.updatePrivateChat);

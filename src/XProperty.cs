@@ -8,6 +8,7 @@ using System.Collections.Generic;
 public class XProperty<T>
 {
     T mValue;
+    bool mSet;
     readonly List<Action<T>> mListeners = new List<Action<T>>();
 
     public XProperty()
@@ -17,6 +18,7 @@ public class XProperty<T>
     public XProperty(T value)
     {
         mValue = value;
+        mSet = true;
     }
 
     public T getProperty()
@@ -26,6 +28,7 @@ public class XProperty<T>
 
     public void setProperty(T value)
     {
+        mSet = true;
         if (EqualityComparer<T>.Default.Equals(mValue, value)) return;
         mValue = value;
         foreach (Action<T> listener in mListeners.ToArray())
@@ -35,10 +38,17 @@ public class XProperty<T>
         }
     }
 
-    /// <summary>Resets the value to its default without telling the listeners.</summary>
+    /// <summary>True once a value is given (constructor or setProperty), until clearProperty.</summary>
+    public bool isSet()
+    {
+        return mSet;
+    }
+
+    /// <summary>Resets the value to its default, unset, without telling the listeners.</summary>
     public void clearProperty()
     {
         mValue = default(T);
+        mSet = false;
     }
 
     public void addListener(Action<T> listener)
