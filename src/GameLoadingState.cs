@@ -3,8 +3,9 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// loading阶段: loads GameManager.CurrentScene, then enters GameManager.NextState with the
-/// parameter this state was entered with. Server data is not handled here.
+/// loading阶段: closes the last state's windows, loads GameManager.CurrentScene, then enters
+/// GameManager.NextState with the parameter this state was entered with. Server data is not handled
+/// here.
 /// </summary>
 public class GameLoadingState : GameBaseState
 {
