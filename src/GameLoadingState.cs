@@ -3,8 +3,9 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// loading阶段: loads GameManager.CurrentScene, then enters GameManager.NextState with the
-/// parameter this state was entered with. Server data is not handled here.
+/// loading阶段: closes the last state's windows, loads GameManager.CurrentScene, then enters
+/// GameManager.NextState with the parameter this state was entered with. Server data is not handled
+/// here.
 /// </summary>
 public class GameLoadingState : GameBaseState
 {
@@ -27,6 +28,7 @@ public class GameLoadingState : GameBaseState
         mParam = obj;
         GameManager gm = SingletonBehaviour<GameManager>.Singleton;
         recordUI(gm.NextState, obj);
+        SingletonTemplate<WindowManager>.Singleton.closeAll();
         SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowLoading, null, UILayout.Center, UILayer.Loading);
         gm.StartCoroutine(loadScene(gm.CurrentScene));
     }
