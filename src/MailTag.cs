@@ -1,5 +1,5 @@
 public enum MailTag
 {
-    SYSTEM_MAIL = 1,
-    FRIEND_MAIL = 2,
+    SYSTEM_MAIL = 0,
+    FRIEND_MAIL = 1,
 }

@@ -14,6 +14,12 @@ public class UGUIMultipleTap : MonoBehaviour
         mOnSelected = callback;
     }
 
+    // The tabs that start on are reported once the window that listens has opened.
+    void Start()
+    {
+        onTabChanged();
+    }
+
     public List<int> GetSelected()
     {
         List<int> selected = new List<int>();

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Tabs of which one is on; OnSelected's callback gets the intParam of each tab turned on.
-/// The group takes the UGUITab objects below it when it wakes.
+/// The group takes the UGUITab objects below it when it wakes and reports the one on when it starts.
 /// </summary>
 public class UGUITabGroup : MonoBehaviour
 {
@@ -15,6 +15,13 @@ public class UGUITabGroup : MonoBehaviour
     {
         foreach (UGUITab tab in GetComponentsInChildren<UGUITab>(true))
             tab.group = this;
+    }
+
+    // The tab that starts on is reported once the window that listens has opened.
+    void Start()
+    {
+        if (mOnSelected != null && GetCurrentSelect() != -1)
+            mOnSelected(GetCurrentSelect());
     }
 
     public void addTab(UGUITab tab)

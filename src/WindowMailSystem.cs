@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Mail list with a system tab (1) and a friend tab (2): each mail opens WindowSingleMailInfo;
+/// Mail list with a system tab (0) and a friend tab (1): each mail opens WindowSingleMailInfo;
 /// the bottom buttons claim every unclaimed attachment and delete every read mail.
 /// </summary>
 public class WindowMailSystem : BaseUIWindow

@@ -8,10 +8,10 @@ namespace Message {
   public enum ChatType {
     [ProtoEnum(Name=@"WORLD", Value=1)]
     WORLD = 1,
-    [ProtoEnum(Name=@"TEAM", Value=2)]
-    TEAM = 2,
-    [ProtoEnum(Name=@"PRIVATE", Value=3)]
-    PRIVATE = 3,
+    [ProtoEnum(Name=@"TEAM", Value=3)]
+    TEAM = 3,
+    [ProtoEnum(Name=@"PRIVATE", Value=2)]
+    PRIVATE = 2,
     [ProtoEnum(Name=@"GROUP", Value=4)]
     GROUP = 4,
     [ProtoEnum(Name=@"GUILD", Value=5)]
