@@ -25,13 +25,16 @@ public class CardService : BaseService<CardService>
     private void resCardInfo(RMessage rMsg)
     {
         ResCardInfo msg = rMsg.deserialize<ResCardInfo>();
+        // The event names the card that came, as WindowVipCard reads it.
+        int type = 0;
         foreach (VipCardInfo card in msg.cards)
         {
             mCards[card.type] = card;
+            type = card.type;
         }
         int evt = msg.op == 1 ? GameEvent.BUY_VIP_CARD_SUCCEED
             : msg.op == 2 ? GameEvent.GET_VIP_CARD_AWARD_SUCCEED : GameEvent.INIT_VIP_CARD_SUCCEED;
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(evt, null);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(evt, type);
     }
 
     /// <summary>Days left on the card, 0 when the player does not own it.</summary>

@@ -19,7 +19,7 @@ public enum EventId
 public enum EventID
 {
     LEVELUPDATA = EventDefine.PLAYER_LEVEL_UP,
-    OPENTASKREC = 900202,
+    OPENTASKREC = 200001,
     TASKUPDATE = OPENTASKREC,
     ACTIVITYOPEN = 900204,
 }

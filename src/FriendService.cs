@@ -27,7 +27,7 @@ public class FriendService : BaseService<FriendService>
     //领取过金币的玩家
     public List<long> getFreeGoldRole;
     //赠送过的历史记录
-    public List<int> sendItemRoles;
+    public List<int> sendItemRoles = new List<int>();
 
     public override void initService()
     {

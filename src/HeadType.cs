@@ -1,6 +1,7 @@
 public enum HeadType
 {
     System = 0,
-    Local = 1,
+    // The preset heads that WindowChangeHead lists under this name are the system heads.
+    Local = System,
     Self = 2,
 }

@@ -1,8 +1,8 @@
 /// <summary>
-/// Friend/team member states: 0 offline (shown grey), PLAYER_NOTE the same for a team member.
+/// Friend/team member states: 4 offline (shown grey), as FriendService counts it, PLAYER_NOTE the same for a team member.
 /// </summary>
 public enum PlayerState
 {
-    Offline = 0,
-    PLAYER_NOTE = 0,
+    Offline = 4,
+    PLAYER_NOTE = 4,
 }
