@@ -65,7 +65,7 @@ namespace Data.Containers
                 T bean = new T();
                 for (int c = 0; c < cells.Length && c < fields.Length; c++)
                 {
-                    if (fields[c] != null && cells[c].Length > 0)
+                    if (fields[c] != null && (cells[c].Length > 0 || fields[c].FieldType == typeof(string)))
                     {
                         fields[c].SetValue(bean, Convert.ChangeType(cells[c], fields[c].FieldType, CultureInfo.InvariantCulture));
                     }

@@ -1,4 +1,4 @@
 public enum MallType
 {
-    HeroStore = 1,
+    HeroStore = 0,
 }

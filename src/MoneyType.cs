@@ -2,6 +2,6 @@ public enum MoneyType
 {
     gold = 1,
     diamond = 2,
-    rmb = 3,
-    rune = 4,
+    rmb = 4,
+    rune = 3,
 }

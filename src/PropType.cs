@@ -1,4 +1,4 @@
 public enum PropType
 {
-    SoulBone = 6,
+    SoulBone = 4,
 }

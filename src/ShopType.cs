@@ -1,5 +1,5 @@
 public enum ShopType
 {
-    Mall = 1,
-    Exchange = 2,
+    Mall = 0,
+    Exchange = 1,
 }
