@@ -1,5 +1,6 @@
 /// <summary>
-/// Friend/team member states: 4 offline (shown grey), as FriendService counts it, PLAYER_NOTE the same for a team member.
+/// Friend/team member states as FriendService counts them: 4 offline (shown grey), PLAYER_NOTE the
+/// same for a team member.
 /// </summary>
 public enum PlayerState
 {
