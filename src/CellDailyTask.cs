@@ -35,7 +35,7 @@ public class CellDailyTask : SampleUICell
         foreach (TaskAwardData award in SingletonTemplate<TaskSystem>.Singleton.getTaskAward(task.bean.t_id))
         {
             UIInterface copy = Object.Instantiate(template);
-            copy.transform.setParentReset(template.transform.parent);
+            copy.transform.setParentReset(template.transform);
             copy.gameObject.SetActive(true);
             copy.setImage("imgIcon", GetAwardIcon(award));
             copy.setText("txtNum", award.num.ToString());

@@ -34,7 +34,7 @@ public class CellGrowupTask : SampleUICell
         foreach (int level in levels)
         {
             UIInterface item = Object.Instantiate(template);
-            item.transform.setParentReset(template.transform.parent);
+            item.transform.setParentReset(template.transform);
             item.gameObject.SetActive(true);
             item.setText("txtLevel", level.ToString());
             item.getGameobject("objLock").SetActive(level > playerLevel);

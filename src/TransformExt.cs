@@ -6,17 +6,18 @@ using UnityEngine;
 public static class TransformExt
 {
     /// <summary>
-    /// Parents the transform and resets its local position, rotation and scale; with setLayer
-    /// the transform and all below it take the parent's layer (for models shown in the UI).
+    /// Places the transform beside `template` (under the same parent) and resets its local
+    /// position, rotation and scale; with setLayer the transform and all below it take the
+    /// template's layer (for models shown in the UI).
     /// </summary>
-    public static void setParentReset(this Transform trans, Transform parent, bool setLayer = false)
+    public static void setParentReset(this Transform trans, Transform template, bool setLayer = false)
     {
-        trans.SetParent(parent, false);
+        trans.SetParent(template.parent, false);
         trans.localPosition = Vector3.zero;
         trans.localRotation = Quaternion.identity;
         trans.localScale = Vector3.one;
-        if (setLayer && parent != null)
-            applyLayer(trans, parent.gameObject.layer);
+        if (setLayer)
+            applyLayer(trans, template.gameObject.layer);
     }
 
     /// <summary>Sets the x scale (1 normal, -1 mirrored).</summary>

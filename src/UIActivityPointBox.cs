@@ -43,7 +43,7 @@ public class UIActivityPointBox : UIInterfaceItem
             if (i >= boxes.Count)
             {
                 UIInterface copy = UnityEngine.Object.Instantiate(ins_box);
-                copy.transform.setParentReset(ins_box.transform.parent);
+                copy.transform.setParentReset(ins_box.transform);
                 boxes.Add(copy);
             }
             SetBox(boxes[i], list[i]);

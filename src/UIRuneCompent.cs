@@ -296,7 +296,7 @@ public class RuneAttributeInfo
     private UIRunePageInfoItem CreateItem(string v)
     {
         UIInterface ins = UnityEngine.Object.Instantiate(ins_attItem);
-        // Parented under the template itself.
+        // Placed beside the template.
         ins.transform.setParentReset(ins_attItem.transform);
         UIRunePageInfoItem item = new UIRunePageInfoItem(ins);
         item.Init(v);

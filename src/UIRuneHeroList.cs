@@ -40,7 +40,7 @@ public class UIRuneHeroList : UIInterfaceItem
             if (heroIds.Count >= heads.Count)
             {
                 UIInterface copy = UnityEngine.Object.Instantiate(ins_hero);
-                copy.transform.setParentReset(ins_hero.transform.parent);
+                copy.transform.setParentReset(ins_hero.transform);
                 heads.Add(copy);
             }
             UIInterface head = heads[heroIds.Count];

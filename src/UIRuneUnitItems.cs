@@ -82,7 +82,7 @@ public class UIRuneUnitItems : UIInterfaceItem
             if (i >= runeItemList.Count)
             {
                 UIInterface copy = UnityEngine.Object.Instantiate(ins_unit);
-                copy.transform.setParentReset(ins_unit.transform.parent);
+                copy.transform.setParentReset(ins_unit.transform);
                 runeItemList.Add(new RuneUnitItem(copy, this));
             }
             runeItemList[i].Init(page.units[i]);

@@ -36,7 +36,7 @@ public class UISelectRuneList : UIInterfaceItem
             if (i >= rows.Count)
             {
                 UIInterface copy = UnityEngine.Object.Instantiate(ins_rune);
-                copy.transform.setParentReset(ins_rune.transform.parent);
+                copy.transform.setParentReset(ins_rune.transform);
                 rows.Add(copy);
             }
             SetRow(rows[i], items[i]);

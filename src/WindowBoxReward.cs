@@ -64,7 +64,7 @@ public class WindowBoxReward : BaseUIWindow
             if (bean == null)
                 continue;
             UIInterface copy = Object.Instantiate(mItemTemplate);
-            copy.transform.setParentReset(mContent);
+            copy.transform.setParentReset(mItemTemplate.transform);
             BoxRewardItem reward = new BoxRewardItem(copy);
             reward.SetInfo(bean, item.count);
             reward.Show();

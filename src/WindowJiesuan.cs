@@ -107,7 +107,7 @@ public class WindowJiesuan : BaseUIWindow {
 	private BattleRewardItem CreateRewardItem()
 	{
 		UIInterface ins = GameObject.Instantiate(rewardItem);
-		// Clones are parented under the template itself.
+		// Clones are placed beside the template.
 		ins.transform.setParentReset(rewardItem.transform, true);
 		BattleRewardItem item = new BattleRewardItem(ins);
 		return item;
