@@ -161,8 +161,8 @@ public class WindowSigninToday : BaseUIWindow
         t_itemBean itemBean = BeanFactory.getItemBean(itemId);
         switch (itemBean.t_type)
         {
-            // For types 6 and 7, t_params1 is the hero id passed to the preview. Other item types
-            // show nothing.
+            // t_params1 is the skin id for a card (6) and the hero id for a trial card (7); other
+            // item types show nothing.
             case 6://卡牌
                 int heroId = itemBean.t_params1;
                 modelShow.ShowHeroModel(heroId, true);
