@@ -153,7 +153,7 @@ public class WindowGuide : BaseUIWindow
         if (curBean.t_time > 0)
         {
             float time = curBean.t_time / 1000f;
-            delayCall(time, () =>
+            timerId = delayCall(time, () =>
             {
                 FinishedStep(null);
             });

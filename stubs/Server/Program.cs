@@ -8,7 +8,8 @@
 //   "tcp": { "ReqLogin": [ { "type": "ResPlayerInfo", "fields": { ... } } ] },
 //   "udp": { "ReqMove": [ ... same shape ... ] }
 // }
-// Request keys are a message class name or its eMsgID; "type" is a Message.* class name; "fields"
+// Request keys are a message class name or its eMsgID (a tcp key "ReqName field=value" answers only
+// that value); "type" is a Message.* class name; "fields"
 // is that class's members, read by System.Text.Json and sent with protobuf-net.
 using System;
 using System.Threading;

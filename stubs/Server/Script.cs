@@ -23,6 +23,8 @@ namespace StubServer
         public List<Reply> OnConnect = new List<Reply>();
         public Dictionary<int, List<Reply>> Tcp = new Dictionary<int, List<Reply>>();
         public Dictionary<int, List<Reply>> Udp = new Dictionary<int, List<Reply>>();
+        // Keys "ReqName field=value": replies sent instead only when the request's field has that value.
+        public Dictionary<int, List<Tuple<Type, string, string, List<Reply>>>> TcpWhen = new Dictionary<int, List<Tuple<Type, string, string, List<Reply>>>>();
 
         private static readonly JsonSerializerOptions Options = new JsonSerializerOptions
         {
@@ -48,16 +50,24 @@ namespace StubServer
                 foreach (var kv in http) s.Http[kv.Key] = kv.Value is JsonValue v && v.TryGetValue(out string text) ? text : kv.Value.ToJsonString();
             }
             if (root["onConnect"] is JsonArray oc) s.OnConnect = Replies(oc);
-            ReadMap(root["tcp"] as JsonObject, s.Tcp);
+            ReadMap(root["tcp"] as JsonObject, s.Tcp, s.TcpWhen);
             ReadMap(root["udp"] as JsonObject, s.Udp);
             return s;
         }
 
-        private static void ReadMap(JsonObject obj, Dictionary<int, List<Reply>> map)
+        private static void ReadMap(JsonObject obj, Dictionary<int, List<Reply>> map, Dictionary<int, List<Tuple<Type, string, string, List<Reply>>>> when = null)
         {
             if (obj == null) return;
             foreach (var kv in obj)
             {
+                string[] cond = kv.Key.Split(' ', '=');
+                if (when != null && cond.Length == 3)
+                {
+                    Type t = FindType(cond[0]);
+                    if (!when.ContainsKey(MsgId(t))) when[MsgId(t)] = new List<Tuple<Type, string, string, List<Reply>>>();
+                    when[MsgId(t)].Add(Tuple.Create(t, cond[1], cond[2], Replies(kv.Value.AsArray())));
+                    continue;
+                }
                 int id;
                 if (!int.TryParse(kv.Key, out id)) id = MsgId(FindType(kv.Key));
                 map[id] = Replies(kv.Value.AsArray());
@@ -77,6 +87,19 @@ namespace StubServer
                 list.Add(new Reply { MsgId = MsgId(t), Content = ms.ToArray() });
             }
             return list;
+        }
+
+        // The replies of the first "field=value" key that the request matches, or null.
+        public List<Reply> When(int msgId, byte[] body)
+        {
+            List<Tuple<Type, string, string, List<Reply>>> list;
+            if (!TcpWhen.TryGetValue(msgId, out list)) return null;
+            foreach (var c in list)
+            {
+                object req = Serializer.NonGeneric.Deserialize(c.Item1, new MemoryStream(body));
+                if (Convert.ToString(c.Item1.GetProperty(c.Item2).GetValue(req)) == c.Item3) return c.Item4;
+            }
+            return null;
         }
 
         public static Type FindType(string name)

@@ -139,11 +139,12 @@ namespace StubServer
                 NetworkStream s = c.GetStream();
                 Send(s, mScript.OnConnect);
                 int msgId;
-                while (NetworkManager.readFrame(s, out msgId) != null)
+                byte[] body;
+                while ((body = NetworkManager.readFrame(s, out msgId)) != null)
                 {
                     Console.WriteLine("tcp " + msgId);
-                    List<Reply> replies;
-                    if (mScript.Tcp.TryGetValue(msgId, out replies)) Send(s, replies);
+                    List<Reply> replies = mScript.When(msgId, body);
+                    if (replies != null || mScript.Tcp.TryGetValue(msgId, out replies)) Send(s, replies);
                 }
             }
             catch (Exception)
