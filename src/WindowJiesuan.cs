@@ -109,6 +109,7 @@ public class WindowJiesuan : BaseUIWindow {
 		UIInterface ins = GameObject.Instantiate(rewardItem);
 		// Clones are placed beside the template.
 		ins.transform.setParentReset(rewardItem.transform, true);
+		ins.gameObject.SetActive(true);
 		BattleRewardItem item = new BattleRewardItem(ins);
 		return item;
 	}
