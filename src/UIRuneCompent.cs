@@ -296,7 +296,8 @@ public class RuneAttributeInfo
     private UIRunePageInfoItem CreateItem(string v)
     {
         UIInterface ins = UnityEngine.Object.Instantiate(ins_attItem);
-        ins.transform.setParentReset(ins_attItem.transform.parent);
+        // Placed beside the template.
+        ins.transform.setParentReset(ins_attItem.transform);
         UIRunePageInfoItem item = new UIRunePageInfoItem(ins);
         item.Init(v);
         return item;

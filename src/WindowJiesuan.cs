@@ -108,8 +108,9 @@ public class WindowJiesuan : BaseUIWindow {
 	private BattleRewardItem CreateRewardItem()
 	{
 		UIInterface ins = GameObject.Instantiate(rewardItem);
-		// Clones are parented under the template itself.
+		// Clones are placed beside the template.
 		ins.transform.setParentReset(rewardItem.transform, true);
+		ins.gameObject.SetActive(true);
 		BattleRewardItem item = new BattleRewardItem(ins);
 		return item;
 	}
