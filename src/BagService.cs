@@ -2,10 +2,13 @@ using System.Collections.Generic;
 using Message;
 
 /// <summary>
-/// The bag: items by grid id, counts by model id, use and sale requests.
+/// The bag: items by grid id, counts by model id, use and sale requests; and what the player gains
+/// (ResBagAddItemShow), shown in WindowGetHeroSkinShow (a hero or skin) or WindowGetItemListShow.
 /// </summary>
 public class BagService : BaseService<BagService>
 {
+    /// <summary>GED event sent when a grid changes (ResUpdateBagGrid); WindowBackpack redraws on it.</summary>
+    public const int EVT_GRID_UPDATE = 101998;
     /// <summary>t_itemBean.t_type of the items a player can take into battle.</summary>
     public const int FIGHT_ITEM_TYPE = 2;
 
@@ -21,6 +24,8 @@ public class BagService : BaseService<BagService>
         addMsgReceiver<ResBagInfo>(resBagInfo);
         removeMsgReceiver<ResUpdateBagGrid>(resUpdateBagGrid);
         addMsgReceiver<ResUpdateBagGrid>(resUpdateBagGrid);
+        removeMsgReceiver<ResBagAddItemShow>(resBagAddItemShow);
+        addMsgReceiver<ResBagAddItemShow>(resBagAddItemShow);
     }
 
     public override void clear(BaseEvent evt)
@@ -51,13 +56,46 @@ public class BagService : BaseService<BagService>
         if (grid.item == null || grid.item.count <= 0)
         {
             mDicBagList.Remove(grid.gridId);
+        }
+        else
+        {
+            mDicBagList[grid.gridId] = grid.item;
+            if (old == null || grid.item.count > old.count)
+            {
+                isHaveNewItem.setProperty(true);
+            }
+        }
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(EVT_GRID_UPDATE, grid.gridId);
+    }
+
+    /// <summary>
+    /// A hero (type 3) or skin (type 4) opens WindowGetHeroSkinShow; the other items join the gift
+    /// list, which starts anew unless WindowGetItemListShow still shows it (event 101043 refreshes it).
+    /// </summary>
+    private void resBagAddItemShow(RMessage rMsg)
+    {
+        ResBagAddItemShow msg = rMsg.deserialize<ResBagAddItemShow>();
+        PublicWindowManager windows = PublicWindowManager.Singleton;
+        if (!WindowManager.Singleton.isWindowOpen(WindowType.WindowGetItemListShow))
+        {
+            windows.giftList.Clear();
+        }
+        int count = windows.giftList.Count;
+        foreach (ResBagAddItemShow.ShowItem item in msg.items)
+        {
+            if (item.type == 3)
+                windows.openGetHeroOrSkinShow(item.modelId, HeroSkinShow.Hero);
+            else if (item.type == 4)
+                windows.openGetHeroOrSkinShow(item.modelId, HeroSkinShow.Skin);
+            else
+                windows.giftList.Add(item);
+        }
+        if (windows.giftList.Count == count)
+        {
             return;
         }
-        mDicBagList[grid.gridId] = grid.item;
-        if (old == null || grid.item.count > old.count)
-        {
-            isHaveNewItem.setProperty(true);
-        }
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101043, null);
+        windows.openGiftItemListShow();
     }
 
     public int getItemNum(int modelId)

@@ -5,11 +5,15 @@ using Data.Beans;
 /// <summary>
 /// The player's heroes as the server reports them (ResUpdateHeroLevelInfo). Every hero carries the
 /// first bomb of t_bomb at level 1. Before any report, the first hero of t_hero at level 1 stands in
-/// as the player's first hero. A hero's default skin (its first) is owned with the hero.
+/// as the player's first hero. A hero's default skin (its first) is owned with the hero; the other
+/// skins owned and the popo (bomb) levels are those the server reports (ResHeroSkinInfo,
+/// ResPopoLevelInfo, ResPopoLevelUp); a bomb it has not reported is at level 1.
 /// </summary>
 public class PlayerHero
 {
     private List<HeroData> mHeros = new List<HeroData>();
+    private List<int> mSkins = new List<int>();
+    private Dictionary<int, int> mPopoLevels = new Dictionary<int, int>();
 
     public void UpdateHeroLevel(int heroId, int level, int exp)
     {
@@ -65,7 +69,12 @@ public class PlayerHero
     public bool HasHeroSkin(int skinId)
     {
         t_skinBean skin = BeanFactory.getSkinBean(skinId);
-        return skin != null && HasHero(skin.t_heroId) && HeroSkinTools.GetHeroNormalSkinId(skin.t_heroId) == skinId;
+        return skin != null && (mSkins.Contains(skinId) || HasHero(skin.t_heroId) && HeroSkinTools.GetHeroNormalSkinId(skin.t_heroId) == skinId);
+    }
+
+    public void SetHeroSkins(List<int> skinIds)
+    {
+        mSkins = new List<int>(skinIds);
     }
 
     public bool HasDecorate(int decorateId)
@@ -80,7 +89,15 @@ public class PlayerHero
 
     public int GetPopoLevel(int bombId)
     {
+        int level;
+        if (mPopoLevels.TryGetValue(bombId, out level))
+            return level;
         return 1;
+    }
+
+    public void SetPopoLevel(int bombId, int level)
+    {
+        mPopoLevels[bombId] = level;
     }
 
     private HeroData create(int heroId)

@@ -67,6 +67,8 @@ public class PlayerService : BaseService<PlayerService>
 
         removeMsgReceiver<ResUpdateHeroLevelInfo>(resUpdateHeroLevelInfo);
         addMsgReceiver<ResUpdateHeroLevelInfo>(resUpdateHeroLevelInfo);
+        removeMsgReceiver<ResHeroSkinInfo>(resHeroSkinInfo);
+        addMsgReceiver<ResHeroSkinInfo>(resHeroSkinInfo);
 
 
 
@@ -88,6 +90,14 @@ public class PlayerService : BaseService<PlayerService>
         var message = rMsg.deserialize<Message.ResUpdateHeroLevelInfo>();
 
         PlayerInfo.Singleton.playerHero.UpdateHeroLevel(message.heroId, message.level, message.exp);
+    }
+
+    /// <summary>
+    /// The skins the player owns, all of them each time.
+    /// </summary>
+    private void resHeroSkinInfo(RMessage rMsg)
+    {
+        PlayerInfo.Singleton.playerHero.SetHeroSkins(rMsg.deserialize<ResHeroSkinInfo>().skinIds);
     }
 
     private void resSimpleInfo(RMessage msg)

@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Bag screen (full scene): lists BagService's grids; picking one sets BagService.gridID and
-/// shows it in WindowChildItemExplain, from which it is sold or used.
+/// shows it in WindowChildItemExplain, from which it is sold or used. A changed grid (a sale's
+/// reply) redraws the list.
 /// </summary>
 public class WindowBackpack : BaseUIWindow
 {
@@ -27,6 +28,23 @@ public class WindowBackpack : BaseUIWindow
         mContainer = null;
         mCellItem = null;
         mObjEmpty = null;
+    }
+
+    protected override void addListeners()
+    {
+        base.addListeners();
+        SingletonTemplate<GED>.Singleton.ED.addListener(BagService.EVT_GRID_UPDATE, onGridUpdate);
+    }
+
+    protected override void removeListeners()
+    {
+        base.removeListeners();
+        SingletonTemplate<GED>.Singleton.ED.removeListener(BagService.EVT_GRID_UPDATE, onGridUpdate);
+    }
+
+    void onGridUpdate(BaseEvent e)
+    {
+        onGridChanged(SingletonTemplate<BagService>.Singleton.gridID.getProperty());
     }
 
     protected override void onShow()

@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Bubble (bomb) levels (full scene): each bomb of t_bomb with its icon, name and the level the
-/// player's heroes have it at.
+/// player's heroes have it at (the server's); the one PopoLevelupData names as just levelled up is
+/// marked.
 /// </summary>
 public class WindowPopoLevelup : BaseUIWindow
 {
@@ -46,6 +47,7 @@ public class WindowPopoLevelup : BaseUIWindow
             setImage("imgIcon", bean.t_icon);
             setText("txtName", bean.name);
             setText("txtLevel", string.Format(BeanFactory.getLanguageContent(1050), SingletonTemplate<PlayerInfo>.Singleton.playerHero.GetPopoLevel(bean.t_id)));
+            setGameobjectActive("imgUp", bean.t_id == SingletonTemplate<PopoLevelupData>.Singleton.bombId);
         }
     }
 }

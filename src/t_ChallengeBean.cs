@@ -3,5 +3,6 @@ namespace Data.Beans
 {
     public class t_ChallengeBean
     {
+        public int t_id;
     }
 }

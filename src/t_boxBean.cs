@@ -3,5 +3,8 @@ namespace Data.Beans
 {
     public class t_boxBean
     {
+        public int t_id;
+        public string t_name;
+        public string t_icon;
     }
 }
