@@ -76,7 +76,8 @@ public class BagService : BaseService<BagService>
     {
         ResBagAddItemShow msg = rMsg.deserialize<ResBagAddItemShow>();
         PublicWindowManager windows = PublicWindowManager.Singleton;
-        if (!WindowManager.Singleton.isWindowOpen(WindowType.WindowGetItemListShow))
+        bool listOpen = WindowManager.Singleton.isWindowOpen(WindowType.WindowGetItemListShow);
+        if (!listOpen)
         {
             windows.giftList.Clear();
         }
@@ -94,8 +95,10 @@ public class BagService : BaseService<BagService>
         {
             return;
         }
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101043, null);
-        windows.openGiftItemListShow();
+        if (listOpen)
+            SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101043, null);
+        else
+            windows.openGiftItemListShow();
     }
 
     public int getItemNum(int modelId)

@@ -31,8 +31,10 @@ public class BoxService : BaseService<BoxService>
         ResOpenTimeBox msg = rMsg.deserialize<ResOpenTimeBox>();
         PublicWindowManager.Singleton.giftList.Clear();
         PublicWindowManager.Singleton.giftList.AddRange(msg.items);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101043, null);
-        PublicWindowManager.Singleton.openBoxReward();
+        if (WindowManager.Singleton.isWindowOpen(WindowType.WindowBoxReward))
+            SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101043, null);
+        else
+            PublicWindowManager.Singleton.openBoxReward();
     }
 
     public void reqOpenTimeBox(int boxId)

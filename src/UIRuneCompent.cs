@@ -296,8 +296,7 @@ public class RuneAttributeInfo
     private UIRunePageInfoItem CreateItem(string v)
     {
         UIInterface ins = UnityEngine.Object.Instantiate(ins_attItem);
-        // Parented under the template itself.
-        ins.transform.setParentReset(ins_attItem.transform);
+        ins.transform.setParentReset(ins_attItem.transform.parent);
         UIRunePageInfoItem item = new UIRunePageInfoItem(ins);
         item.Init(v);
         return item;
