@@ -20,6 +20,9 @@ public class RewardAndBoxTests : IDisposable
     {
         EngineLoop.Reset();
         WindowManager.Singleton.Destroy();
+        // Windows that other tests left open still follow the shared events and the bag's choice.
+        GED.Singleton.Destroy();
+        BagService.Singleton.Destroy();
         GameObject root = new GameObject("GameManager");
         root.SetActive(false);
         root.AddComponent<GameManager>()._CurrentState = GameManager.GameState.Main;
