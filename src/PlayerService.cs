@@ -67,6 +67,8 @@ public class PlayerService : BaseService<PlayerService>
 
         removeMsgReceiver<ResUpdateHeroLevelInfo>(resUpdateHeroLevelInfo);
         addMsgReceiver<ResUpdateHeroLevelInfo>(resUpdateHeroLevelInfo);
+        removeMsgReceiver<ResHeroSkinInfo>(resHeroSkinInfo);
+        addMsgReceiver<ResHeroSkinInfo>(resHeroSkinInfo);
 
         removeMsgReceiver<ResPlayerMoney>(resPlayerMoney);
         addMsgReceiver<ResPlayerMoney>(resPlayerMoney);
@@ -114,6 +116,14 @@ public class PlayerService : BaseService<PlayerService>
             SingletonTemplate<PlayerLevelUpData>.Singleton.SetData(message.level);
         }
         PlayerInfo.Singleton.setPlayerExp(message.exp);
+    }
+
+    /// <summary>
+    /// The skins the player owns, all of them each time.
+    /// </summary>
+    private void resHeroSkinInfo(RMessage rMsg)
+    {
+        PlayerInfo.Singleton.playerHero.SetHeroSkins(rMsg.deserialize<ResHeroSkinInfo>().skinIds);
     }
 
     private void resSimpleInfo(RMessage msg)
