@@ -1,7 +1,6 @@
 using UnityEngine;
 using Message;
 using System;
-using Core.Singleton;
 using Core.Logger;
 using Core.Utils;
 using Data.Beans;

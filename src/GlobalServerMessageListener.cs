@@ -1,4 +1,3 @@
-using Core.Singleton;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -59,13 +58,13 @@ public class GlobalServerMessageListener : SingletonTemplate<GlobalServerMessage
             BattingData.curUseHeroExp = 0;
         }
         // The full message is passed on as the loading parameter for the InPreparation state.
-        Core.Singleton.SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("Battle", GameManager.GameState.InPreparation, res);
+        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("Battle", GameManager.GameState.InPreparation, res);
     }
     private void resMatchRoles(ResMatchRoles res)
     {
         // Already in Macth, so a further match message does not reload the UI scene.
-        if (Core.Singleton.SingletonBehaviour<GameManager>.Singleton.CurrentState == GameManager.GameState.Macth) return;
-        Core.Singleton.SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.Macth, res);
+        if (SingletonBehaviour<GameManager>.Singleton.CurrentState == GameManager.GameState.Macth) return;
+        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.Macth, res);
     }
 
     /// <summary>

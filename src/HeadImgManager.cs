@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.IO;
-using Core.Singleton;
 using System.Collections;
 using Core.Utils;
 

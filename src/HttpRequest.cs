@@ -1,4 +1,3 @@
-using Core.Singleton;
 using Core.Utils;
 using System;
 using System.Collections;

@@ -1,4 +1,3 @@
-using Core.Singleton;
 using UnityEngine;
 
 public class IPhoneInputMrg : SingletonTemplate<IPhoneInputMrg>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Core.Singleton;
 
 
 public class InputManager : SingletonTemplate<InputManager>

@@ -1,4 +1,3 @@
-using Core.Singleton;
 using CodeStage.AntiCheat.Detectors;
 using CodeStage.AntiCheat.ObscuredTypes;
 

@@ -408,7 +408,6 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
             }
             sendMsgs.Add(bts, sendMsgIndex);
             sendMsgList[sendMsgIndex] = bts;
-            sendMsgList.Remove(sendMsgIndex - SENDMSGCOUNT - 1);
         }
     }
 
@@ -537,24 +536,24 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
         private List<long> sendTicks = new List<long>();
 
         /// <summary>
-        /// Maps a sequence number to the list position it had when it was added.
+        /// The sequence number of each queued send, in list order.
         /// </summary>
-        private Dictionary<int, int> indexMap = new Dictionary<int, int>();
+        private List<int> indexMap = new List<int>();
         public int Count { get; private set; }
         public void Add(byte[] bts, int msgIndex)
         {
             sendMsgList.Add(bts);
             sendTicks.Add(System.DateTime.Now.Ticks);
             Count = sendMsgList.Count;
-            indexMap.Add(msgIndex, Count - 1);
+            indexMap.Add(msgIndex);
         }
         public void RemoveMsgIndex(int msgIndex)
         {
-            if (!indexMap.ContainsKey(msgIndex))
+            var index = indexMap.IndexOf(msgIndex);
+            if (index < 0)
             {
                 return;
             }
-            var index = indexMap[msgIndex];
             RemoveAt(index);
         }
         public void RemoveAt(int index)
@@ -564,12 +563,14 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
             {
                 sendMsgList.Clear();
                 sendTicks.Clear();
+                indexMap.Clear();
                 Count = 0;
                 return;
             }
 
             sendMsgList.RemoveAt(index);
             sendTicks.RemoveAt(index);
+            indexMap.RemoveAt(index);
             Count = sendMsgList.Count;
         }
 
@@ -599,6 +600,7 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
         {
             sendMsgList.Clear();
             sendTicks.Clear();
+            indexMap.Clear();
             Count = 0;
         }
     } 

@@ -1,3 +1,5 @@
+// Part of the stand-in for the game's servers (see Program.cs): the script it answers from, read from JSON, with
+// replies built from the game's own message classes.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,5 @@
+// Part of the stand-in for the game's servers (see Program.cs): the HTTP login server (also an HTTP proxy), the
+// TCP game server and the UDP battle server on 127.0.0.1, answering from the script.
 using System;
 using System.Collections.Generic;
 using System.IO;

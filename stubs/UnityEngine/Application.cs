@@ -5,12 +5,8 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11,
-        LinuxPlayer = 13, LinuxEditor = 16
-    }
-    public enum UserAuthorization { WebCam = 1, Microphone = 2 }
+    public enum RuntimePlatform { WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+    public enum UserAuthorization { WebCam, Microphone }
 
     public static class Application
     {

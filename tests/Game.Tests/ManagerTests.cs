@@ -27,7 +27,6 @@ public class ManagerTests
     public void UnpaidOrderIsReportedAsFailed()
     {
         EngineLoop.Reset();
-        quicksdk.QuickSDK.ResetTest();
         new GameObject("queue").AddComponent<CrossThreadQueue>();
         WaitData.Singleton.Init();
         WindowManager.Singleton.Destroy();

@@ -1,5 +1,5 @@
-// Stand-in for Anti-Cheat Toolkit's CodeStage.AntiCheat.Detectors: detection starts and stays armed; nothing here
-// finds a cheat on its own, so the callbacks run only when a detector's Detect is called (e.g. by a test).
+// Stand-in for Anti-Cheat Toolkit's CodeStage.AntiCheat.Detectors: detection starts and keeps its callback; nothing
+// here finds a cheat, so the callback never runs.
 using System;
 
 namespace CodeStage.AntiCheat.Detectors
@@ -9,8 +9,6 @@ namespace CodeStage.AntiCheat.Detectors
         static Action callback;
 
         public static void StartDetection(Action detectionCallback, float checkInterval) { callback = detectionCallback; }
-
-        public static void Detect() { if (callback != null) callback(); }
     }
 
     public static class ObscuredCheatingDetector
@@ -18,7 +16,5 @@ namespace CodeStage.AntiCheat.Detectors
         static Action callback;
 
         public static void StartDetection(Action detectionCallback) { callback = detectionCallback; }
-
-        public static void Detect() { if (callback != null) callback(); }
     }
 }

@@ -6,7 +6,7 @@ namespace DG.Tweening
 {
     public static class DOTween
     {
-        public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
+        public static Tweener To(System.Func<float> getter, System.Action<float> setter, float endValue, float duration)
         {
             return new Tweener(null, duration, () =>
             {
@@ -16,20 +16,13 @@ namespace DG.Tweening
         }
     }
 
-    public static class TweenSettingsExtensions
+    public static class TweenMethods
     {
-        public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease == Ease.Unset ? Ease.OutQuad : ease; return t; }
+        public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.linear = ease == Ease.Linear; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
-    }
-
-    public static class TweenExtensions
-    {
         public static T Play<T>(this T t) where T : Tween { if (t.active) t.playing = true; return t; }
-    }
 
-    public static class ShortcutExtensions
-    {
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
             return new Tweener(target, duration, () =>
@@ -53,7 +46,7 @@ namespace DG.Tweening
             });
         }
 
-        // As DOTween's RotateMode.Fast: each euler axis takes the shorter way round.
+        // Each euler axis takes the shorter way round.
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration)
         {
             return new Tweener(target, duration, () =>
@@ -96,10 +89,7 @@ namespace DG.Tweening
         {
             return snapping ? new Vector3(System.MathF.Round(v.x), System.MathF.Round(v.y), System.MathF.Round(v.z)) : v;
         }
-    }
 
-    public static class ShortcutExtensions46
-    {
         public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration)
         {
             return new Tweener(target, duration, () =>

@@ -7,14 +7,11 @@ using UnityEngine;
 namespace DG.Tweening
 {
     public delegate void TweenCallback();
-    public delegate T DOGetter<out T>();
-    public delegate void DOSetter<in T>(T pNewValue);
 
+    // A tween eases out unless it is set Linear.
     public enum Ease
     {
-        Unset,
         Linear,
-        OutQuad,
     }
 
     public abstract class Tween
@@ -22,7 +19,7 @@ namespace DG.Tweening
         internal object target;
         internal float duration;
         internal float elapsed;
-        internal Ease ease = Ease.OutQuad;
+        internal bool linear;
         internal TweenCallback onComplete;
         internal TweenCallback onUpdate;
         internal bool playing = true;
@@ -75,7 +72,7 @@ namespace DG.Tweening
 
         float Evaluate(float t)
         {
-            if (ease == Ease.Linear) return t;
+            if (linear) return t;
             return -t * (t - 2f);
         }
 
@@ -100,12 +97,9 @@ namespace DG.Tweening
             active = false;
         }
 
-        // DOTween's safe mode: an error inside a tween callback is logged and the tween goes on.
         static void Call(TweenCallback cb)
         {
-            if (cb == null) return;
-            try { cb(); }
-            catch (Exception e) { Debug.LogWarning("DOTween: an error inside a tween callback was taken care of: " + e); }
+            if (cb != null) cb();
         }
     }
 

@@ -4,11 +4,11 @@ using UnityEngine;
 
 public abstract class ETCBase : MonoBehaviour
 {
-    public enum RectAnchor { UserDefined, BottomLeft, BottomCenter, BottonRight, CenterLeft, Center, CenterRight, TopLeft, TopCenter, TopRight }
+    public enum RectAnchor { Center }
 
     public bool visible = true;
     public bool activated = true;
-    public RectAnchor anchor = RectAnchor.BottomLeft;
+    public RectAnchor anchor;
     public Vector2 anchorOffet;
 }
 

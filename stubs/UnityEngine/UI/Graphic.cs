@@ -15,27 +15,6 @@ namespace UnityEngine.UI
         public RectTransform rectTransform { get { return transform as RectTransform; } }
 
         public virtual void SetNativeSize() { }
-
-        // Builds the quad Unity would draw for this rect, then lets the mesh effects on the object modify it.
-        public VertexHelper BuildMesh()
-        {
-            VertexHelper vh = new VertexHelper();
-            RectTransform rt = rectTransform;
-            Rect r = (object)rt == null ? new Rect(0f, 0f, 0f, 0f) : rt.rect;
-            Color32 c = color;
-            vh.AddVert(new Vector3(r.x, r.y), c, new Vector2(0f, 0f));
-            vh.AddVert(new Vector3(r.x, (r.y + r.height)), c, new Vector2(0f, 1f));
-            vh.AddVert(new Vector3((r.x + r.width), (r.y + r.height)), c, new Vector2(1f, 1f));
-            vh.AddVert(new Vector3((r.x + r.width), r.y), c, new Vector2(1f, 0f));
-            vh.AddTriangle(0, 1, 2);
-            vh.AddTriangle(2, 3, 0);
-            foreach (IMeshModifier m in GetComponents<IMeshModifier>())
-            {
-                Behaviour b = m as Behaviour;
-                if ((object)b == null || b.isActiveAndEnabled) m.ModifyMesh(vh);
-            }
-            return vh;
-        }
     }
 
     public class Text : Graphic
