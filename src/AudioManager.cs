@@ -84,7 +84,7 @@ public class AudioManager : SingletonBehaviour<AudioManager>
             return;
         }
         GameObject go = new GameObject("voice_" + voiceId);
-        go.transform.position = follow != null ? follow.position : (position ?? Vector3.zero);
+        go.transform.position = follow != null ? follow.position : (position.HasValue ? position.Value : Vector3.zero);
         AudioSource source = go.AddComponent<AudioSource>();
         source.playOnAwake = false;
         source.loop = loop;

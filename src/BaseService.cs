@@ -9,7 +9,7 @@ using ProtoBuf;
 /// </summary>
 public class BaseService<T> : SingletonTemplate<T> where T : class, new()
 {
-    private readonly Dictionary<Type, List<Action>> mCallbacks = new Dictionary<Type, List<Action>>();
+    private Dictionary<Type, List<Action>> mCallbacks = new Dictionary<Type, List<Action>>();
 
     public virtual void initService()
     {

@@ -12,9 +12,9 @@ namespace Data.Containers
     /// </summary>
     public class BeanContainer<T> where T : class, new()
     {
-        private readonly string mTable;
-        private readonly Dictionary<int, T> mMap = new Dictionary<int, T>();
-        private readonly List<T> mList = new List<T>();
+        private string mTable;
+        private Dictionary<int, T> mMap = new Dictionary<int, T>();
+        private List<T> mList = new List<T>();
 
         protected BeanContainer(string table)
         {

@@ -9,7 +9,7 @@ public class ByteBuffer
     byte[] mData;
     int mWrite;
     int mRead;
-    readonly bool mBigEndian;
+    bool mBigEndian;
 
     public ByteBuffer(int capacity, bool bigEndian)
     {

@@ -7,7 +7,7 @@ using Message;
 /// </summary>
 public class CardService : BaseService<CardService>
 {
-    private readonly Dictionary<int, VipCardInfo> mCards = new Dictionary<int, VipCardInfo>();
+    private Dictionary<int, VipCardInfo> mCards = new Dictionary<int, VipCardInfo>();
 
     public override void initService()
     {

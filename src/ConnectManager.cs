@@ -10,7 +10,7 @@ public class ConnectManager : SingletonTemplate<ConnectManager>
     /// <summary>GED event raised by Close; BaseService clears its data on it.</summary>
     public const int EVT_CONNECT_CLOSED = 101999;
 
-    private readonly Queue<Action> mPosted = new Queue<Action>();
+    private Queue<Action> mPosted = new Queue<Action>();
 
     /// <summary>
     /// Queues an action for the next update on the main thread (safe from any thread).

@@ -11,9 +11,9 @@ public class CrossThreadQueue : SingletonBehaviour<CrossThreadQueue>
 {
     public delegate void ServerReplyHandler(RMessage msg);
 
-    readonly Dictionary<int, List<ServerReplyHandler>> mHandlers = new Dictionary<int, List<ServerReplyHandler>>();
-    readonly Dictionary<int, List<ServerReplyHandler>> mThreadHandlers = new Dictionary<int, List<ServerReplyHandler>>();
-    readonly Queue<RMessage> mQueue = new Queue<RMessage>();
+    Dictionary<int, List<ServerReplyHandler>> mHandlers = new Dictionary<int, List<ServerReplyHandler>>();
+    Dictionary<int, List<ServerReplyHandler>> mThreadHandlers = new Dictionary<int, List<ServerReplyHandler>>();
+    Queue<RMessage> mQueue = new Queue<RMessage>();
 
     public void addHandler(int id, ServerReplyHandler handler)
     {

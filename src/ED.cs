@@ -29,7 +29,7 @@ public class ED
     public const int UpdateNameNSigna = EventDefine.PLAYER_DATA_CHANGE;
     public const int UpdatePlayerData = 900019;
 
-    readonly Dictionary<int, List<Action<BaseEvent>>> mListeners = new Dictionary<int, List<Action<BaseEvent>>>();
+    Dictionary<int, List<Action<BaseEvent>>> mListeners = new Dictionary<int, List<Action<BaseEvent>>>();
 
     public void addListener(int id, Action<BaseEvent> listener)
     {

@@ -7,7 +7,7 @@ using Message;
 /// </summary>
 public class FunctionService : BaseService<FunctionService>
 {
-    private readonly Dictionary<int, FuncSwitchInfo> mFuncs = new Dictionary<int, FuncSwitchInfo>();
+    private Dictionary<int, FuncSwitchInfo> mFuncs = new Dictionary<int, FuncSwitchInfo>();
 
     public override void initService()
     {

@@ -38,7 +38,7 @@ public class GameLoadingState : GameBaseState
         ui.param = param;
         Hashtable ht = param as Hashtable;
         ui.uiName = ht == null ? null : ht.HashToString("ui");
-        mLastUI = mCurrentUI ?? ui;
+        mLastUI = mCurrentUI != null ? mCurrentUI : ui;
         mCurrentUI = ui;
     }
 

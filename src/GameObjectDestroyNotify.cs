@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class GameObjectDestroyNotify : MonoBehaviour
 {
-    readonly List<Action> mCallbacks = new List<Action>();
+    List<Action> mCallbacks = new List<Action>();
 
     public void AddDestryCallback(Action callback)
     {

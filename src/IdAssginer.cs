@@ -10,7 +10,7 @@ public static class IdAssginer
         WWW,
     }
 
-    static readonly Dictionary<IdType, long> mLast = new Dictionary<IdType, long>();
+    static Dictionary<IdType, long> mLast = new Dictionary<IdType, long>();
 
     public static long getId(IdType type)
     {

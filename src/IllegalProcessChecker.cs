@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public static class IllegalProcessChecker
 {
-    static readonly string[] IllegalNames =
+    static string[] IllegalNames =
     {
         "gameguardian", "cheatengine", "gamekiller", "gamecih", "bamenshenqi", "xxassistant",
         "huluxia", "speedhack", "scanmem", "gameconqueror", "artmoney",

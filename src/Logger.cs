@@ -10,7 +10,7 @@ public static class Logger
 {
     static bool mToConsole = true;
     static StreamWriter mFile;
-    static readonly object mLock = new object();
+    static object mLock = new object();
 
     public static void init(bool toFile, bool toConsole)
     {
@@ -33,17 +33,32 @@ public static class Logger
         }
     }
 
-    public static void dbg(string msg) { write("DBG", msg, false); }
+    public static void dbg(string msg)
+    {
+        write("DBG", msg, false);
+    }
 
-    public static void wrn(string msg) { write("WRN", msg, false); }
+    public static void wrn(string msg)
+    {
+        write("WRN", msg, false);
+    }
 
-    public static void err(string msg) { write("ERR", msg, true); }
+    public static void err(string msg)
+    {
+        write("ERR", msg, true);
+    }
 
     /// <summary>A config table (excel export) lacks a row or file.</summary>
-    public static void ExcelErr(string msg) { write("ERR", "[Excel] " + msg, true); }
+    public static void ExcelErr(string msg)
+    {
+        write("ERR", "[Excel] " + msg, true);
+    }
 
     /// <summary>Bugly (crash reporting) is not linked in; the report stays in the log.</summary>
-    public static void errToBugly(string msg) { write("ERR", "[Bugly] " + msg, true); }
+    public static void errToBugly(string msg)
+    {
+        write("ERR", "[Bugly] " + msg, true);
+    }
 
     static void write(string level, string msg, bool error)
     {

@@ -39,7 +39,8 @@ public class MapPreLoading : SingletonTemplate<MapPreLoading>
             return;
         }
         MapConfig = config;
-        MapDecorateConfig = config["decorate"] as Hashtable ?? new Hashtable();
+        MapDecorateConfig = config["decorate"] as Hashtable;
+        if (MapDecorateConfig == null) MapDecorateConfig = new Hashtable();
         mapName = config.ContainsKey("name") ? config["name"].ToString() : mapId.ToString();
         mBundle = AssetBundle.LoadFromFile(System.IO.Path.Combine(AppConst.AssetDir, "map_" + mapId + AppConst.ExtName));
         if (progress != null)

@@ -14,7 +14,7 @@ public class NetworkManager : SingletonTemplate<NetworkManager>
     public const int MAX_FRAME = 4 * 1024 * 1024;
     public int connectTimeout = 5000;
 
-    private readonly object mLock = new object();
+    private object mLock = new object();
     private TcpClient mClient;
     private NetworkStream mStream;
     private int mGeneration;

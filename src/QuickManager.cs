@@ -100,10 +100,25 @@ public class QuickManager : SingletonBehaviour<QuickManager>
     {
         public QuickManager owner;
 
-        public override void onPaySuccess(PayResult payResult) { owner.onPaySuccess(payResult); }
-        public override void onPayFailed(PayResult payResult) { owner.onPayFailed(payResult); }
-        public override void onPayCancel(PayResult payResult) { owner.onPayCancel(payResult); }
-        public override void onLogoutSuccess() { owner.onLogoutSuccess(); }
-        public override void onExitSuccess() { Application.Quit(); }
+        public override void onPaySuccess(PayResult payResult)
+        {
+            owner.onPaySuccess(payResult);
+        }
+        public override void onPayFailed(PayResult payResult)
+        {
+            owner.onPayFailed(payResult);
+        }
+        public override void onPayCancel(PayResult payResult)
+        {
+            owner.onPayCancel(payResult);
+        }
+        public override void onLogoutSuccess()
+        {
+            owner.onLogoutSuccess();
+        }
+        public override void onExitSuccess()
+        {
+            Application.Quit();
+        }
     }
 }

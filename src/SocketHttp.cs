@@ -10,12 +10,12 @@ using System.Threading;
 /// </summary>
 public class SocketHttp
 {
-    private readonly int mTimeout;
-    private readonly Action<string> mCmpCallback;
-    private readonly float mProcessLen;
-    private readonly Action mFailCallback;
-    private readonly Action<float> mProgress;
-    private readonly string mUrl;
+    private int mTimeout;
+    private Action<string> mCmpCallback;
+    private float mProcessLen;
+    private Action mFailCallback;
+    private Action<float> mProgress;
+    private string mUrl;
 
     public SocketHttp(int timeout, Action<string> cmpCallback, float processLen, Action failCallback, string url, Action<float> progress)
     {

@@ -8,8 +8,8 @@ using System.Collections.Generic;
 /// </summary>
 public class StateMatchine<T>
 {
-    readonly T mOwner;
-    readonly Dictionary<int, State<T>> mStates = new Dictionary<int, State<T>>();
+    T mOwner;
+    Dictionary<int, State<T>> mStates = new Dictionary<int, State<T>>();
     State<T> mCurrent;
     int mCurrentId = -1;
 

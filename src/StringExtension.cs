@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class StringExtension
 {
-    static readonly Regex EmojiCode = new Regex(@"<([^<>/\s]+)/>");
+    static Regex EmojiCode = new Regex(@"<([^<>/\s]+)/>");
 
     public static bool isNullOrEmpty(this string s)
     {
@@ -66,7 +66,7 @@ public static class StringExtension
         float maxWidth = extents.x > 0 ? extents.x : float.MaxValue;
         float lineWidth = 0, widest = 0;
         int lines = 1;
-        foreach (char c in s ?? "")
+        foreach (char c in s == null ? "" : s)
         {
             if (c == '\n')
             {

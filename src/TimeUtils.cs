@@ -6,8 +6,8 @@ using System.Diagnostics;
 /// </summary>
 public static class TimeUtils
 {
-    static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-    static readonly Stopwatch Clock = Stopwatch.StartNew();
+    static DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+    static Stopwatch Clock = Stopwatch.StartNew();
 
     /// <summary>
     /// Milliseconds since 1970 (epoch true) or, for measuring durations, since the process

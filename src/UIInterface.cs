@@ -52,21 +52,45 @@ public class UIInterface : MonoBehaviour
         return go != null ? go : ((Component)o).gameObject;
     }
 
-    public T getComponent<T>(int index) { return convert<T>(slot(index)); }
+    public T getComponent<T>(int index)
+    {
+        return convert<T>(slot(index));
+    }
 
-    public T getComponent<T>(string slotName) { return convert<T>(slot(slotName)); }
+    public T getComponent<T>(string slotName)
+    {
+        return convert<T>(slot(slotName));
+    }
 
-    public GameObject getGameobject(int index) { return toGameObject(slot(index)); }
+    public GameObject getGameobject(int index)
+    {
+        return toGameObject(slot(index));
+    }
 
-    public GameObject getGameobject(string slotName) { return toGameObject(slot(slotName)); }
+    public GameObject getGameobject(string slotName)
+    {
+        return toGameObject(slot(slotName));
+    }
 
-    public void setText(int index, string content) { setText(getComponent<Text>(index), content); }
+    public void setText(int index, string content)
+    {
+        setText(getComponent<Text>(index), content);
+    }
 
-    public void setText(string slotName, string content) { setText(getComponent<Text>(slotName), content); }
+    public void setText(string slotName, string content)
+    {
+        setText(getComponent<Text>(slotName), content);
+    }
 
-    public void setImage(int index, string spriteName) { setImage(getComponent<Image>(index), spriteName); }
+    public void setImage(int index, string spriteName)
+    {
+        setImage(getComponent<Image>(index), spriteName);
+    }
 
-    public void setImage(string slotName, string spriteName) { setImage(getComponent<Image>(slotName), spriteName); }
+    public void setImage(string slotName, string spriteName)
+    {
+        setImage(getComponent<Image>(slotName), spriteName);
+    }
 
     public static void setText(Text text, string content)
     {

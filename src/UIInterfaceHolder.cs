@@ -10,21 +10,45 @@ public class UIInterfaceHolder
 {
     protected UIInterface mInterface;
 
-    public T getComponent<T>(int index) { return mInterface.getComponent<T>(index); }
+    public T getComponent<T>(int index)
+    {
+        return mInterface.getComponent<T>(index);
+    }
 
-    public T getComponent<T>(string name) { return mInterface.getComponent<T>(name); }
+    public T getComponent<T>(string name)
+    {
+        return mInterface.getComponent<T>(name);
+    }
 
-    public GameObject getGameobject(int index) { return mInterface.getGameobject(index); }
+    public GameObject getGameobject(int index)
+    {
+        return mInterface.getGameobject(index);
+    }
 
-    public GameObject getGameobject(string name) { return mInterface.getGameobject(name); }
+    public GameObject getGameobject(string name)
+    {
+        return mInterface.getGameobject(name);
+    }
 
-    public void setText(Text text, string content) { UIInterface.setText(text, content); }
+    public void setText(Text text, string content)
+    {
+        UIInterface.setText(text, content);
+    }
 
-    public void setText(string name, string content) { mInterface.setText(name, content); }
+    public void setText(string name, string content)
+    {
+        mInterface.setText(name, content);
+    }
 
-    public void setImage(Image image, string spriteName) { UIInterface.setImage(image, spriteName); }
+    public void setImage(Image image, string spriteName)
+    {
+        UIInterface.setImage(image, spriteName);
+    }
 
-    public void setImage(string name, string spriteName) { mInterface.setImage(name, spriteName); }
+    public void setImage(string name, string spriteName)
+    {
+        mInterface.setImage(name, spriteName);
+    }
 
     public void setGameobjectActive(string name, bool active)
     {

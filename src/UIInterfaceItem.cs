@@ -17,9 +17,15 @@ public class UIInterfaceItem : UIInterfaceHolder
 
     public virtual void Init(object param = null) { }
 
-    public void SetActive(bool active) { mInterface.gameObject.SetActive(active); }
+    public void SetActive(bool active)
+    {
+        mInterface.gameObject.SetActive(active);
+    }
 
-    public T getComponent<T>() { return mInterface.GetComponent<T>(); }
+    public T getComponent<T>()
+    {
+        return mInterface.GetComponent<T>();
+    }
 
     public void playVoice(int voiceId)
     {

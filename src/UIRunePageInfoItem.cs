@@ -10,7 +10,8 @@ public class UIRunePageInfoItem : UIInterfaceItem
 
     public override void Init(object param = null)
     {
-        string[] parts = (param as string ?? string.Empty).Split(';');
+        string text = param as string;
+        string[] parts = (text == null ? string.Empty : text).Split(';');
         setText("txt_name", parts[0]);
         setText("txt_value", parts.Length > 1 ? parts[1] : string.Empty);
         // Rows made from the hidden template start hidden too.

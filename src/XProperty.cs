@@ -8,7 +8,7 @@ using System.Collections.Generic;
 public class XProperty<T>
 {
     T mValue;
-    readonly List<Action<T>> mListeners = new List<Action<T>>();
+    List<Action<T>> mListeners = new List<Action<T>>();
 
     public XProperty()
     {
