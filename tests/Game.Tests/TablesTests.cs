@@ -8,11 +8,7 @@ public class TablesTests
 {
     public TablesTests()
     {
-        ConfLoader.Singleton.init("123456");
-        BeanFactory.loadAll();
-        GameDataManager.Instance.LanguageContainer.loadDataFromBin();
-        GameDataManager.Instance.t_globalContainer.loadDataFromBin();
-        ConfLoader.Singleton.kill();
+        TestSupport.loadTables();
     }
 
     [Fact]

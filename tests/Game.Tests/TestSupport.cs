@@ -4,10 +4,33 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
+using Xunit;
+
+// The game's singletons and the engine stand-in's scene are process-wide: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Sends the game's HTTP requests (the resource server's own host name included) to the servers'
+// stand-in that a test started, as the HTTP proxy setting does for the Player.
+class TestProxy : IWebProxy
+{
+    public static Uri Address;
+
+    [ModuleInitializer]
+    internal static void Install()
+    {
+        HttpClient.DefaultProxy = new TestProxy();
+    }
+
+    public ICredentials Credentials { get; set; }
+    public Uri GetProxy(Uri destination) { return Address; }
+    public bool IsBypassed(Uri host) { return Address == null; }
+}
 
 // Shared by the test files: frames, the tables, the game's connection to a loopback peer, and views.
 static class TestSupport
@@ -127,5 +150,73 @@ class GamePeer : IDisposable
                 }
         }
         throw new Exception("no " + typeof(M).Name + " received");
+    }
+}
+
+// A run of the program as the player starts it: the servers' stand-in with a script (the guest login,
+// its server list pointing at the stand-in's game server, a new character; `tcp` adds replies), the
+// HTTP proxy pointed at it, and GameManager's object in an empty scene.
+class GameRun : IDisposable
+{
+    public StubServer.StubServers servers;
+    string dataRoot = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
+
+    public GameRun(string tcp)
+    {
+        StubServer.Script script = StubServer.Script.Parse(@"{ ""httpPort"": 0, ""tcpPort"": 0, ""udpPort"": 0, ""http"": {
+            ""/ResServer/download?file=Check/StreamingAssets/version.txt"": ""0.1.1"",
+            ""/ResServer/download?file=Check/StreamingAssets/files.txt"": ""{\""fileList\"":[]}"",
+            ""/LoginServer/login"": { ""state"": -2 } },
+          ""tcp"": { ""ReqLogin"": [ { ""type"": ""ResNeedCreateRole"" } ],
+            ""ReqCreateRole"": [ { ""type"": ""ResPlayerInfo"", ""fields"": { ""roleId"": 7, ""userId"": ""u1"", ""name"": ""Bubble"",
+              ""level"": 10, ""gold"": 5000, ""diamond"": 200, ""headId"": 1, ""serverId"": 1, ""serverName"": ""S1"", ""guideOver"": true, ""create"": true } } ]"
+            + (tcp == null ? "" : ", " + tcp) + " } }");
+        servers = new StubServer.StubServers(script);
+        servers.Start();
+        script.Http["/LoginServer/guestLogin"] = "{ \"state\": 0, \"token\": \"t1\", \"userID\": \"u1\", \"servers\": [ { \"id\": 1, \"name\": \"S1\", \"ip\": \"127.0.0.1:"
+            + servers.TcpPort + "\", \"serviceState\": 4 }, { \"id\": 2, \"name\": \"S2\", \"ip\": \"127.0.0.1:" + servers.TcpPort + "\", \"serviceState\": 1 } ] }";
+        TestProxy.Address = new Uri("http://127.0.0.1:" + servers.HttpPort + "/");
+        Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", dataRoot);
+        EngineLoop.Reset();
+        WindowManager.Singleton.Destroy();
+        new GameObject("GameManager").AddComponent<GameManager>();
+    }
+
+    public void toLoginScreen()
+    {
+        TestSupport.pumpUntil(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowLogin), 10000);
+    }
+
+    // Guest login on the chosen server, a character named Bubble, the main screen.
+    public void toMainScreen()
+    {
+        toLoginScreen();
+        click("WindowLoginScreen/ins_LoginBtnGroup/btnGuest");
+        TestSupport.pumpUntil(() => ServiceListManager.Singleton.serviceList != null && ServiceListManager.Singleton.serviceList.Count > 0);
+        click("WindowLoginScreen/ins_EnterGame/btnEnter");
+        TestSupport.pumpUntil(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowCreateCharacter));
+        popup("WindowCreateCharacter/inputName").GetComponent<InputField>().text = "Bubble";
+        click("WindowCreateCharacter/btnSure");
+        TestSupport.pumpUntil(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowMainScrene));
+    }
+
+    // The object at `path` under the popup layer.
+    public Transform popup(string path)
+    {
+        return WindowManager.Singleton.getPanel(UILayer.Popup).Find(path);
+    }
+
+    public void click(string path)
+    {
+        popup(path).GetComponent<Button>().onClick.Invoke();
+    }
+
+    public void Dispose()
+    {
+        NetworkManager.Singleton.close();
+        EngineLoop.Reset();
+        servers.Dispose();
+        TestProxy.Address = null;
+        Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", null);
     }
 }
