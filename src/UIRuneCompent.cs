@@ -296,8 +296,9 @@ public class RuneAttributeInfo
     private UIRunePageInfoItem CreateItem(string v)
     {
         UIInterface ins = UnityEngine.Object.Instantiate(ins_attItem);
-        // Parented under the template itself.
-        ins.transform.setParentReset(ins_attItem.transform);
+        // Beside the template, under its list: under the template itself each copy would carry the
+        // copies made before it.
+        ins.transform.setParentReset(ins_attItem.transform.parent);
         UIRunePageInfoItem item = new UIRunePageInfoItem(ins);
         item.Init(v);
         return item;

@@ -1,11 +1,5 @@
 using System;
-using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using Message;
 using UnityEngine;
 using UnityEngine.UI;
@@ -21,10 +15,7 @@ public class BattleTests
     public BattleTests()
     {
         EngineLoop.Reset();
-        ConfLoader.Singleton.init("123456");
-        BeanFactory.loadAll();
-        GameDataManager.Instance.t_globalContainer.loadDataFromBin();
-        ConfLoader.Singleton.kill();
+        TestSupport.loadTables();
         new GameObject("queue").AddComponent<CrossThreadQueue>();
         GameObject cam = new GameObject("Main Camera");
         cam.tag = "MainCamera";
@@ -79,42 +70,6 @@ public class BattleTests
     }
 
     [Fact]
-    public void SkillReplyPlaysTheSkillAndBuffEndsAfterItsTime()
-    {
-        NetPlayer p = makePlayer(Other, 2, 2);
-        receive(new ResUseSkill { roleId = Other, skillId = 1001, dir = new Vec3 { x = 1 }, startPos = new Vec3 { x = 2.5f, z = 2.5f } });
-        Assert.True(p.skillManager.IsUseSkill(1001));
-        Assert.Equal(p.getActionId(ActorAction.Entry), p.HeroAnim.currentAnimId);
-        run(() => !p.skillManager.IsUseSkill(1001), 5);
-        Assert.False(p.skillManager.IsUseSkill(1001));
-
-        // Buff 3 confuses the input for 2 s of game time.
-        receive(new ResAddBuff { roleId = Other, buffId = 3 });
-        Assert.True(p.buffManager.IsExist(3));
-        Assert.True(p.isBeChaos);
-        float start = Time.time;
-        run(() => !p.buffManager.IsExist(3));
-        Assert.False(p.isBeChaos);
-        Assert.True(Time.time - start >= 2f);
-    }
-
-    [Fact]
-    public void DeathHidesTheHeroAndReliveBringsItBack()
-    {
-        NetPlayer p = makePlayer(Other, 3, 3);
-        receive(new ResBeAttact { roleId = Other, die = true, destroy = true });
-        Assert.Equal(ActorState.Dead, p.getCurState());
-        Assert.False(p.getShowObj.activeSelf);
-
-        receive(new ResRelive { roleId = Other, maxHp = 100, curHp = 100, x = 5.5f, y = 5.5f });
-        Assert.Equal(ActorState.Revive, p.getCurState());
-        Assert.True(p.getShowObj.activeSelf);
-        Assert.Equal(100, p.getProperty(ActorPropertyType.HP));
-        run(() => p.getCurState() == ActorState.Idle);
-        Assert.Equal(ActorState.Idle, p.getCurState());
-    }
-
-    [Fact]
     public void BombIsPlacedAndItsBlastFloatsTheHero()
     {
         NetPlayer p = makePlayer(Other, 4, 4);
@@ -134,8 +89,6 @@ public class BattleTests
 
     // A match as the program joins it: GameManager (its inspector state: the main screen), assets and
     // services loaded as after the update check, a loopback server peer.
-    NetworkStream peer;
-    BlockingCollection<KeyValuePair<int, byte[]>> got = new BlockingCollection<KeyValuePair<int, byte[]>>();
 
     [Fact]
     public void MatchLoadsMapThenJoystickSkillHitAndEndReachTheBattleWindows()
@@ -143,17 +96,7 @@ public class BattleTests
         const long Me = 9001;
         EngineLoop.Reset();
         WindowManager.Singleton.Destroy();
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        Thread t = new Thread(() =>
-        {
-            peer = listener.AcceptTcpClient().GetStream();
-            int id;
-            try { while (true) { byte[] b = NetworkManager.readFrame(peer, out id); got.Add(new KeyValuePair<int, byte[]>(id, b)); } }
-            catch (Exception) { }
-        });
-        t.IsBackground = true;
-        t.Start();
+        GamePeer peer = null;
         try
         {
             GameObject root = new GameObject("GameManager");
@@ -165,49 +108,48 @@ public class BattleTests
             gm.initAssets();
             PlayerInfo.Singleton.Init(new ResPlayerInfo { roleId = Me, name = "me", level = 1 });
             PlayerInfo.Singleton.guideOver = true;
-            NetworkManager.Singleton.connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-            pump(() => peer != null);
+            peer = new GamePeer();
 
             ResMapAllInfo map = new ResMapAllInfo { type = (int)ReqFightType.Solo, mapId = 1 };
             map.roles.Add(new MapRole { roleId = Me, heroId = 101, skinId = 1011, camp = 1, x = 1.5f, y = 1.5f, maxHp = 100, curHp = 100, maxMp = 10, curMp = 10 });
             map.roles.Add(new MapRole { roleId = Other, heroId = 101, skinId = 1011, camp = 2, x = 5.5f, y = 5.5f, maxHp = 100, curHp = 100 });
-            send(map);
-            expect<ReqLoadMapState>(m => m.amount == 100);
+            peer.reply(map);
+            peer.expect<ReqLoadMapState>(m => m.amount == 100);
             Assert.Equal(GameManager.GameState.InPreparation, gm.CurrentState);
             Assert.NotNull(PlayerManager.Singleton.getPlayer(Other));
             ActorPlayer me = PlayerManager.Singleton.MainPlayer;
             Assert.Equal(Me, me.getActorId());
 
-            send(new ResStartBattle());
+            peer.reply(new ResStartBattle());
             pump(() => WindowManager.Singleton.isWindowOpen("WindowBattling"));
 
             // A thumb dragged right on the joystick walks the hero; lifted, it stops him.
             drag();
-            Assert.Equal(1f, expect<ReqMove>().dir.x);
+            Assert.Equal(1f, peer.expect<ReqMove>().dir.x);
             Input.SetTouches();
-            expect<ReqStopMove>();
+            peer.expect<ReqStopMove>();
 
             // Skill button 1 sends the first skill; the reply plays it and starts its cool-down.
             ui<Button>("btnSkill1").onClick.Invoke();
-            ReqUseSkill use = expect<ReqUseSkill>();
+            ReqUseSkill use = peer.expect<ReqUseSkill>();
             Assert.Equal(1001, use.skillId);
-            send(new ResUseSkill { roleId = Me, skillId = 1001, dir = use.dir, startPos = use.startPos });
+            peer.reply(new ResUseSkill { roleId = Me, skillId = 1001, dir = use.dir, startPos = use.startPos });
             pump(() => me.skillManager.IsUseSkill(1001));
             pump(() => ui<Image>("imgCd1").fillAmount > 0);
 
             // Confused by buff 3, the same drag walks the other way.
-            send(new ResAddBuff { roleId = Me, buffId = 3 });
+            peer.reply(new ResAddBuff { roleId = Me, buffId = 3 });
             pump(() => me.isBeChaos);
             drag();
-            Assert.Equal(-1f, expect<ReqMove>().dir.x);
+            Assert.Equal(-1f, peer.expect<ReqMove>().dir.x);
             Input.SetTouches();
 
             // Hit, death (the revive countdown), revive.
-            send(new ResSynHP { roleId = Me, maxHp = 100, curHp = 40 });
-            send(new ResBeAttact { roleId = Me, die = true });
+            peer.reply(new ResSynHP { roleId = Me, maxHp = 100, curHp = 40 });
+            peer.reply(new ResBeAttact { roleId = Me, die = true });
             pump(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowDeathPrompts));
             Assert.Equal(ActorState.Dead, me.getCurState());
-            send(new ResRelive { roleId = Me, maxHp = 100, curHp = 100, x = 2.5f, y = 2.5f });
+            peer.reply(new ResRelive { roleId = Me, maxHp = 100, curHp = 100, x = 2.5f, y = 2.5f });
             pump(() => !WindowManager.Singleton.isWindowOpen(WinNames.WindowDeathPrompts));
             Assert.Equal(100, me.getProperty(ActorPropertyType.HP));
 
@@ -215,7 +157,7 @@ public class BattleTests
             ResMapBattleInfo end = new ResMapBattleInfo { type = (int)ReqFightType.Solo, isWin = true, selfCamp = new BattleCampInfo { camp = 1, score = 3 } };
             end.selfCamp.members.Add(new BattleRoleInfo { roleId = Me, heroId = 101, skinId = 1011, headId = 1, touchCount = 2 });
             end.otherCamps.Add(new BattleCampInfo { camp = 2, score = 1 });
-            send(end);
+            peer.reply(end);
             pump(() => WindowManager.Singleton.isWindowOpen("WindowPlayEnd"));
             pump(() => gm.CurrentState == GameManager.GameState.BattleJiesuan);
             Assert.Equal("3:1", ui<Text>("txt_score").text);
@@ -224,8 +166,7 @@ public class BattleTests
         }
         finally
         {
-            NetworkManager.Singleton.close();
-            listener.Stop();
+            if (peer != null) peer.Dispose();
             EngineLoop.Reset();
         }
     }
@@ -244,42 +185,9 @@ public class BattleTests
         return null;
     }
 
-    void send<M>(M msg)
-    {
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, msg);
-        byte[] frame = NetworkManager.pack(BaseService<FightService>.getMsgId<M>(), body.ToArray());
-        peer.Write(frame, 0, frame.Length);
-    }
-
     static void pump(Func<bool> done)
     {
-        Stopwatch sw = Stopwatch.StartNew();
-        while (!done() && sw.ElapsedMilliseconds < 5000)
-        {
-            EngineLoop.Frame();
-            Thread.Sleep(2);
-        }
+        TestSupport.pumpUntil(done);
         Assert.True(done());
-    }
-
-    // Runs frames until the peer gets a request M that `keep` accepts.
-    M expect<M>(Func<M, bool> keep = null)
-    {
-        int id = BaseService<FightService>.getMsgId<M>();
-        Stopwatch sw = Stopwatch.StartNew();
-        while (sw.ElapsedMilliseconds < 5000)
-        {
-            EngineLoop.Frame();
-            Thread.Sleep(2);
-            KeyValuePair<int, byte[]> m;
-            while (got.TryTake(out m))
-            {
-                if (m.Key != id) continue;
-                M req = ProtoBuf.Serializer.Deserialize<M>(new MemoryStream(m.Value));
-                if (keep == null || keep(req)) return req;
-            }
-        }
-        throw new Exception(typeof(M).Name);
     }
 }

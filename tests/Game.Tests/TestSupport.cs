@@ -67,6 +67,37 @@ static class TestSupport
         return WindowManager.Singleton;
     }
 
+    // GameManager started at its inspector state Main (a scene saved so starts there), with the assets and
+    // services loaded as after the update check, the player's info, the game connected to a peer, and the
+    // main screen opened by loading the lobby as the program does once the server has sent the player's
+    // friends, tasks and sign-in.
+    public static GamePeer mainScreen(Message.ResPlayerInfo player)
+    {
+        EngineLoop.Reset();
+        WindowManager.Singleton.Destroy();
+        GameObject root = new GameObject("GameManager");
+        root.SetActive(false);
+        root.AddComponent<GameManager>()._CurrentState = GameManager.GameState.Main;
+        root.SetActive(true);
+        GameManager.Singleton.initAssets();
+        PlayerInfo.Singleton.Init(player);
+        GamePeer peer = new GamePeer();
+        // What the game server sends with the player's info.
+        peer.reply(new Message.ResFriendInfo());
+        peer.reply(new Message.ResAllTaskInfo());
+        peer.reply(new Message.ResSignInfo());
+        pumpUntil(() => FriendService.Singleton.reqAddList != null);
+        GameManager.Singleton.loadScene("UIScene", GameManager.GameState.Main);
+        pumpUntil(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowMainScrene));
+        return peer;
+    }
+
+    // Clicks the Button at `path` under the panel of `layer`.
+    public static void click(UILayer layer, string path)
+    {
+        WindowManager.Singleton.getPanel(layer).Find(path).GetComponent<Button>().onClick.Invoke();
+    }
+
     // The texts shown (active) under the objects named `name` in a view.
     public static List<string> shown(Transform root, string name)
     {
