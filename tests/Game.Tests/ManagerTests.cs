@@ -1,91 +1,57 @@
-using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using Message;
 using UnityEngine;
 using Xunit;
 
 // Managers: a confirmed order paid through QuickSDK's stand-in (unpaid) takes the failure path, and
-// the illegal-process rule.
+// the game quits on resume while a known cheat tool runs.
 [Collection("engine")]
 public class ManagerTests
 {
-    static void pumpUntil(Func<bool> done)
-    {
-        Stopwatch sw = Stopwatch.StartNew();
-        while (!done() && sw.ElapsedMilliseconds < 5000)
-        {
-            EngineLoop.Frame();
-            Thread.Sleep(5);
-        }
-    }
-
     [Fact]
     public void UnpaidOrderIsReportedAsFailed()
     {
-        EngineLoop.Reset();
-        new GameObject("queue").AddComponent<CrossThreadQueue>();
-        WaitData.Singleton.Init();
-        WindowManager.Singleton.Destroy();
-        WindowManager.Singleton.initAllWindows();
+        TestSupport.freshScene();
         RechargeService.Singleton.initService();
-
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        ReqQuickRechargeState state = null;
-        Thread server = new Thread(() =>
+        using (GamePeer peer = new GamePeer())
         {
-            using (TcpClient c = listener.AcceptTcpClient())
-            {
-                NetworkStream s = c.GetStream();
-                ResBuyCoinInfo order = new ResBuyCoinInfo { isOk = true, coinId = 3, orderId = "cp-1", price = 6 };
-                MemoryStream body = new MemoryStream();
-                ProtoBuf.Serializer.Serialize(body, order);
-                byte[] frame = NetworkManager.pack((int)ResBuyCoinInfo.MsgID.eMsgID, body.ToArray());
-                s.Write(frame, 0, frame.Length);
-                while (true)
-                {
-                    int id;
-                    byte[] content = NetworkManager.readFrame(s, out id);
-                    if (id == (int)ReqQuickRechargeState.MsgID.eMsgID)
-                    {
-                        state = ProtoBuf.Serializer.Deserialize<ReqQuickRechargeState>(new MemoryStream(content));
-                        break;
-                    }
-                }
-            }
-        });
-        server.IsBackground = true;
-        server.Start();
-        try
-        {
-            NetworkManager.Singleton.connect("127.0.0.1", port);
-            pumpUntil(() => state != null);
-            Assert.NotNull(state);
+            peer.reply(new ResBuyCoinInfo { isOk = true, coinId = 3, orderId = "cp-1", price = 6 });
+            ReqQuickRechargeState state = peer.expect<ReqQuickRechargeState>();
             Assert.False(state.isSuc);
             Assert.Equal("cp-1", state.cpOrderId);
             Assert.True(WindowManager.Singleton.isWindowOpen(WindowType.WindowTipNotifier));
         }
-        finally
-        {
-            NetworkManager.Singleton.close();
-            listener.Stop();
-        }
     }
 
     [Fact]
-    public void IllegalProcessRule()
+    public void ResumeWithCheatToolRunningQuits()
     {
-        Assert.True(IllegalProcessChecker.IsIllegal("GameGuardian"));
-        Assert.True(IllegalProcessChecker.IsIllegal("Cheat Engine"));
-        Assert.True(IllegalProcessChecker.IsIllegal("com.cih.gamecih2"));
-        Assert.False(IllegalProcessChecker.IsIllegal("dotnet"));
-        Assert.False(IllegalProcessChecker.IsIllegal(null));
-        Assert.Equal("scanmem", IllegalProcessChecker.FindIllegal(new[] { "bash", "scanmem", "init" }));
-        Assert.Null(IllegalProcessChecker.FindIllegal(new[] { "bash", "init" }));
+        EngineLoop.Reset();
+        WindowManager.Singleton.Destroy();
+        new GameObject("GameManager").AddComponent<GameManager>();
+        EngineLoop.Pause(false);
+        Assert.False(EngineLoop.QuitRequested);
+
+        // A process named as a memory editor (a copy of sleep).
+        string dir = Path.Combine(Path.GetTempPath(), "cheat-" + System.Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string tool = Path.Combine(dir, "scanmem");
+        File.Copy("/bin/sleep", tool);
+        using (Process p = Process.Start(tool, "30"))
+        {
+            try
+            {
+                EngineLoop.Pause(true);
+                EngineLoop.Pause(false);
+                Assert.True(EngineLoop.QuitRequested);
+            }
+            finally
+            {
+                p.Kill();
+                EngineLoop.Reset();
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

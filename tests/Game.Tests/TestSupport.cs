@@ -138,6 +138,7 @@ class GamePeer : IDisposable
                 {
                     int id;
                     byte[] body = NetworkManager.readFrame(stream, out id);
+                    if (body == null) break; // the game closed the connection
                     received.Add(new KeyValuePair<int, byte[]>(id, body));
                 }
             }
@@ -149,8 +150,10 @@ class GamePeer : IDisposable
         TestSupport.pumpUntil(() => stream != null && NetworkManager.Singleton.isConnected());
     }
 
+    // Closes the windows too, so that none is left listening to the services after the test.
     public void Dispose()
     {
+        WindowManager.Singleton.closeAll();
         NetworkManager.Singleton.close();
         listener.Stop();
     }
@@ -244,6 +247,7 @@ class GameRun : IDisposable
 
     public void Dispose()
     {
+        WindowManager.Singleton.closeAll();
         NetworkManager.Singleton.close();
         EngineLoop.Reset();
         servers.Dispose();

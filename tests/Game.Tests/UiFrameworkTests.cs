@@ -1,11 +1,9 @@
-using System.Collections;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 using Xunit;
 
 // The UI framework through WindowManager: the root from "globalui", registration, and a first-commit
-// window (WindowPopup) opened, re-opened, clicked and closed.
+// window (WindowPopup) opened as the program opens it (PublicWindowManager), clicked and closed.
 [Collection("engine")]
 public class UiFrameworkTests
 {
@@ -13,21 +11,7 @@ public class UiFrameworkTests
 
     public UiFrameworkTests()
     {
-        EngineLoop.Reset();
-        wm = new WindowManager();
-        wm.initAllWindows();
-    }
-
-    static Hashtable popup(string title, UnityAction yes)
-    {
-        Hashtable hash = new Hashtable();
-        hash.Add("Title", title);
-        hash.Add("Content", "content");
-        hash.Add("YES", yes);
-        hash.Add("NO", null);
-        hash.Add("leftBtnTxt", "ok");
-        hash.Add("rightBtnTxt", "no");
-        return hash;
+        wm = TestSupport.freshScene();
     }
 
     [Fact]
@@ -42,10 +26,10 @@ public class UiFrameworkTests
     }
 
     [Fact]
-    public void OpenClickReopenAndClosePopup()
+    public void PopupConfirmsClosesAndTogglesShut()
     {
         int yes = 0;
-        wm.open("WindowPopup", popup("first", delegate { yes++; }), UILayout.Center, UILayer.Popup);
+        PublicWindowManager.Singleton.openPopWindow("content", delegate { yes++; }, null, "ok", "no", "first");
         Assert.True(wm.isWindowOpen("WindowPopup"));
         Transform view = wm.getPanel(UILayer.Popup).Find("WindowPopup");
         Assert.Equal("first", view.Find("txtTitle").GetComponent<Text>().text);
@@ -58,12 +42,10 @@ public class UiFrameworkTests
         EngineLoop.Frame();
         Assert.False(wm.hasWindowOnLayer(UILayer.Popup));
 
-        // Opened again it gets a fresh view; repeatOpen on the open window shows the new parameter.
-        wm.open("WindowPopup", popup("second", delegate { }), UILayout.Center, UILayer.Popup);
-        wm.repeatOpen("WindowPopup", popup("third", delegate { }), UILayout.Center, UILayer.Popup);
-        view = wm.getPanel(UILayer.Popup).Find("WindowPopup");
-        Assert.Equal("third", view.Find("txtTitle").GetComponent<Text>().text);
-        wm.close("WindowPopup");
+        // Opened again it gets a fresh view; a second call while it is open only closes it.
+        PublicWindowManager.Singleton.openPopWindow("content", delegate { }, null, "ok", "no", "second");
+        Assert.Equal("second", wm.getPanel(UILayer.Popup).Find("WindowPopup/txtTitle").GetComponent<Text>().text);
+        PublicWindowManager.Singleton.openPopWindow("content", delegate { }, null, "ok", "no", "third");
         Assert.False(wm.isWindowOpen("WindowPopup"));
     }
 }
