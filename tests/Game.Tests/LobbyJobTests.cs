@@ -75,12 +75,14 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void HeroesOpen()
+    public void HeroesAreListed()
     {
         using (GamePeer peer = lobby())
         {
             TestSupport.click(UILayer.HUD, "WindowMainScrene/btn_charcter");
             waitOpen("WindowHeroAttribute");
+            Transform view = WindowManager.Singleton.getPanel(UILayer.HUD).Find("WindowHeroAttribute");
+            Assert.Contains(BeanFactory.getHeroBean(101).t_name, TestSupport.shown(view, "txtName"));
         }
     }
 
