@@ -4,10 +4,33 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
+using Xunit;
+
+// The game's singletons and the engine stand-in's scene are process-wide: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Sends the game's HTTP requests (the resource server's own host name included) to the servers'
+// stand-in that a test started, as the HTTP proxy setting does for the Player.
+class TestProxy : IWebProxy
+{
+    public static Uri Address;
+
+    [ModuleInitializer]
+    internal static void Install()
+    {
+        HttpClient.DefaultProxy = new TestProxy();
+    }
+
+    public ICredentials Credentials { get; set; }
+    public Uri GetProxy(Uri destination) { return Address; }
+    public bool IsBypassed(Uri host) { return Address == null; }
+}
 
 // Shared by the test files: frames, the tables, the game's connection to a loopback peer, and views.
 static class TestSupport
@@ -42,6 +65,37 @@ static class TestSupport
         WindowManager.Singleton.Destroy();
         WindowManager.Singleton.initAllWindows();
         return WindowManager.Singleton;
+    }
+
+    // GameManager started at its inspector state Main (a scene saved so starts there), with the assets and
+    // services loaded as after the update check, the player's info, the game connected to a peer, and the
+    // main screen opened by loading the lobby as the program does once the server has sent the player's
+    // friends, tasks and sign-in.
+    public static GamePeer mainScreen(Message.ResPlayerInfo player)
+    {
+        EngineLoop.Reset();
+        WindowManager.Singleton.Destroy();
+        GameObject root = new GameObject("GameManager");
+        root.SetActive(false);
+        root.AddComponent<GameManager>()._CurrentState = GameManager.GameState.Main;
+        root.SetActive(true);
+        GameManager.Singleton.initAssets();
+        PlayerInfo.Singleton.Init(player);
+        GamePeer peer = new GamePeer();
+        // What the game server sends with the player's info.
+        peer.reply(new Message.ResFriendInfo());
+        peer.reply(new Message.ResAllTaskInfo());
+        peer.reply(new Message.ResSignInfo());
+        pumpUntil(() => FriendService.Singleton.reqAddList != null);
+        GameManager.Singleton.loadScene("UIScene", GameManager.GameState.Main);
+        pumpUntil(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowMainScrene));
+        return peer;
+    }
+
+    // Clicks the Button at `path` under the panel of `layer`.
+    public static void click(UILayer layer, string path)
+    {
+        WindowManager.Singleton.getPanel(layer).Find(path).GetComponent<Button>().onClick.Invoke();
     }
 
     // The texts shown (active) under the objects named `name` in a view.
@@ -84,6 +138,7 @@ class GamePeer : IDisposable
                 {
                     int id;
                     byte[] body = NetworkManager.readFrame(stream, out id);
+                    if (body == null) break; // the game closed the connection
                     received.Add(new KeyValuePair<int, byte[]>(id, body));
                 }
             }
@@ -95,8 +150,10 @@ class GamePeer : IDisposable
         TestSupport.pumpUntil(() => stream != null && NetworkManager.Singleton.isConnected());
     }
 
+    // Closes the windows too, so that none is left listening to the services after the test.
     public void Dispose()
     {
+        WindowManager.Singleton.closeAll();
         NetworkManager.Singleton.close();
         listener.Stop();
     }
@@ -127,5 +184,74 @@ class GamePeer : IDisposable
                 }
         }
         throw new Exception("no " + typeof(M).Name + " received");
+    }
+}
+
+// A run of the program as the player starts it: the servers' stand-in with a script (the guest login,
+// its server list pointing at the stand-in's game server, a new character; `tcp` adds replies), the
+// HTTP proxy pointed at it, and GameManager's object in an empty scene.
+class GameRun : IDisposable
+{
+    public StubServer.StubServers servers;
+    string dataRoot = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
+
+    public GameRun(string tcp)
+    {
+        StubServer.Script script = StubServer.Script.Parse(@"{ ""httpPort"": 0, ""tcpPort"": 0, ""udpPort"": 0, ""http"": {
+            ""/ResServer/download?file=Check/StreamingAssets/version.txt"": ""0.1.1"",
+            ""/ResServer/download?file=Check/StreamingAssets/files.txt"": ""{\""fileList\"":[]}"",
+            ""/LoginServer/login"": { ""state"": -2 } },
+          ""tcp"": { ""ReqLogin"": [ { ""type"": ""ResNeedCreateRole"" } ],
+            ""ReqCreateRole"": [ { ""type"": ""ResPlayerInfo"", ""fields"": { ""roleId"": 7, ""userId"": ""u1"", ""name"": ""Bubble"",
+              ""level"": 10, ""gold"": 5000, ""diamond"": 200, ""headId"": 1, ""serverId"": 1, ""serverName"": ""S1"", ""guideOver"": true, ""create"": true } } ]"
+            + (tcp == null ? "" : ", " + tcp) + " } }");
+        servers = new StubServer.StubServers(script);
+        servers.Start();
+        script.Http["/LoginServer/guestLogin"] = "{ \"state\": 0, \"token\": \"t1\", \"userID\": \"u1\", \"servers\": [ { \"id\": 1, \"name\": \"S1\", \"ip\": \"127.0.0.1:"
+            + servers.TcpPort + "\", \"serviceState\": 4 }, { \"id\": 2, \"name\": \"S2\", \"ip\": \"127.0.0.1:" + servers.TcpPort + "\", \"serviceState\": 1 } ] }";
+        TestProxy.Address = new Uri("http://127.0.0.1:" + servers.HttpPort + "/");
+        Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", dataRoot);
+        EngineLoop.Reset();
+        WindowManager.Singleton.Destroy();
+        new GameObject("GameManager").AddComponent<GameManager>();
+    }
+
+    public void toLoginScreen()
+    {
+        TestSupport.pumpUntil(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowLogin), 10000);
+    }
+
+    // Guest login on the chosen server, a character named Bubble, the main screen.
+    public void toMainScreen()
+    {
+        toLoginScreen();
+        click("WindowLoginScreen/ins_LoginBtnGroup/btnGuest");
+        TestSupport.pumpUntil(() => ServiceListManager.Singleton.serviceList != null && ServiceListManager.Singleton.serviceList.Count > 0);
+        click("WindowLoginScreen/ins_EnterGame/btnEnter");
+        TestSupport.pumpUntil(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowCreateCharacter));
+        popup("WindowCreateCharacter/inputName").GetComponent<InputField>().text = "Bubble";
+        click("WindowCreateCharacter/btnSure");
+        TestSupport.pumpUntil(() => WindowManager.Singleton.isWindowOpen(WinNames.WindowMainScrene));
+    }
+
+    // The object at `path` under the popup layer.
+    public Transform popup(string path)
+    {
+        return WindowManager.Singleton.getPanel(UILayer.Popup).Find(path);
+    }
+
+    public void click(string path)
+    {
+        popup(path).GetComponent<Button>().onClick.Invoke();
+    }
+
+    public void Dispose()
+    {
+        WindowManager.Singleton.closeAll();
+        NetworkManager.Singleton.close();
+        EngineLoop.Reset();
+        servers.Dispose();
+        TestProxy.Address = null;
+        Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", null);
     }
 }
