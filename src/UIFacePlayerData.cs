@@ -163,23 +163,24 @@ public class UIFacePlayerData : UIInterfaceItem
         mBtnChangeId.gameObject.SetActive(isSelf);
         mBtnChangeName.gameObject.SetActive(isSelf);
 
-        addButtonListener("btnVoice", new UnityEngine.Events.UnityAction(onBtnVoice));
+        addButtonListener("btnVoice", new UnityEngine.Events.UnityAction(onBtnVoice), true);
 
         objNumShow.SetActive(isSelf);
         objFriendNum.SetActive(isSelf);
         objConcernNum.SetActive(isSelf);
         btnDelete.gameObject.SetActive(!isSelf);
-        // display() can run again, so follow and add-friend listeners are cleared first. Otherwise
-        // each refresh would stack another handler and one tap would send repeated requests.
+        // display() can run again (the card is shown twice as the personal window opens), so follow
+        // and add-friend listeners are cleared first, and the other buttons' listeners replace the old
+        // ones. Otherwise each refresh would stack another handler and one tap would act repeatedly.
         btnFollow.onClick.RemoveAllListeners();
         btnReqAddFriend.onClick.RemoveAllListeners();
         if (isSelf)
         {
-            addButtonListener("btnChangeId", new UnityEngine.Events.UnityAction(onBtnChangeIdClick));
-            addButtonListener("imgSex", new UnityEngine.Events.UnityAction(onBtnSex));
-            addButtonListener("btnChangeName", new UnityEngine.Events.UnityAction(onBtnChangeName));
-            addButtonListener("btnChangeSignature", new UnityEngine.Events.UnityAction(onBtnChangeSignature));
-            addButtonListener("imgHead", new UnityEngine.Events.UnityAction(onBtnChangeHead));
+            addButtonListener("btnChangeId", new UnityEngine.Events.UnityAction(onBtnChangeIdClick), true);
+            addButtonListener("imgSex", new UnityEngine.Events.UnityAction(onBtnSex), true);
+            addButtonListener("btnChangeName", new UnityEngine.Events.UnityAction(onBtnChangeName), true);
+            addButtonListener("btnChangeSignature", new UnityEngine.Events.UnityAction(onBtnChangeSignature), true);
+            addButtonListener("imgHead", new UnityEngine.Events.UnityAction(onBtnChangeHead), true);
 
            
             btnReqAddFriend.gameObject.SetActive(false);
@@ -189,7 +190,7 @@ public class UIFacePlayerData : UIInterfaceItem
         }
         else if (SingletonTemplate<FriendService>.Singleton.getPlayerIsMyFriend(info.roleId))
         {
-            addButtonListener("btnDelete", new UnityEngine.Events.UnityAction(deleteFriend));
+            addButtonListener("btnDelete", new UnityEngine.Events.UnityAction(deleteFriend), true);
             btnDelete.gameObject.SetActive(true);
             objUnfollow.SetActive(true);
             btnFollow.gameObject.SetActive(false);
