@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using StubServer;
 using UnityEngine;
 using Xunit;
@@ -11,26 +10,14 @@ public class AccountScreenTests
 {
     const string Popup = "_Global_UI_Root/GlobalCanvas/PanelPopup/";
 
-    // Starts the game as the player does, against `servers` and with its data in `dataRoot`, and runs
-    // frames until `done`. The local settings outlive a start in this process: a new user starts
-    // with none (no stored login, no last server).
-    static void start(StubServers servers, string dataRoot, Func<bool> done, bool newUser = true)
+    // Starts the game as the player does, against `servers`, and runs frames until `done`. A new user starts
+    // with a new data folder (no stored login, no last server); `again` starts the same install again.
+    static void start(StubServers servers, Func<bool> done, bool again = false)
     {
-        if (newUser)
-            PlayerLocalSetting.Singleton.ClearAllData();
+        TestSupport.reset(again);
         TestProxy.Address = new Uri("http://127.0.0.1:" + servers.HttpPort + "/");
-        Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", dataRoot);
-        EngineLoop.Reset();
-        WindowManager.Singleton.Destroy();
         new GameObject("GameManager").AddComponent<GameManager>();
         TestSupport.pumpUntil(done, 10000);
-    }
-
-    static void stop()
-    {
-        TestProxy.Address = null;
-        Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", null);
-        EngineLoop.Reset();
     }
 
     static StubServers servers(string version, string http)
@@ -40,11 +27,6 @@ public class AccountScreenTests
             ""/ResServer/download?file=Check/StreamingAssets/files.txt"": ""{\""fileList\"":[]}"" " + http + " } }"));
         s.Start();
         return s;
-    }
-
-    static string newDataRoot()
-    {
-        return Path.Combine(Path.GetTempPath(), "account-" + Guid.NewGuid().ToString("N"));
     }
 
     static bool loginOpen()
@@ -68,13 +50,9 @@ public class AccountScreenTests
     {
         using (StubServers s = servers("0.2.0", ""))
         {
-            try
-            {
-                start(s, newDataRoot(), () => UnityEngine.Object.FindObjectOfType<WindowVersionTips>() != null);
-                Assert.NotNull(UnityEngine.Object.FindObjectOfType<WindowVersionTips>());
-                Assert.Equal(GameManager.GameState.UpdateRes, GameManager.Singleton.CurrentState);
-            }
-            finally { stop(); }
+            start(s, () => UnityEngine.Object.FindObjectOfType<WindowVersionTips>() != null);
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<WindowVersionTips>());
+            Assert.Equal(GameManager.GameState.UpdateRes, GameManager.Singleton.CurrentState);
         }
     }
 
@@ -83,22 +61,18 @@ public class AccountScreenTests
     {
         using (StubServers s = servers("0.1.1", ""))
         {
-            try
+            start(s, loginOpen);
+            foreach (string name in new[] { "btnWeChat", "btnQQ" })
             {
-                start(s, newDataRoot(), loginOpen);
-                foreach (string name in new[] { "btnWeChat", "btnQQ" })
-                {
-                    TestSupport.button(view("WindowLoginScreen"), name).onClick.Invoke();
-                    Assert.True(WindowManager.Singleton.isWindowOpen("WindowWait"));
-                    TestSupport.pumpUntil(() => !WindowManager.Singleton.isWindowOpen("WindowWait"));
-                    Assert.False(WindowManager.Singleton.isWindowOpen("WindowWait"));
-                    Assert.Equal(new[] { "登录失败" }, tips().ToArray());
-                    Assert.NotNull(view("WindowLoginScreen/ins_LoginBtnGroup/" + name));
-                    WindowManager.Singleton.close("WindowTipNotifier");
-                    TestSupport.pumpUntil(() => tips().Count == 0);
-                }
+                TestSupport.button(view("WindowLoginScreen"), name).onClick.Invoke();
+                Assert.True(WindowManager.Singleton.isWindowOpen("WindowWait"));
+                TestSupport.pumpUntil(() => !WindowManager.Singleton.isWindowOpen("WindowWait"));
+                Assert.False(WindowManager.Singleton.isWindowOpen("WindowWait"));
+                Assert.Equal(new[] { "登录失败" }, tips().ToArray());
+                Assert.NotNull(view("WindowLoginScreen/ins_LoginBtnGroup/" + name));
+                WindowManager.Singleton.close("WindowTipNotifier");
+                TestSupport.pumpUntil(() => tips().Count == 0);
             }
-            finally { stop(); }
         }
     }
 
@@ -108,67 +82,53 @@ public class AccountScreenTests
         using (StubServers s = servers("0.1.1", @",
             ""/LoginServer/phoneCode"": { ""state"": -9 }, ""/LoginServer/changePassword"": { ""state"": 0 }"))
         {
-            try
-            {
-                start(s, newDataRoot(), loginOpen);
-                List<Hashtable> list = ServiceListManager.Singleton.serviceList;
-                TestSupport.button(view("WindowLoginScreen"), "btnIDLogin").onClick.Invoke();
-                TestSupport.button(view("WindowIDLoginGame"), "btnForgetPassword").onClick.Invoke();
-                Transform w = view("WindowChangePassword");
-                w.Find("mCom_PhoneNum").GetComponent<UnityEngine.UI.InputField>().text = "13800000000";
-                TestSupport.button(w, "mBtnGetAuthcode").onClick.Invoke();
-                TestSupport.pumpUntil(() => tips().Count > 0);
-                // A failed phone code shows the state's tip and keeps the window.
-                Assert.Equal(new[] { "手机号未注册" }, tips().ToArray());
-                Assert.True(WindowManager.Singleton.isWindowOpen("WindowChangePassword"));
-                WindowManager.Singleton.close("WindowTipNotifier");
+            start(s, loginOpen);
+            List<Hashtable> list = ServiceListManager.Singleton.serviceList;
+            TestSupport.button(view("WindowLoginScreen"), "btnIDLogin").onClick.Invoke();
+            TestSupport.button(view("WindowIDLoginGame"), "btnForgetPassword").onClick.Invoke();
+            Transform w = view("WindowChangePassword");
+            w.Find("mCom_PhoneNum").GetComponent<UnityEngine.UI.InputField>().text = "13800000000";
+            TestSupport.button(w, "mBtnGetAuthcode").onClick.Invoke();
+            TestSupport.pumpUntil(() => tips().Count > 0);
+            // A failed phone code shows the state's tip and keeps the window.
+            Assert.Equal(new[] { "手机号未注册" }, tips().ToArray());
+            Assert.True(WindowManager.Singleton.isWindowOpen("WindowChangePassword"));
+            WindowManager.Singleton.close("WindowTipNotifier");
 
-                w.Find("mCom_code").GetComponent<UnityEngine.UI.InputField>().text = "1234";
-                w.Find("mCom_Password").GetComponent<UnityEngine.UI.InputField>().text = "abc123";
-                w.Find("mCom_ResurePassword").GetComponent<UnityEngine.UI.InputField>().text = "abc123";
-                TestSupport.button(w, "mBtnRegister").onClick.Invoke();
-                TestSupport.pumpUntil(() => !WindowManager.Singleton.isWindowOpen("WindowChangePassword"));
-                Assert.False(WindowManager.Singleton.isWindowOpen("WindowChangePassword"));
-                Assert.Empty(tips());
-                Assert.Same(list, ServiceListManager.Singleton.serviceList);
-                Assert.NotNull(view("WindowLoginScreen/ins_LoginBtnGroup"));
-            }
-            finally { stop(); }
+            w.Find("mCom_code").GetComponent<UnityEngine.UI.InputField>().text = "1234";
+            w.Find("mCom_Password").GetComponent<UnityEngine.UI.InputField>().text = "abc123";
+            w.Find("mCom_ResurePassword").GetComponent<UnityEngine.UI.InputField>().text = "abc123";
+            TestSupport.button(w, "mBtnRegister").onClick.Invoke();
+            TestSupport.pumpUntil(() => !WindowManager.Singleton.isWindowOpen("WindowChangePassword"));
+            Assert.False(WindowManager.Singleton.isWindowOpen("WindowChangePassword"));
+            Assert.Empty(tips());
+            Assert.Same(list, ServiceListManager.Singleton.serviceList);
+            Assert.NotNull(view("WindowLoginScreen/ins_LoginBtnGroup"));
         }
     }
 
     [Fact]
     public void LastEnteredServerIsShownAtTheNextStart()
     {
-        string dataRoot = newDataRoot();
         using (StubServers s = servers("0.1.1", @",
             ""/LoginServer/guestLogin"": { ""state"": 0, ""token"": ""t1"", ""userID"": ""u1"", ""servers"": [
               { ""id"": 1, ""name"": ""S1"", ""ip"": ""127.0.0.1:1"", ""serviceState"": 3, ""IsHaveMe"": true },
               { ""id"": 2, ""name"": ""S2"", ""ip"": ""127.0.0.1:1"", ""serviceState"": 1, ""IsHaveMe"": true } ] }"))
         {
-            try
-            {
-                start(s, dataRoot, loginOpen);
-                TestSupport.button(view("WindowLoginScreen"), "btnGuest").onClick.Invoke();
-                TestSupport.pumpUntil(() => view("WindowLoginScreen/ins_EnterGame") != null);
-                Assert.Equal(new[] { "S1(推荐)" }, TestSupport.shown(view("WindowLoginScreen"), "txtServiceName").ToArray());
-                TestSupport.button(view("WindowLoginScreen"), "btnServiceList").onClick.Invoke();
-                // The server list's first cell is S2 (the list runs by id, highest first).
-                TestSupport.button(view("WindowServerList"), "mBtnCell").onClick.Invoke();
-                TestSupport.button(view("WindowLoginScreen"), "btnEnter").onClick.Invoke();
+            start(s, loginOpen);
+            TestSupport.button(view("WindowLoginScreen"), "btnGuest").onClick.Invoke();
+            TestSupport.pumpUntil(() => view("WindowLoginScreen/ins_EnterGame") != null);
+            Assert.Equal(new[] { "S1(推荐)" }, TestSupport.shown(view("WindowLoginScreen"), "txtServiceName").ToArray());
+            TestSupport.button(view("WindowLoginScreen"), "btnServiceList").onClick.Invoke();
+            // The server list's first cell is S2 (the list runs by id, highest first).
+            TestSupport.button(view("WindowServerList"), "mBtnCell").onClick.Invoke();
+            TestSupport.button(view("WindowLoginScreen"), "btnEnter").onClick.Invoke();
 
-                // The next start logs in again as the guest and shows S2 as the last server.
-                stop();
-                start(s, dataRoot, () => view("WindowLoginScreen/ins_EnterGame") != null, false);
-                Assert.Equal(new[] { "S2" }, TestSupport.shown(view("WindowLoginScreen"), "txtServiceName").ToArray());
-                TestSupport.button(view("WindowLoginScreen"), "btnServiceList").onClick.Invoke();
-                Assert.Equal(new[] { "S2" }, TestSupport.shown(view("WindowServerList/WindowMyServiceList/mContainerHorizon"), "mTxtName").ToArray());
-            }
-            finally
-            {
-                PlayerLocalSetting.Singleton.ClearAllData();
-                stop();
-            }
+            // The next start logs in again as the guest and shows S2 as the last server.
+            start(s, () => view("WindowLoginScreen/ins_EnterGame") != null, true);
+            Assert.Equal(new[] { "S2" }, TestSupport.shown(view("WindowLoginScreen"), "txtServiceName").ToArray());
+            TestSupport.button(view("WindowLoginScreen"), "btnServiceList").onClick.Invoke();
+            Assert.Equal(new[] { "S2" }, TestSupport.shown(view("WindowServerList/WindowMyServiceList/mContainerHorizon"), "mTxtName").ToArray());
         }
     }
 }

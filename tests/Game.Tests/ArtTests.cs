@@ -9,7 +9,7 @@ public class ArtTests
     public void EveryModelObstacleAndEffectTheTablesNameLoads()
     {
         TestSupport.loadTables();
-        EngineLoop.Reset();
+        TestSupport.reset();
         GameDataManager tables = GameDataManager.Instance;
         foreach (t_skinBean s in tables.t_skinContainer.getList()) Assert.NotNull(Res.Singleton.InstantiateModel(s.t_model));
         foreach (t_wingBean w in tables.t_wingContainer.getList()) Assert.NotNull(Res.Singleton.InstantiateModel(w.t_model));

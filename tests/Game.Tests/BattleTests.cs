@@ -14,7 +14,7 @@ public class BattleTests
 
     public BattleTests()
     {
-        EngineLoop.Reset();
+        TestSupport.reset();
         TestSupport.loadTables();
         new GameObject("queue").AddComponent<CrossThreadQueue>();
         GameObject cam = new GameObject("Main Camera");
@@ -94,18 +94,11 @@ public class BattleTests
     public void MatchLoadsMapThenJoystickSkillHitAndEndReachTheBattleWindows()
     {
         const long Me = 9001;
-        EngineLoop.Reset();
-        WindowManager.Singleton.Destroy();
         GamePeer peer = null;
         try
         {
-            GameObject root = new GameObject("GameManager");
-            root.SetActive(false);
-            root.AddComponent<GameManager>()._CurrentState = GameManager.GameState.Main;
+            GameManager gm = TestSupport.mainState();
             PlayerPrefs.SetInt("fixedJoystick", 0);
-            root.SetActive(true);
-            GameManager gm = GameManager.Singleton;
-            gm.initAssets();
             PlayerInfo.Singleton.Init(new ResPlayerInfo { roleId = Me, name = "me", level = 1 });
             PlayerInfo.Singleton.guideOver = true;
             peer = new GamePeer();
@@ -167,7 +160,6 @@ public class BattleTests
         finally
         {
             if (peer != null) peer.Dispose();
-            EngineLoop.Reset();
         }
     }
 

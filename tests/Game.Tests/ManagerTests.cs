@@ -25,12 +25,11 @@ public class ManagerTests
     }
 
     [Fact]
-    public void ResumeWithCheatToolRunningQuits()
+    public void StartOrResumeWithCheatToolRunningQuits()
     {
-        EngineLoop.Reset();
-        WindowManager.Singleton.Destroy();
+        TestSupport.reset();
         new GameObject("GameManager").AddComponent<GameManager>();
-        EngineLoop.Pause(false);
+        EngineLoop.Frame();
         Assert.False(EngineLoop.QuitRequested);
 
         // A process named as a memory editor (a copy of sleep).
@@ -45,11 +44,16 @@ public class ManagerTests
                 EngineLoop.Pause(true);
                 EngineLoop.Pause(false);
                 Assert.True(EngineLoop.QuitRequested);
+
+                // The start's first frame sends OnApplicationPause(false), as Unity does.
+                TestSupport.reset(true);
+                new GameObject("GameManager").AddComponent<GameManager>();
+                EngineLoop.Frame();
+                Assert.True(EngineLoop.QuitRequested);
             }
             finally
             {
                 p.Kill();
-                EngineLoop.Reset();
                 Directory.Delete(dir, true);
             }
         }

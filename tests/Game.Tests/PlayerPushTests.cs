@@ -18,14 +18,7 @@ public class PlayerPushTests : IDisposable
 
     public PlayerPushTests()
     {
-        EngineLoop.Reset();
-        WindowManager.Singleton.Destroy();
-        GameObject root = new GameObject("GameManager");
-        root.SetActive(false);
-        root.AddComponent<GameManager>()._CurrentState = GameManager.GameState.Main;
-        root.SetActive(true);
-        gm = GameManager.Singleton;
-        gm.initAssets();
+        gm = mainState();
         wm = WindowManager.Singleton;
         PlayerInfo.Singleton.Init(new ResPlayerInfo { roleId = Me, name = "me", level = 1, headId = 1, gold = 500, diamond = 20, guideOver = true });
         peer = new GamePeer();
@@ -37,12 +30,9 @@ public class PlayerPushTests : IDisposable
         pumpUntil(() => wm.isWindowOpen(WinNames.WindowMainScrene));
     }
 
-    // Windows left open would keep their event listeners for the next test.
     public void Dispose()
     {
-        wm.closeAll();
         peer.Dispose();
-        EngineLoop.Reset();
     }
 
     Transform view(UILayer layer, string name)

@@ -18,17 +18,7 @@ public class RewardAndBoxTests : IDisposable
 
     public RewardAndBoxTests()
     {
-        EngineLoop.Reset();
-        WindowManager.Singleton.Destroy();
-        // Windows that other tests left open still follow the shared events and the bag's choice.
-        GED.Singleton.Destroy();
-        BagService.Singleton.Destroy();
-        GameObject root = new GameObject("GameManager");
-        root.SetActive(false);
-        root.AddComponent<GameManager>()._CurrentState = GameManager.GameState.Main;
-        root.SetActive(true);
-        gm = GameManager.Singleton;
-        gm.initAssets();
+        gm = mainState();
         wm = WindowManager.Singleton;
         PlayerInfo.Singleton.Init(new ResPlayerInfo { roleId = 7, name = "me", level = 1, headId = 1, gold = 100 });
         PlayerInfo.Singleton.guideOver = true;

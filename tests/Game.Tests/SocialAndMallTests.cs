@@ -17,20 +17,14 @@ public class SocialAndMallTests : IDisposable
 
     public SocialAndMallTests()
     {
-        // Windows that other tests leave open stay bound to the event dispatcher and the mall's tab:
-        // these tests start from fresh ones.
-        GED.Singleton.Destroy();
-        MallStoreService.Singleton.Destroy();
         loadTables();
         wm = freshScene();
         PlayerInfo.Singleton.Init(new ResPlayerInfo { roleId = 7, name = "me", level = 1, headId = 1, gold = 10000, diamond = 1000 });
         peer = new GamePeer();
     }
 
-    // Closes what the test opened, so that no window stays bound to the shared services.
     public void Dispose()
     {
-        wm.closeAll();
         peer.Dispose();
     }
 

@@ -56,30 +56,110 @@ static class TestSupport
         ConfLoader.Singleton.kill();
     }
 
+    static string dataRoot;
+
+    // Where every start helper begins: the game as a new install started in a new process. The windows that
+    // the last test left open are closed (they listen on GED's dispatcher and bind the services' values), its
+    // connection and HTTP proxy dropped, the scene emptied, and the data folder is a new one (no stored login,
+    // last server or settings) unless `keepData` (the same install started again). The dispatcher, the
+    // windows, the services, the player and the data that they keep are made anew. The login screen's game
+    // notice stays shown once a process (its flag is private), as in the program.
+    public static void reset(bool keepData = false)
+    {
+        WindowManager.Singleton.closeAll();
+        NetworkManager.Singleton.close();
+        EngineLoop.Reset();
+        TestProxy.Address = null;
+        if (!keepData || dataRoot == null)
+        {
+            if (dataRoot != null)
+            {
+                try { Directory.Delete(dataRoot, true); }
+                catch (IOException) { }
+            }
+            dataRoot = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        }
+        Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", dataRoot);
+        drop<WindowManager>();
+        drop<GED>();
+        drop<PlayerLocalSetting>();
+        drop<ServiceListManager>();
+        drop<LoginManager>();
+        drop<PlayerInfo>();
+        drop<HeadImgManager>();
+        drop<TaskSystem>();
+        drop<InviteTimeMrg>();
+        drop<TimeBoxData>();
+        drop<RuneSystem>();
+        drop<PopoLevelupData>();
+        drop<PlayerLevelUpData>();
+        drop<SigninSystem>();
+        drop<TodayPopWindowManager>();
+        drop<PublicWindowManager>();
+        drop<HeartBeatManager>();
+        drop<OtherPlayerUrlHeadManager>();
+        drop<PlayerManager>();
+        drop<ActorManager>();
+        drop<JoystickManager>();
+        drop<MapManager>();
+        BattingData.Clear();
+        drop<LoginService>();
+        drop<MapService>();
+        drop<FightService>();
+        drop<ChatService>();
+        drop<BagService>();
+        drop<MallStoreService>();
+        drop<FriendService>();
+        drop<TeamService>();
+        drop<TaskService>();
+        drop<RuneService>();
+        drop<MailService>();
+        drop<ChallengeService>();
+        drop<SignInService>();
+        drop<CardService>();
+        drop<BombService>();
+        drop<PlayerService>();
+        drop<BoxService>();
+        drop<RechargeService>();
+        drop<FunctionService>();
+        drop<RankService>();
+    }
+
+    static void drop<T>() where T : SingletonTemplate<T>, new()
+    {
+        if (!SingletonTemplate<T>.IsNull())
+            SingletonTemplate<T>.Singleton.Destroy();
+    }
+
     // A new scene with the message queue, the wait window and every window registered.
     public static WindowManager freshScene()
     {
-        EngineLoop.Reset();
+        reset();
         new GameObject("queue").AddComponent<CrossThreadQueue>();
         WaitData.Singleton.Init();
-        WindowManager.Singleton.Destroy();
         WindowManager.Singleton.initAllWindows();
         return WindowManager.Singleton;
     }
 
     // GameManager started at its inspector state Main (a scene saved so starts there), with the assets and
-    // services loaded as after the update check, the player's info, the game connected to a peer, and the
-    // main screen opened by loading the lobby as the program does once the server has sent the player's
-    // friends, tasks and sign-in.
-    public static GamePeer mainScreen(Message.ResPlayerInfo player)
+    // services loaded as after the update check.
+    public static GameManager mainState()
     {
-        EngineLoop.Reset();
-        WindowManager.Singleton.Destroy();
+        reset();
         GameObject root = new GameObject("GameManager");
         root.SetActive(false);
         root.AddComponent<GameManager>()._CurrentState = GameManager.GameState.Main;
         root.SetActive(true);
         GameManager.Singleton.initAssets();
+        return GameManager.Singleton;
+    }
+
+    // The game in its Main state (mainState) with the player's info, the game connected to a peer, and the
+    // main screen opened by loading the lobby as the program does once the server has sent the player's
+    // friends, tasks and sign-in.
+    public static GamePeer mainScreen(Message.ResPlayerInfo player)
+    {
+        mainState();
         PlayerInfo.Singleton.Init(player);
         GamePeer peer = new GamePeer();
         // What the game server sends with the player's info.
@@ -150,10 +230,8 @@ class GamePeer : IDisposable
         TestSupport.pumpUntil(() => stream != null && NetworkManager.Singleton.isConnected());
     }
 
-    // Closes the windows too, so that none is left listening to the services after the test.
     public void Dispose()
     {
-        WindowManager.Singleton.closeAll();
         NetworkManager.Singleton.close();
         listener.Stop();
     }
@@ -193,10 +271,10 @@ class GamePeer : IDisposable
 class GameRun : IDisposable
 {
     public StubServer.StubServers servers;
-    string dataRoot = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
 
     public GameRun(string tcp)
     {
+        TestSupport.reset();
         StubServer.Script script = StubServer.Script.Parse(@"{ ""httpPort"": 0, ""tcpPort"": 0, ""udpPort"": 0, ""http"": {
             ""/ResServer/download?file=Check/StreamingAssets/version.txt"": ""0.1.1"",
             ""/ResServer/download?file=Check/StreamingAssets/files.txt"": ""{\""fileList\"":[]}"",
@@ -210,9 +288,6 @@ class GameRun : IDisposable
         script.Http["/LoginServer/guestLogin"] = "{ \"state\": 0, \"token\": \"t1\", \"userID\": \"u1\", \"servers\": [ { \"id\": 1, \"name\": \"S1\", \"ip\": \"127.0.0.1:"
             + servers.TcpPort + "\", \"serviceState\": 4 }, { \"id\": 2, \"name\": \"S2\", \"ip\": \"127.0.0.1:" + servers.TcpPort + "\", \"serviceState\": 1 } ] }";
         TestProxy.Address = new Uri("http://127.0.0.1:" + servers.HttpPort + "/");
-        Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", dataRoot);
-        EngineLoop.Reset();
-        WindowManager.Singleton.Destroy();
         new GameObject("GameManager").AddComponent<GameManager>();
     }
 
@@ -247,11 +322,8 @@ class GameRun : IDisposable
 
     public void Dispose()
     {
-        WindowManager.Singleton.closeAll();
         NetworkManager.Singleton.close();
-        EngineLoop.Reset();
         servers.Dispose();
         TestProxy.Address = null;
-        Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", null);
     }
 }
