@@ -1,20 +1,23 @@
-// Stand-in for Anti-Cheat Toolkit's CodeStage.AntiCheat.Detectors: detection starts and keeps its callback; nothing
-// here finds a cheat, so the callback never runs.
+// Stand-in for Anti-Cheat Toolkit's CodeStage.AntiCheat.Detectors: starting a detection is logged; nothing here
+// finds a cheat, so the callback never runs.
 using System;
+using UnityEngine;
 
 namespace CodeStage.AntiCheat.Detectors
 {
     public static class SpeedHackDetector
     {
-        static Action callback;
-
-        public static void StartDetection(Action detectionCallback, float checkInterval) { callback = detectionCallback; }
+        public static void StartDetection(Action detectionCallback, float checkInterval)
+        {
+            Debug.Log("SpeedHackDetector: detection started");
+        }
     }
 
     public static class ObscuredCheatingDetector
     {
-        static Action callback;
-
-        public static void StartDetection(Action detectionCallback) { callback = detectionCallback; }
+        public static void StartDetection(Action detectionCallback)
+        {
+            Debug.Log("ObscuredCheatingDetector: detection started");
+        }
     }
 }
