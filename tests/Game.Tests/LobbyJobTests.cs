@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using Com.Proto;
 using Message;
 using UnityEngine;
 using Xunit;
@@ -38,14 +40,21 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void VipCardIsBought()
+    public void BoughtVipCardShowsItsDaysLeft()
     {
         using (GamePeer peer = lobby())
         {
             TestSupport.click(UILayer.HUD, "WindowMainScrene/btn_VipCard");
             waitOpen("WindowVipCard");
             TestSupport.click(UILayer.Popup, "WindowVipCard/itfWeekCard/btnBuy");
-            Assert.True(peer.expect<ReqBuyCard>().type > 0);
+            ReqBuyCard buy = peer.expect<ReqBuyCard>();
+            Assert.True(buy.type > 0);
+            ResCardInfo res = new ResCardInfo { op = 1 };
+            res.cards.Add(new VipCardInfo { type = buy.type, day = 30 });
+            peer.reply(res);
+            Transform week = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowVipCard/itfWeekCard");
+            TestSupport.pumpUntil(() => week.Find("com_GetCompent").gameObject.activeSelf);
+            Assert.Equal(string.Format(BeanFactory.getLanguageContent(952), 30), week.Find("txtDay").GetComponent<UnityEngine.UI.Text>().text);
         }
     }
 
@@ -64,13 +73,24 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void RankingAsksForTheFirstList()
+    public void RankingListsTheFirstGroupUnderItsStatColumns()
     {
         using (GamePeer peer = lobby())
         {
             TestSupport.click(UILayer.HUD, "WindowMainScrene/btn_Rank ");
             waitOpen("WindowRankingList");
-            peer.expect<ReqGetRank>();
+            Assert.Equal(1, peer.expect<ReqGetRank>().type);
+            ResRanks res = new ResRanks { type = 1 };
+            res.ranks.Add(new RankerInfo { roleId = 9, rankId = 1, name = "Ann", headId = 1, args = "12_30" });
+            peer.reply(res);
+            Transform v = WindowManager.Singleton.getPanel(UILayer.HUD).Find("WindowRankingList");
+            TestSupport.pumpUntil(() => TestSupport.shown(v, "mTxtStr1").Contains("12"));
+
+            Assert.Equal(new[] { "等级" }, TestSupport.shown(v, "txtStr1"));
+            Assert.Equal(new[] { "胜场" }, TestSupport.shown(v, "txtStr2"));
+            Assert.Contains("30", TestSupport.shown(v, "mTxtStr2"));
+            // One main tab a rank group.
+            Assert.Equal(GameDataManager.Instance.t_rankContainer.getList().Select(b => b.t_group).Distinct().Count(), v.Find("com_MainTag").childCount);
         }
     }
 

@@ -80,25 +80,6 @@ public class MatchAndGuideTests : IDisposable
     }
 
     [Fact]
-    public void RankingColumnsReadTheStatsOfTheFirstGroup()
-    {
-        RankService.Singleton.initService();
-        wm.openRoot("WindowRankingList", null, UILayout.Center, UILayer.HUD);
-        Assert.Equal(1, peer.expect<ReqGetRank>().type);
-        ResRanks res = new ResRanks { type = 1 };
-        res.ranks.Add(new RankerInfo { roleId = 9, rankId = 1, name = "Ann", headId = 1, args = "12_30" });
-        peer.reply(res);
-        Transform v = wm.getPanel(UILayer.HUD).Find("WindowRankingList");
-        TestSupport.pumpUntil(() => TestSupport.shown(v, "mTxtStr1").Contains("12"));
-
-        Assert.Equal(new[] { "等级" }, TestSupport.shown(v, "txtStr1"));
-        Assert.Equal(new[] { "胜场" }, TestSupport.shown(v, "txtStr2"));
-        Assert.Contains("30", TestSupport.shown(v, "mTxtStr2"));
-        // One main tab a rank group.
-        Assert.Equal(GameDataManager.Instance.t_rankContainer.getList().Select(b => b.t_group).Distinct().Count(), v.Find("com_MainTag").childCount);
-    }
-
-    [Fact]
     public void NewUserSigninPreviewsTheDaySevenSkin()
     {
         SigninSystem.Singleton.newuserSignList = Enumerable.Range(1, 7).Select(i => new NewPlayerSignInfo { id = i }).ToList();

@@ -147,22 +147,6 @@ public class SocialAndMallTests : IDisposable
     }
 
     [Fact]
-    public void BoughtVipCardShowsItsDaysLeft()
-    {
-        CardService.Singleton.initService();
-        PlayerInfo.Singleton.setPlayerGolds(0, 0, 100, 0);
-        wm.open("WindowVipCard", null, UILayout.Center, UILayer.Popup);
-        Transform week = view(UILayer.Popup, "WindowVipCard").Find("itfWeekCard");
-        week.Find("btnBuy").GetComponent<Button>().onClick.Invoke();
-        ReqBuyCard buy = peer.expect<ReqBuyCard>();
-        ResCardInfo res = new ResCardInfo { op = 1 };
-        res.cards.Add(new VipCardInfo { type = buy.type, day = 30 });
-        peer.reply(res);
-        pumpUntil(() => week.Find("com_GetCompent").gameObject.activeSelf);
-        Assert.Equal(string.Format(BeanFactory.getLanguageContent(952), 30), week.Find("txtDay").GetComponent<Text>().text);
-    }
-
-    [Fact]
     public void DiscountedUntitledItemShowsPricesAndCountedItemBuysByCount()
     {
         MallStoreService.Singleton.initService();
