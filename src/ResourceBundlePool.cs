@@ -5,8 +5,8 @@ using UnityEngine;
 namespace Data.Pool
 {
     /// <summary>
-    /// Asset bundles by file name ("name.unity3d"), loaded from the asset folder (AppConst.AssetDir)
-    /// once and shared until unloaded.
+    /// Asset bundles by file name ("name.unity3d"), loaded from the data folder (GameConfig.DataPath),
+    /// where the game's files are extracted, once and shared until unloaded.
     /// </summary>
     public static class ResourceBundlePool
     {
@@ -26,7 +26,7 @@ namespace Data.Pool
             AssetBundle ab;
             if (mBundles.TryGetValue(file, out ab) && ab != null)
                 return ab;
-            string path = Path.Combine(AppConst.AssetDir, file);
+            string path = GameConfig.DataPath + file;
             if (!File.Exists(path))
             {
                 Logger.err("missing asset bundle: " + path);
