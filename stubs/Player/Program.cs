@@ -178,6 +178,8 @@ static class Program
         if (image != null && image.sprite != null) line += " [sprite " + image.sprite.name + "]";
         RawImage raw = t.GetComponent<RawImage>();
         if (raw != null && raw.texture != null) line += " [texture " + raw.texture.name + "]";
+        foreach (AudioSource audio in t.gameObject.GetComponents<AudioSource>())
+            if (audio.clip != null) line += " [clip " + audio.clip.name + (audio.isPlaying ? " playing]" : "]");
         Console.WriteLine(line);
         for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), depth + 1);
     }

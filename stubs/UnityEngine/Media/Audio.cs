@@ -45,6 +45,7 @@ namespace UnityEngine
         void Awake() { if (playOnAwake && clip != null) Play(); }
         public void Play() { m_Playing = true; }
         public void Stop() { m_Playing = false; }
+        public bool isPlaying { get { return m_Playing; } }
     }
 
     // Stand-in for the device: one microphone, recording silence into a clip of the length asked for.
