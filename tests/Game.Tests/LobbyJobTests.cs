@@ -107,12 +107,17 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void RunesOpen()
+    public void RuneSlotsShowNoSelectionWhenTheScreenOpens()
     {
         using (GamePeer peer = lobby())
         {
+            peer.reply(new ResUpdateHeroLevelInfo { heroId = 101, level = 1 });
+            TestSupport.pumpUntil(() => PlayerInfo.Singleton.playerHero.HasHero(101));
             TestSupport.click(UILayer.HUD, "WindowMainScrene/btn_rune");
             waitOpen("WindowRuneSys");
+            Transform units = WindowManager.Singleton.getPanel(UILayer.HUD).Find("WindowRuneSys/ins_RuneUnitItems/units");
+            Assert.Contains(units.GetComponentsInChildren<Transform>(), t => t.name == "btn_unit");
+            Assert.DoesNotContain(units.GetComponentsInChildren<Transform>(), t => t.name == "obj_select");
         }
     }
 

@@ -63,8 +63,10 @@ public class RewardAndBoxTests : IDisposable
         bag.grids.Add(new BagGrid { gridId = 5, item = new BagItem { modelId = 2001, count = 3 } });
         bag.grids.Add(new BagGrid { gridId = 6, item = new BagItem { modelId = 2002, count = 1 } });
         peer.reply(bag);
-        pumpUntil(() => BagService.Singleton.getItemNum(2001) == 3);
-        wm.openFullScene("WindowBackpack");
+        peer.reply(new ResFriendInfo());
+        pumpUntil(() => BagService.Singleton.getItemNum(2001) == 3 && FriendService.Singleton.reqAddList != null);
+        gm.loadScene("UIScene", GameManager.GameState.Main);
+        button(open(UILayer.HUD, WinNames.WindowMainScrene), "btn_bag").onClick.Invoke();
         Transform v = open(UILayer.HUD, "WindowBackpack");
 
         button(v, "btnCell").onClick.Invoke();

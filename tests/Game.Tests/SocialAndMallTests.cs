@@ -109,16 +109,6 @@ public class SocialAndMallTests : IDisposable
         Assert.DoesNotContain(v.GetComponentsInChildren<Transform>(), t => t.name == "mImgChoose");
     }
 
-    [Fact]
-    public void RuneSlotsShowNoSelectionWhenTheScreenOpens()
-    {
-        PlayerInfo.Singleton.playerHero.UpdateHeroLevel(101, 1, 0);
-        wm.openRoot("WindowRuneSys", null, UILayout.Center, UILayer.HUD);
-        Transform units = view(UILayer.HUD, "WindowRuneSys").Find("ins_RuneUnitItems/units");
-        Assert.Contains(units.GetComponentsInChildren<Transform>(), t => t.name == "btn_unit");
-        Assert.DoesNotContain(units.GetComponentsInChildren<Transform>(), t => t.name == "obj_select");
-    }
-
     static PlayerForFriendInfo friend(long id, string name, int state)
     {
         return new PlayerForFriendInfo { roleId = id, name = name, level = 3, state = state, headIcon = 1 };

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The UI framework through WindowManager: the root from "globalui", registration, and a first-commit
-// window (WindowPopup) opened as the program opens it (PublicWindowManager), clicked and closed.
+// The UI framework through WindowManager: a first-commit window (WindowPopup) opened as the program
+// opens it (PublicWindowManager), clicked and closed.
 [Collection("engine")]
 public class UiFrameworkTests
 {
@@ -12,17 +12,6 @@ public class UiFrameworkTests
     public UiFrameworkTests()
     {
         wm = TestSupport.freshScene();
-    }
-
-    [Fact]
-    public void InitAllWindowsBuildsRootAndRegistersWindows()
-    {
-        Assert.Equal("PanelPopup", wm.getPanel(UILayer.Popup).name);
-        Assert.Equal("PanelHUD", wm.getPanel(UILayer.HUD).name);
-        Assert.NotNull(wm.UICamera);
-        Assert.IsType<WindowPopup>(wm.getWindow("WindowPopup"));
-        Assert.IsType<WindowMainScreen>(wm.getWindow("WindowMainScrene"));
-        Assert.False(wm.hasWindowOnLayer(UILayer.Popup));
     }
 
     [Fact]

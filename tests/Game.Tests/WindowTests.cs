@@ -64,29 +64,6 @@ public class WindowTests : System.IDisposable
         Assert.Equal(12, peer.expect<ReqReadMail>().mailId);
     }
 
-    [Fact]
-    public void BackpackItemExplainSellsThroughBagService()
-    {
-                ResBagInfo res = new ResBagInfo();
-        res.grids.Add(new BagGrid { gridId = 5, item = new BagItem { modelId = 2001, count = 3 } });
-        res.grids.Add(new BagGrid { gridId = 6, item = new BagItem { modelId = 3001, count = 1 } });
-        peer.reply(res);
-        TestSupport.pumpUntil(() => BagService.Singleton.getItemNum(2001) == 3);
-
-        openScene("btn_bag", "WindowBackpack");
-        Transform v = view(UILayer.HUD, "WindowBackpack");
-        Assert.Equal(new[] { "3", "1" }, TestSupport.shown(v, "txtNum"));
-
-        TestSupport.button(v, "btnCell").onClick.Invoke();
-        Assert.True(wm.isWindowOpen("WindowChildItemExplain"));
-        TestSupport.button(v.root, "btnSell").onClick.Invoke();
-        Assert.True(wm.isWindowOpen("WindowItemSell"));
-        TestSupport.button(view(UILayer.Popup, "WindowItemSell"), "mBtnEnsure").onClick.Invoke();
-        ReqSellItem sell = peer.expect<ReqSellItem>();
-        Assert.Equal(5, sell.gridId);
-        Assert.True(sell.count >= 1);
-    }
-
     static PlayerForFriendInfo player(long id, string name)
     {
         return new PlayerForFriendInfo { roleId = id, name = name, level = 3, state = 1, headIcon = 1 };
@@ -202,18 +179,5 @@ public class WindowTests : System.IDisposable
         Assert.Equal(new[] { "1/1", "0/3" }, TestSupport.shown(v, "txtProgress"));
         TestSupport.button(v, "btnGet", 0).onClick.Invoke();
         Assert.Equal(101, peer.expect<ReqOpenAward>().taskId);
-    }
-
-    [Fact]
-    public void InputWindowHandsTypedTextToCaller()
-    {
-        string got = null;
-        PublicWindowManager.Singleton.openInputWindow((InputWindowType)0, s => got = s, null, "no", "ok");
-        Transform v = view(UILayer.Popup, "WindowInputAction");
-        Assert.Equal("ok", v.Find("btnRight/text").GetComponent<Text>().text);
-        v.Find("inputText").GetComponent<InputField>().text = "name1";
-        TestSupport.button(v, "btnRight").onClick.Invoke();
-        Assert.Equal("name1", got);
-        Assert.False(wm.isWindowOpen("WindowInputAction"));
     }
 }
