@@ -3,11 +3,12 @@ using System.Linq;
 using Com.Proto;
 using Message;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The lobby's jobs from the main screen, each opened by its button (or its task jump) as the player
 // opens it, against a loopback game server: sign-in, the VIP card, sharing, ranking, heroes and skins,
-// runes and the team.
+// runes, the settings and the CD key, and the team.
 [Collection("engine")]
 public class LobbyJobTests
 {
@@ -103,6 +104,42 @@ public class LobbyJobTests
             waitOpen("WindowHeroAttribute");
             Transform view = WindowManager.Singleton.getPanel(UILayer.HUD).Find("WindowHeroAttribute");
             Assert.Contains(BeanFactory.getHeroBean(101).t_name, TestSupport.shown(view, "txtName"));
+        }
+    }
+
+    static List<string> tips()
+    {
+        return TestSupport.shown(WindowManager.Singleton.getPanel(UILayer.Notice).root, "txtContent");
+    }
+
+    [Fact]
+    public void SettingsKeepAToggleAndCDKeyIsSentAndAnswered()
+    {
+        using (GamePeer peer = lobby())
+        {
+            Transform hud = WindowManager.Singleton.getPanel(UILayer.HUD);
+            TestSupport.button(hud, "btn_setting").onClick.Invoke();
+            waitOpen("WindowSystemSetting");
+            Transform setting = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowSystemSetting");
+            setting.Find("com_useLeft").GetComponent<Toggle>().isOn = true;
+            TestSupport.button(setting, "btnClose").onClick.Invoke();
+            Assert.False(WindowManager.Singleton.isWindowOpen("WindowSystemSetting"));
+            TestSupport.pumpUntil(() => setting == null);
+            TestSupport.button(hud, "btn_setting").onClick.Invoke();
+            setting = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowSystemSetting");
+            Assert.True(setting.Find("com_useLeft").GetComponent<Toggle>().isOn);
+
+            TestSupport.click(UILayer.HUD, "WindowMainScrene/btn_gift");
+            waitOpen("WindowCDKey");
+            Transform cd = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowCDKey");
+            TestSupport.button(cd, "mBtnGet").onClick.Invoke();
+            Assert.Contains(BeanFactory.getLanguageContent(1058), tips());
+            cd.Find("mCom_InputField").GetComponent<InputField>().text = "GIFT2024";
+            TestSupport.button(cd, "mBtnGet").onClick.Invoke();
+            Assert.Equal("GIFT2024", peer.expect<ReqUseCode>().code);
+            peer.reply(new ResUseCode { result = true });
+            TestSupport.pumpUntil(() => tips().Contains(BeanFactory.getLanguageContent(1056)));
+            Assert.Contains(BeanFactory.getLanguageContent(1056), tips());
         }
     }
 
