@@ -8,7 +8,7 @@ using Xunit;
 
 // The lobby's jobs from the main screen, each opened by its button (or its task jump) as the player
 // opens it, against a loopback game server: sign-in, the VIP card, sharing, ranking, heroes and skins,
-// runes, the settings and the CD key, and the team.
+// runes, the settings and the CD key, and the team (its start and its lobby's chat).
 [Collection("engine")]
 public class LobbyJobTests
 {
@@ -167,6 +167,32 @@ public class LobbyJobTests
             waitOpen("WindowModelSelect");
             TestSupport.click(UILayer.Popup, "WindowModelSelect/btn_3v3");
             Assert.False(peer.expect<ReqStartTeam>().again);
+        }
+    }
+
+    [Fact]
+    public void TeamLobbyChatSendsAndShowsTeamMessages()
+    {
+        using (GamePeer peer = lobby())
+        {
+            // What the server sends once a team is made (after ReqStartTeam, or an invite accepted).
+            ResTeamInfo team = new ResTeamInfo();
+            team.members.Add(new TeamMemberInfo { roleId = 7, name = "me", isLeader = true, headIcon = 1 });
+            peer.reply(team);
+            waitOpen("WindowTeamFight");
+            Transform popup = WindowManager.Singleton.getPanel(UILayer.Popup);
+            TestSupport.button(popup.Find("WindowTeamFight"), "btnOpenChat").onClick.Invoke();
+            Transform v = popup.Find("WindowMainChat");
+            TestSupport.button(v, "btnInput").onClick.Invoke();
+            Transform input = popup.Find("WindowChatMessageNew");
+            input.Find("inputContent").GetComponent<InputField>().text = "go";
+            TestSupport.button(input, "btnSend").onClick.Invoke();
+            ReqSendChatInfo sent = peer.expect<ReqSendChatInfo>();
+            Assert.Equal(ChatType.TEAM, sent.type);
+
+            peer.reply(new ResChatInfoRes { type = sent.type, data = sent.data });
+            TestSupport.pumpUntil(() => TestSupport.shown(v, "txtContent").Any(t => t.Trim() == "go"));
+            Assert.Contains("go", TestSupport.shown(v, "txtContent").Select(t => t.Trim()));
         }
     }
 }

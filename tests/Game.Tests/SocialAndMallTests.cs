@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestSupport;
 
-// Issue 18, first part: numbers that one side sets and the other reads, followed through chat,
+// Issue 18, first part: numbers that one side sets and the other reads, followed through
 // mail, tasks, heads, friends, VIP cards, the mall and the rune bag.
 [Collection("engine")]
 public class SocialAndMallTests : IDisposable
@@ -31,29 +31,6 @@ public class SocialAndMallTests : IDisposable
     Transform view(UILayer layer, string name)
     {
         return wm.getPanel(layer).Find(name);
-    }
-
-    [Fact]
-    public void TeamLobbyChatSendsAndShowsTeamMessages()
-    {
-        ChatService.Singleton.initService();
-        FriendService.Singleton.initService();
-        peer.reply(new ResFriendInfo());
-        pumpUntil(() => FriendService.Singleton.reqAddList != null);
-        new GameBuildTeam().onEnter(null);
-        Transform lobby = view(UILayer.Popup, "WindowTeamFight");
-        button(lobby, "btnOpenChat").onClick.Invoke();
-        Transform v = view(UILayer.Popup, "WindowMainChat");
-        button(v, "btnInput").onClick.Invoke();
-        Transform input = view(UILayer.Popup, "WindowChatMessageNew");
-        input.Find("inputContent").GetComponent<InputField>().text = "go";
-        button(input, "btnSend").onClick.Invoke();
-        ReqSendChatInfo sent = peer.expect<ReqSendChatInfo>();
-        Assert.Equal(ChatType.TEAM, sent.type);
-
-        peer.reply(new ResChatInfoRes { type = sent.type, data = sent.data });
-        pumpUntil(() => shown(v, "txtContent").Any(t => t.Trim() == "go"));
-        Assert.Contains("go", shown(v, "txtContent").Select(t => t.Trim()));
     }
 
     [Fact]
