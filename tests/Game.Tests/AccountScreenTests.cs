@@ -1,11 +1,14 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using StubServer;
 using UnityEngine;
 using Xunit;
 
-// The update and account screens, from the start (GameManager) against the servers' stand-in.
+// The update (its refusals of listed files) and account screens, from the start (GameManager) against the servers' stand-in.
 public class AccountScreenTests
 {
     const string Popup = "_Global_UI_Root/GlobalCanvas/PanelPopup/";
@@ -20,11 +23,12 @@ public class AccountScreenTests
         TestSupport.pumpUntil(done, 10000);
     }
 
-    static StubServers servers(string version, string http)
+    // `files`: the entries of the server's file list.
+    static StubServers servers(string version, string http, string files = "")
     {
         StubServers s = new StubServers(Script.Parse(@"{ ""httpPort"": 0, ""tcpPort"": 0, ""udpPort"": 0, ""http"": {
             ""/ResServer/download?file=Check/StreamingAssets/version.txt"": """ + version + @""",
-            ""/ResServer/download?file=Check/StreamingAssets/files.txt"": ""{\""fileList\"":[]}"" " + http + " } }"));
+            ""/ResServer/download?file=Check/StreamingAssets/files.txt"": { ""fileList"": [" + files + "] } " + http + " } }"));
         s.Start();
         return s;
     }
@@ -53,6 +57,28 @@ public class AccountScreenTests
             start(s, () => UnityEngine.Object.FindObjectOfType<WindowVersionTips>() != null);
             Assert.NotNull(UnityEngine.Object.FindObjectOfType<WindowVersionTips>());
             Assert.Equal(GameManager.GameState.UpdateRes, GameManager.Singleton.CurrentState);
+        }
+    }
+
+    [Fact]
+    public void UpdateRefusesACorruptFileAndANameOutOfTheDataFolder()
+    {
+        // Every listed file downloads as "body" (its URL's query is not listed, so the path answers); the list's
+        // md5 of bad.txt does not match it, that of ../out.txt does.
+        string md5 = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("body"))).ToLowerInvariant();
+        using (StubServers s = servers("0.1.1", @", ""/ResServer/download"": ""body"" ",
+            @"{ ""filename"": ""bad.txt"", ""md5"": ""0"", ""size"": 4 }, { ""filename"": ""../out.txt"", ""md5"": """ + md5 + @""", ""size"": 4 }"))
+        {
+            List<string> errors = new List<string>();
+            Application.LogCallback log = (text, stack, type) => { if (type == LogType.Error) errors.Add(text); };
+            Application.logMessageReceived += log;
+            try { start(s, loginOpen); }
+            finally { Application.logMessageReceived -= log; }
+            Assert.True(loginOpen());
+            Assert.Contains(errors, e => e.StartsWith("下载的配置文件已损坏"));
+            Assert.Contains("文件路径无效:../out.txt", errors);
+            Assert.False(File.Exists(GameConfig.DataPath + "bad.txt"));
+            Assert.False(File.Exists(GameConfig.DataPath + "../out.txt"));
         }
     }
 
