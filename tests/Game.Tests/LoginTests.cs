@@ -7,8 +7,8 @@ using UnityEngine.UI;
 using Xunit;
 
 // The account job as a player meets it, against the servers' stand-in: the update check (the packaged files
-// extracted), guest login, the server list,
-// character creation and the main screen; an account login that the login server refuses.
+// extracted), guest login, the server list, character creation and the main screen; a button's sound from
+// the extracted files; an account login that the login server refuses.
 [Collection("engine")]
 public class LoginTests
 {
@@ -41,6 +41,23 @@ public class LoginTests
             Assert.True(WindowManager.Singleton.isWindowOpen(WinNames.WindowMainScrene));
             Assert.Equal("Bubble", PlayerInfo.Singleton.name);
             Assert.Equal(GameManager.GameState.Main, GameManager.Singleton.CurrentState);
+        }
+    }
+
+    [Fact]
+    public void MallCellClickPlaysItsSoundFromTheExtractedFiles()
+    {
+        using (GameRun run = new GameRun(@"""ReqOpenMall"": [ { ""type"": ""ResMallSoldItems"", ""fields"": { ""mallInfoList"": [
+            { ""shopId"": 0, ""itemInfo"": [ { ""itemId"": 1, ""surplus"": -1 } ] } ] } } ]"))
+        {
+            run.toMainScreen();
+            TestSupport.click(UILayer.HUD, "WindowMainScrene/btn_store");
+            TestSupport.pumpUntil(() => WindowManager.Singleton.isWindowOpen("WindowMallStore"));
+            TestSupport.button(WindowManager.Singleton.getPanel(UILayer.HUD).Find("WindowMallStore"), "btnCell").onClick.Invoke();
+            // The choose sound (t_voice 2010, ui_choose) plays from v_ui_choose.unity3d, extracted into the data folder.
+            GameObject voice = GameObject.Find("voice_" + UIResConfigType.Sound_Choose);
+            Assert.NotNull(voice);
+            Assert.Equal("ui_choose", voice.GetComponent<AudioSource>().clip.name);
         }
     }
 

@@ -266,8 +266,9 @@ class GamePeer : IDisposable
 }
 
 // A run of the program as the player starts it: the servers' stand-in with a script (the guest login,
-// its server list pointing at the stand-in's game server, a new character; `tcp` adds replies), the
-// HTTP proxy pointed at it, and GameManager's object in an empty scene.
+// its server list pointing at the stand-in's game server, a new character sent with its friends, tasks
+// and sign-in as the game server sends them; `tcp` adds replies), the HTTP proxy pointed at it, and
+// GameManager's object in an empty scene.
 class GameRun : IDisposable
 {
     public StubServer.StubServers servers;
@@ -280,7 +281,8 @@ class GameRun : IDisposable
             ""/ResServer/download?file=Check/StreamingAssets/files.txt"": ""{\""fileList\"":[]}"",
             ""/LoginServer/login"": { ""state"": -2 } },
           ""tcp"": { ""ReqLogin"": [ { ""type"": ""ResNeedCreateRole"" } ],
-            ""ReqCreateRole"": [ { ""type"": ""ResPlayerInfo"", ""fields"": { ""roleId"": 7, ""userId"": ""u1"", ""name"": ""Bubble"",
+            ""ReqCreateRole"": [ { ""type"": ""ResFriendInfo"" }, { ""type"": ""ResAllTaskInfo"" }, { ""type"": ""ResSignInfo"" },
+              { ""type"": ""ResPlayerInfo"", ""fields"": { ""roleId"": 7, ""userId"": ""u1"", ""name"": ""Bubble"",
               ""level"": 10, ""gold"": 5000, ""diamond"": 200, ""headId"": 1, ""serverId"": 1, ""serverName"": ""S1"", ""guideOver"": true, ""create"": true } } ]"
             + (tcp == null ? "" : ", " + tcp) + " } }");
         servers = new StubServer.StubServers(script);
