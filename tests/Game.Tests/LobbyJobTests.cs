@@ -3,11 +3,12 @@ using System.Linq;
 using Com.Proto;
 using Message;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The lobby's jobs from the main screen, each opened by its button (or its task jump) as the player
 // opens it, against a loopback game server: sign-in, the VIP card, sharing, ranking, heroes and skins,
-// runes and the team.
+// runes, the settings and the CD key, and the team (its start and its lobby's chat).
 [Collection("engine")]
 public class LobbyJobTests
 {
@@ -106,13 +107,54 @@ public class LobbyJobTests
         }
     }
 
+    static List<string> tips()
+    {
+        return TestSupport.shown(WindowManager.Singleton.getPanel(UILayer.Notice).root, "txtContent");
+    }
+
     [Fact]
-    public void RunesOpen()
+    public void SettingsKeepAToggleAndCDKeyIsSentAndAnswered()
     {
         using (GamePeer peer = lobby())
         {
+            Transform hud = WindowManager.Singleton.getPanel(UILayer.HUD);
+            TestSupport.button(hud, "btn_setting").onClick.Invoke();
+            waitOpen("WindowSystemSetting");
+            Transform setting = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowSystemSetting");
+            setting.Find("com_useLeft").GetComponent<Toggle>().isOn = true;
+            TestSupport.button(setting, "btnClose").onClick.Invoke();
+            Assert.False(WindowManager.Singleton.isWindowOpen("WindowSystemSetting"));
+            TestSupport.pumpUntil(() => setting == null);
+            TestSupport.button(hud, "btn_setting").onClick.Invoke();
+            setting = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowSystemSetting");
+            Assert.True(setting.Find("com_useLeft").GetComponent<Toggle>().isOn);
+
+            TestSupport.click(UILayer.HUD, "WindowMainScrene/btn_gift");
+            waitOpen("WindowCDKey");
+            Transform cd = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowCDKey");
+            TestSupport.button(cd, "mBtnGet").onClick.Invoke();
+            Assert.Contains(BeanFactory.getLanguageContent(1058), tips());
+            cd.Find("mCom_InputField").GetComponent<InputField>().text = "GIFT2024";
+            TestSupport.button(cd, "mBtnGet").onClick.Invoke();
+            Assert.Equal("GIFT2024", peer.expect<ReqUseCode>().code);
+            peer.reply(new ResUseCode { result = true });
+            TestSupport.pumpUntil(() => tips().Contains(BeanFactory.getLanguageContent(1056)));
+            Assert.Contains(BeanFactory.getLanguageContent(1056), tips());
+        }
+    }
+
+    [Fact]
+    public void RuneSlotsShowNoSelectionWhenTheScreenOpens()
+    {
+        using (GamePeer peer = lobby())
+        {
+            peer.reply(new ResUpdateHeroLevelInfo { heroId = 101, level = 1 });
+            TestSupport.pumpUntil(() => PlayerInfo.Singleton.playerHero.HasHero(101));
             TestSupport.click(UILayer.HUD, "WindowMainScrene/btn_rune");
             waitOpen("WindowRuneSys");
+            Transform units = WindowManager.Singleton.getPanel(UILayer.HUD).Find("WindowRuneSys/ins_RuneUnitItems/units");
+            Assert.Contains(units.GetComponentsInChildren<Transform>(), t => t.name == "btn_unit");
+            Assert.DoesNotContain(units.GetComponentsInChildren<Transform>(), t => t.name == "obj_select");
         }
     }
 
@@ -125,6 +167,32 @@ public class LobbyJobTests
             waitOpen("WindowModelSelect");
             TestSupport.click(UILayer.Popup, "WindowModelSelect/btn_3v3");
             Assert.False(peer.expect<ReqStartTeam>().again);
+        }
+    }
+
+    [Fact]
+    public void TeamLobbyChatSendsAndShowsTeamMessages()
+    {
+        using (GamePeer peer = lobby())
+        {
+            // What the server sends once a team is made (after ReqStartTeam, or an invite accepted).
+            ResTeamInfo team = new ResTeamInfo();
+            team.members.Add(new TeamMemberInfo { roleId = 7, name = "me", isLeader = true, headIcon = 1 });
+            peer.reply(team);
+            waitOpen("WindowTeamFight");
+            Transform popup = WindowManager.Singleton.getPanel(UILayer.Popup);
+            TestSupport.button(popup.Find("WindowTeamFight"), "btnOpenChat").onClick.Invoke();
+            Transform v = popup.Find("WindowMainChat");
+            TestSupport.button(v, "btnInput").onClick.Invoke();
+            Transform input = popup.Find("WindowChatMessageNew");
+            input.Find("inputContent").GetComponent<InputField>().text = "go";
+            TestSupport.button(input, "btnSend").onClick.Invoke();
+            ReqSendChatInfo sent = peer.expect<ReqSendChatInfo>();
+            Assert.Equal(ChatType.TEAM, sent.type);
+
+            peer.reply(new ResChatInfoRes { type = sent.type, data = sent.data });
+            TestSupport.pumpUntil(() => TestSupport.shown(v, "txtContent").Any(t => t.Trim() == "go"));
+            Assert.Contains("go", TestSupport.shown(v, "txtContent").Select(t => t.Trim()));
         }
     }
 }
