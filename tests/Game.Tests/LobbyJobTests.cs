@@ -8,7 +8,7 @@ using Xunit;
 
 // The lobby's jobs from the main screen, each opened by its button (or its task jump) as the player
 // opens it, against a loopback game server: sign-in, the VIP card, sharing, ranking, heroes and skins,
-// runes, the settings and the CD key, and the team (its start and its lobby's chat).
+// runes, the settings and the CD key, an offline friend's private chat, and the team (its start and its lobby's chat).
 [Collection("engine")]
 public class LobbyJobTests
 {
@@ -104,6 +104,25 @@ public class LobbyJobTests
             waitOpen("WindowHeroAttribute");
             Transform view = WindowManager.Singleton.getPanel(UILayer.HUD).Find("WindowHeroAttribute");
             Assert.Contains(BeanFactory.getHeroBean(101).t_name, TestSupport.shown(view, "txtName"));
+        }
+    }
+
+    [Fact]
+    public void OfflineFriendsChatTagIsGreyed()
+    {
+        using (GamePeer peer = lobby())
+        {
+            ResFriendInfo res = new ResFriendInfo();
+            res.friends.Add(new PlayerForFriendInfo { roleId = 31, name = "away", level = 3, state = (int)PlayerState.Offline, headIcon = 1 });
+            peer.reply(res);
+            TestSupport.pumpUntil(() => FriendService.Singleton.getPlayerIsMyFriend(31));
+            TestSupport.click(UILayer.HUD, "WindowMainScrene/btn_friends");
+            waitOpen("WindowFriendMain");
+            TestSupport.button(WindowManager.Singleton.getPanel(UILayer.HUD).Find("WindowFriendMain"), "btnChat").onClick.Invoke();
+            waitOpen("WindowMainChat");
+            Transform tags = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowMainChat/ContainerTag");
+            Image head = tags.GetComponentsInChildren<Image>().Single(i => i.name == "imgHead");
+            Assert.NotEqual(Color.white, head.color);
         }
     }
 
