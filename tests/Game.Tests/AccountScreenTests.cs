@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Security.Cryptography;
-using System.Text;
 using StubServer;
 using UnityEngine;
 using Xunit;
@@ -65,7 +63,7 @@ public class AccountScreenTests
     {
         // Every listed file downloads as "body" (its URL's query is not listed, so the path answers); the list's
         // md5 of bad.txt does not match it, that of ../out.txt does.
-        string md5 = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("body"))).ToLowerInvariant();
+        string md5 = Tools.getMd5("body");
         using (StubServers s = servers("0.1.1", @", ""/ResServer/download"": ""body"" ",
             @"{ ""filename"": ""bad.txt"", ""md5"": ""0"", ""size"": 4 }, { ""filename"": ""../out.txt"", ""md5"": """ + md5 + @""", ""size"": 4 }"))
         {
