@@ -117,7 +117,7 @@ public class MonoObjectPool : SingletonBehaviour<MonoObjectPool>
                 pool = null;
             }
         }
-        mPools.remove(name);
+        mPools.Container.Clear();
     }
 
     private GameObject newObject(Object obj)
@@ -196,17 +196,13 @@ public class MonoObjectPool : SingletonBehaviour<MonoObjectPool>
             Logger.err("--" + strObj);
             return null;
         }
-        // With a parent, the world pose is kept and pos and rotation are ignored. They apply only
-        // when parent is null.
+        // pos and rotation are world values, with or without a parent.
         if (parent != null)
         {
             go.transform.SetParent(parent, true);
         }
-        else
-        {
-            go.transform.position = pos;
-            go.transform.rotation = rotation;
-        }
+        go.transform.position = pos;
+        go.transform.rotation = rotation;
 
         return go;
     }
@@ -257,6 +253,8 @@ public class MonoObjectPool : SingletonBehaviour<MonoObjectPool>
             pr.onRecycle();
         }
         go.SetActive(false);
+        // Back under the pool, so the object no longer goes with the parent it was spawned under.
+        go.transform.SetParent(this.transform, false);
 
         return go;
     }

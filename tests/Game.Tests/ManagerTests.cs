@@ -4,8 +4,8 @@ using Message;
 using UnityEngine;
 using Xunit;
 
-// Managers: a confirmed order paid through QuickSDK's stand-in (unpaid) takes the failure path, and
-// the game quits on resume while a known cheat tool runs.
+// Managers: a confirmed order paid through QuickSDK's stand-in (unpaid) takes the failure path, the
+// object pool spawns and takes back objects, and the game quits on resume while a known cheat tool runs.
 [Collection("engine")]
 public class ManagerTests
 {
@@ -22,6 +22,25 @@ public class ManagerTests
             Assert.Equal("cp-1", state.cpOrderId);
             Assert.True(WindowManager.Singleton.isWindowOpen(WindowType.WindowTipNotifier));
         }
+    }
+
+    // The object pool as GameManager makes it: a spawn under a parent stands where it was asked, and
+    // once recycled the object is the pool's again, so the parent's end leaves it for the next spawn.
+    [Fact]
+    public void PoolSpawnsAtTheAskedPoseAndKeepsRecycledObjects()
+    {
+        TestSupport.reset();
+        new GameObject("GameManager").AddComponent<GameManager>();
+        MonoObjectPool pool = MonoObjectPool.Singleton;
+        pool.add(new GameObject("spark"), 1, false);
+        GameObject parent = new GameObject("parent");
+        parent.transform.position = new Vector3(5, 0, 0);
+        GameObject go = pool.spawn("spark", new Vector3(1, 2, 3), Quaternion.identity, parent.transform);
+        Assert.Equal(new Vector3(1, 2, 3), go.transform.position);
+
+        go.recycle();
+        Object.DestroyImmediate(parent);
+        Assert.Same(go, pool.spawn("spark"));
     }
 
     [Fact]
