@@ -141,8 +141,8 @@ public class UIBattlingOpt : UIInterfaceItem
 		float allTime = coolTime;
 		Image img = getIndexImage(index);
 		// The overlay takes pointer events for the whole cooldown; they are turned off again when
-		// the time runs out.
-		img.raycastTarget = true;
+		// the time runs out. A cooldown of 0 s has none, so the button stays free.
+		img.raycastTarget = coolTime > 0;
 		float nowTime = Time.time;
 		while(coolTime > 0)
 		{

@@ -35,6 +35,11 @@ public class WindowJiesuanDetail : BaseUIChildWindow {
 	
 	protected override void onShow() {
 		base.onShow();
+		// Shown again by its tab with the same result, the rows built at the first show stay.
+		if (info == mWinParam)
+		{
+			return;
+		}
 		info = mWinParam as ResMapBattleInfo;
 		SetInfo();
 	}

@@ -95,8 +95,13 @@ public class battleHpBar : BaseBehaviour
         mActor.mPropertyManager.AddListeners(ActorPropertyType.MP, onChangeValueMp);
     }
 
+    // The listeners stay on the actor after the bar is destroyed, which leaves mActor null.
     void onChangeValueHp(long v)
     {
+        if (mActor == null)
+        {
+            return;
+        }
         long maxHp = mActor.getProperty(ActorPropertyType.MaxHP);
         // The fill is the ratio of the current value to the maximum; for example, 300 out of 1200
         // gives a fill of 0.25.
@@ -111,6 +116,10 @@ public class battleHpBar : BaseBehaviour
     }
     void onChangeValueMp(long v)
     {
+        if (mActor == null)
+        {
+            return;
+        }
         long maxmp = mActor.getProperty(ActorPropertyType.MaxMP);
         float per = (float)v / (float)maxmp;
         mImgMp.fillAmount = per;

@@ -130,6 +130,14 @@ public class BattleTests
             pump(() => me.skillManager.IsUseSkill(1001));
             pump(() => ui<Image>("imgCd1").fillAmount > 0);
 
+            // A skill whose cool-down is under a second leaves its button free to take the next tap.
+            BeanFactory.getSkillBean(1002).t_cooldown = 500;
+            ui<Button>("btnSkill2").onClick.Invoke();
+            use = peer.expect<ReqUseSkill>();
+            peer.reply(new ResUseSkill { roleId = Me, skillId = 1002, dir = use.dir, startPos = use.startPos });
+            TestSupport.pumpUntil(() => false, 200);
+            Assert.False(ui<Image>("imgCd2").raycastTarget);
+
             // Confused by buff 3, the same drag walks the other way.
             peer.reply(new ResAddBuff { roleId = Me, buffId = 3 });
             pump(() => me.isBeChaos);
@@ -146,6 +154,11 @@ public class BattleTests
             pump(() => !WindowManager.Singleton.isWindowOpen(WinNames.WindowDeathPrompts));
             Assert.Equal(100, me.getProperty(ActorPropertyType.HP));
 
+            // With the hero's bar gone, a mana change still greys the skill it no longer pays for.
+            UnityEngine.Object.DestroyImmediate(me.mHpBar);
+            peer.reply(new ResSynMP { roleId = Me, maxMp = 10, curMp = 1 });
+            pump(() => ui<Image>("img_skillIcon1").color != Color.white);
+
             // The end: the result effect, then the settlement window in its own state.
             ResMapBattleInfo end = new ResMapBattleInfo { type = (int)ReqFightType.Solo, isWin = true, selfCamp = new BattleCampInfo { camp = 1, score = 3 } };
             end.selfCamp.members.Add(new BattleRoleInfo { roleId = Me, heroId = 101, skinId = 1011, headId = 1, touchCount = 2 });
@@ -155,6 +168,11 @@ public class BattleTests
             pump(() => gm.CurrentState == GameManager.GameState.BattleJiesuan);
             Assert.Equal("3:1", ui<Text>("txt_score").text);
             Assert.Equal("2", ui<Text>("txt_killCount").text);
+            // The detail tab shown, left and shown again lists each player once.
+            ui<Button>("btn_jiesuaType1").onClick.Invoke();
+            ui<Button>("btn_jiesuaType2").onClick.Invoke();
+            ui<Button>("btn_jiesuaType1").onClick.Invoke();
+            Assert.Single(TestSupport.shown(WindowManager.Singleton.getPanel(UILayer.HUD).Find("WindowJiesuan/WindowJiesuanDetail"), "txt_name"));
             Assert.Null(PlayerManager.Singleton.MainPlayer);
         }
         finally
