@@ -59,11 +59,12 @@ public class BattleMaxTips : SingletonBehaviourTemp<BattleMaxTips>
         }
 
         /// <summary>
-        /// A destroyed tip removes itself, which shrinks tipsList during the FixedUpdate loop.
+        /// A destroyed tip or target removes the tip, which shrinks tipsList during the FixedUpdate
+        /// loop.
         /// </summary>
         public void Update()
         {
-            if (tips == null)
+            if (tips == null || target == null)
             {
                 SingletonBehaviourTemp<BattleMaxTips>.Singleton.Remove(this);
                 return;
@@ -107,7 +108,8 @@ public class BattleMaxTips : SingletonBehaviourTemp<BattleMaxTips>
     {
         tipsList.Remove(tips);
         tipsCount = tipsList.Count;
-        SingletonTemplate<Res>.Singleton.destroy(tips.tips.gameObject, true);
+        if (tips.tips != null)
+            SingletonTemplate<Res>.Singleton.destroy(tips.tips.gameObject, true);
     }
 
     /// <summary>

@@ -72,7 +72,10 @@ public class EffectCreatorManager : SingletonBehaviourTemp<EffectCreatorManager>
     public GameObject CreateEffect(int resId)
     {
         GameObject go = Res.Singleton.InstantiateEffcet(resId);
-        // Unlike the other create methods, a null result from the loader is not checked here.
+        if (go == null)
+        {
+            return null;
+        }
         if (!go.activeSelf)
         {
             go.gameObject.SetActive(true);
