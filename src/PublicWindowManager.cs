@@ -48,12 +48,10 @@ public class PublicWindowManager : SingletonTemplate<PublicWindowManager>
     public void openPopWindow(string content, UnityAction yesCallBack, UnityAction noCallBack = null, string leftTxt = "确定", string rihgtTxt = "取消", string title = "提示")
     {
         Hashtable hash = TemplateFactory.creatPopWindowHash(title, content, leftTxt, rihgtTxt, yesCallBack, noCallBack);
-        // This acts as a toggle: if a popup is already open, the call only closes it and does not
-        // show the new content.
+        // A popup already open is closed first, so the new content and its callbacks replace it.
         if (WindowManager.Singleton.isWindowOpen(WindowType.WindowPopup))
             WindowManager.Singleton.close(WindowType.WindowPopup);
-        else
-            WindowManager.Singleton.open(WindowType.WindowPopup, hash, UILayout.Center, UILayer.Popup);
+        WindowManager.Singleton.open(WindowType.WindowPopup, hash, UILayout.Center, UILayer.Popup);
     }
     /// <summary>
     /// 弹出框(通过多语言id取文本)
@@ -81,8 +79,7 @@ public class PublicWindowManager : SingletonTemplate<PublicWindowManager>
         hash.Add("Type",(int)type);
         hash.Add("leftBtnTxt",leftTxt);
         hash.Add("rightBtnTxt",rihgtTxt);
-        // Like the popup, this closes an open input window instead of reopening it with the new
-        // settings.
+        // This closes an open input window instead of reopening it with the new settings.
         if (WindowManager.Singleton.isWindowOpen(WindowType.WindowInputAction))
             WindowManager.Singleton.close(WindowType.WindowInputAction);
         else

@@ -93,7 +93,7 @@ public class WaitData : SingletonBehaviour<WaitData> {
             // Closing disables this component, so the timeout popup opens only once.
             CloseWait();
         }
-        else if (Time.time - tempTime > delayTime)
+        else if (!startUpWait && Time.time - tempTime > delayTime)
         {
             OpenWait();
         }

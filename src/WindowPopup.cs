@@ -94,9 +94,9 @@ public class WindowPopup : BaseUIWindow
             mBtnRight.onClick.AddListener(yesCallBack);
         else
             mBtnRight.onClick.AddListener(onClose);
-        // The left button gets noAction itself, so that callback runs without closing the window.
+        // The left button runs the "NO" callback and closes; with none it only closes the window.
         if (noAction != null)
-            mBtnLeft.onClick.AddListener(noAction);
+            mBtnLeft.onClick.AddListener(noCallBaclk);
         else 
             mBtnLeft.onClick.AddListener(onClose);
 
