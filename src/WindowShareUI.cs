@@ -28,11 +28,6 @@ public class WindowShareUI : BaseUIWindow
         mBtnQQ = getComponent<Button>(3);
         mBtnSina = getComponent<Button>(4);
         mBtnQZone = getComponent<Button>(5);
-
-        // isShowWechat is read here but only set in onShow, so the WeChat buttons follow whatever
-        // value the field held when the components were cached.
-        this.mBtnWx.gameObject.SetActive(isShowWechat);
-        this.mBtnWxFriend.gameObject.SetActive(isShowWechat);
     }
 
     protected override void clearComponents()
@@ -69,6 +64,8 @@ public class WindowShareUI : BaseUIWindow
         {
             isShowWechat = (bool)mWinParam;
         }
+        this.mBtnWx.gameObject.SetActive(isShowWechat);
+        this.mBtnWxFriend.gameObject.SetActive(isShowWechat);
     }
 
     void onBtnWxClick()

@@ -130,7 +130,9 @@ public class WindowSystemSetting : BaseUIWindow
     void restoreTogIsOn()
     {
         bool isPush = true;
-        bool.TryParse(PlayerLocalSetting.Singleton.getData("isPush"), out isPush);
+        // With no saved value (first launch) push stays on.
+        if (!bool.TryParse(PlayerLocalSetting.Singleton.getData("isPush"), out isPush))
+            isPush = true;
         mBoxCom_Tog.isOn = isPush;
         // A missing key shows the option as off; any stored value other than 1 also reads as off.
         if (!PlayerPrefs.HasKey("fixedJoystick"))

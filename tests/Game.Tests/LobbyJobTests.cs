@@ -66,6 +66,8 @@ public class LobbyJobTests
         {
             TaskSystem.Singleton.jumpScene((int)TaskJumpType.分享);
             waitOpen("WindowShareUI");
+            // The channel's row allows sharing, so the WeChat buttons show.
+            Assert.True(WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowShareUI/mBtnWx").gameObject.activeSelf);
             TestSupport.click(UILayer.Popup, "WindowShareUI/mBtnWx");
             Transform root = WindowManager.Singleton.getPanel(UILayer.Popup).root;
             TestSupport.pumpUntil(() => TestSupport.shown(root, "txtContent").Contains("分享失败"));
@@ -140,6 +142,8 @@ public class LobbyJobTests
             TestSupport.button(hud, "btn_setting").onClick.Invoke();
             waitOpen("WindowSystemSetting");
             Transform setting = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowSystemSetting");
+            // Nothing saved yet: push shows on.
+            Assert.True(setting.Find("com_BoxTog").GetComponent<Toggle>().isOn);
             setting.Find("com_useLeft").GetComponent<Toggle>().isOn = true;
             TestSupport.button(setting, "btnClose").onClick.Invoke();
             Assert.False(WindowManager.Singleton.isWindowOpen("WindowSystemSetting"));
