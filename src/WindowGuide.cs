@@ -269,8 +269,14 @@ public class WindowGuide : BaseUIWindow
             if (obj_uiOldParent != null)
             {
                 // If the old parent is destroyed while its control is borrowed, OnDestroyUI
-                // destroys the control and hides the guide.
-                obj_uiOldParent.getOrAddComponent<GameObjectDestroyNotify>().AddDestryCallback(OnDestroyUI);
+                // destroys the control and hides the guide; once the control is back, or another
+                // parent's control is borrowed, this parent's callback does nothing.
+                GameObject oldParent = obj_uiOldParent;
+                obj_uiOldParent.getOrAddComponent<GameObjectDestroyNotify>().AddDestryCallback(delegate
+                {
+                    if (ReferenceEquals(oldParent, obj_uiOldParent) && obj_ui != null && obj_ui.transform.parent == obj_uiLayer)
+                        OnDestroyUI();
+                });
             }
         }
 
@@ -459,11 +465,9 @@ public class WindowGuide : BaseUIWindow
         }
 
         // The step counts as done only when the player stands on the target tile. The ring and
-        // arrow effects are destroyed right after the step advances.
+        // arrow effects are destroyed before the step advances, so a next map step keeps its own.
         if (SingletonTemplate<MapManager>.Singleton.WorldPointEqualsMapPoint(mActor.TransformExt.position, targetMapPoint))
         {
-            FinishedStep(null);
-
             if (obj_point != null)
             {
                 SingletonTemplate<Res>.Singleton.destroy(obj_point);
@@ -472,6 +476,8 @@ public class WindowGuide : BaseUIWindow
             {
                 SingletonTemplate<Res>.Singleton.destroy(arrawEffect);
             }
+
+            FinishedStep(null);
         }
     }
 

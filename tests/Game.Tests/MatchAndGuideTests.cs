@@ -124,6 +124,14 @@ public class MatchAndGuideTests : IDisposable
         Assert.True(start.Find("obj_arrow").gameObject.activeSelf);
         start.GetComponent<Button>().onClick.Invoke();
         Assert.Equal((int)ReqFightType.GuideMap, peer.expect<ReqMatch>().type);
+
+        // The battle's first step puts the start button back; the main screen closing later leaves
+        // the guide shown and its step's timer running.
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(80001, null);
+        wm.close(WinNames.WindowMainScrene);
+        TestSupport.pumpUntil(() => TestSupport.shown(guide, "txt_content").Contains("点击炸弹按钮，放下一个泡泡炸弹。"));
+        Assert.True(guide.Find("WindowGuide").gameObject.activeSelf);
+        Assert.Equal(new[] { "点击炸弹按钮，放下一个泡泡炸弹。" }, TestSupport.shown(guide, "txt_content"));
         PlayerInfo.Singleton.guideOver = true;
     }
 
