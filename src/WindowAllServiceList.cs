@@ -38,7 +38,7 @@ public class WindowAllServiceList : BaseUIChildWindow
         { 
             serviceList = (mWinParam as List<Hashtable>);
         }
-        if (serviceList.Count==0)
+        if (serviceList == null || serviceList.Count==0)
         {
             mCellServiceInfo.SetActive(false);
             return;

@@ -53,12 +53,13 @@ public class WindowMyServiceList : BaseUIChildWindow
             // When no parameter is passed, the list from the previous show is reused.
             serviceList = mWinParam as List<Hashtable>;
         }
-        if(serviceList.Count == 0)
+        if(serviceList == null || serviceList.Count == 0)
         {
             mCellServiceInfo.SetActive(false);
             return;
         }
         List<SampleCell> cellDataList = new List<SampleCell>();
+        lastServiceData = null;
         foreach(var data in serviceList)
         {
             // If several entries share the last server id, the last one found wins.

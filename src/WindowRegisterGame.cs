@@ -104,7 +104,7 @@ public class WindowRegisterGame : BaseUIWindow
         {
             //输入的密码只能是数字和英文
             SingletonTemplate<PublicWindowManager>.Singleton.openTipWindow(1044, 2);
-            str = string.Empty;
+            mCom_Password.text = string.Empty;
         }
     }
 

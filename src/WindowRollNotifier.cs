@@ -18,6 +18,8 @@ public class WindowRollNotifier : BaseUIWindow
     {
         base.clearComponents();
         this.txtContent = null;
+        // The lines go with the view, so a later show starts a new chain.
+        mIsPlaying = false;
     }
 
     protected override void addListeners()
@@ -36,6 +38,7 @@ public class WindowRollNotifier : BaseUIWindow
         // mIsPlaying guards against starting a second chain of animations.
         if (!mIsPlaying)
         {
+            mIsPlaying = true;
             playMoveAnimation();
         }
     }
