@@ -128,9 +128,9 @@ public class WindowFightInvite : BaseUIWindow
         this.setText(this.mTxtLevel, string.Format("LV.{0}", data.level));
         SingletonTemplate<Res>.Singleton.setFriendHead(this.mImgHead, data.roleId, data.headIcon, data.userHead, data.headType);
         this.setText(this.mTxtName, data.name);
-        // The answer buttons are bound on every display, including refreshes from event 101077.
-        addButtonListener(this.mBtnNo, onBtnNoClick);
-        addButtonListener(this.mBtnYes, onBtnYesClick);
+        // The answer buttons are bound anew on every display, including refreshes from event 101077.
+        addButtonListener(this.mBtnNo, onBtnNoClick, true);
+        addButtonListener(this.mBtnYes, onBtnYesClick, true);
     }
 
     void refreshData(BaseEvent e)
@@ -144,7 +144,8 @@ public class WindowFightInvite : BaseUIWindow
             {
                 return;
             }
-            disPlay(obj);
+            data = obj;
+            disPlay(data);
         }
     }
 

@@ -190,6 +190,21 @@ public class LobbyJobTests
     }
 
     [Fact]
+    public void ASecondTeamInviteIsTheOneAnswered()
+    {
+        using (GamePeer peer = lobby())
+        {
+            peer.reply(new ResTeamInvite { inviter = new TeamMemberInfo { roleId = 8, name = "Eight", headIcon = 1 } });
+            waitOpen("WindowFightInvite");
+            peer.reply(new ResTeamInvite { inviter = new TeamMemberInfo { roleId = 9, name = "Nine", headIcon = 1 } });
+            Transform v = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowFightInvite");
+            TestSupport.pumpUntil(() => TestSupport.shown(v, "txtName").Contains("Nine"));
+            TestSupport.button(v, "btnYes").onClick.Invoke();
+            Assert.Equal(9, peer.expect<ReqIsAgreeInvite>().inviteId);
+        }
+    }
+
+    [Fact]
     public void TeamLobbyChatSendsAndShowsTeamMessages()
     {
         using (GamePeer peer = lobby())
