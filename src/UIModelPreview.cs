@@ -365,10 +365,11 @@ public class UIModelPreview : UIInterfaceItem
  
     public void RemovePreview()
     {
-        // Removes every view on raw_hero. obj_show is used without a null check here, unlike in
-        // ShowHeroModel.
+        // Removes every view on raw_hero and forgets the skin shown, so showing it again rebuilds
+        // it. obj_show is used without a null check here, unlike in ShowHeroModel.
         SingletonBehaviourTemp<PreviewManager>.Singleton.RemoveView(raw_hero);
         obj_show.SetActive(false);
+        curSkinId = -1;
     }
 
     private void OnDestroy()

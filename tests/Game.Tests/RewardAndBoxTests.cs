@@ -97,6 +97,23 @@ public class RewardAndBoxTests : IDisposable
     }
 
     [Fact]
+    public void ReadySlotLeftAndTakenWithTheSameSkinShowsTheModelAgain()
+    {
+        ResMatchRoles match = new ResMatchRoles { type = 1, mapId = 1, remainTime = 30 };
+        match.roles.Add(new MatchRole { roleId = 7, name = "me", level = 1, heroId = 101, skinId = 1011, bombId = 1, headId = 1 });
+        match.roles.Add(new MatchRole { roleId = 8, name = "Ann", level = 1, heroId = 101, skinId = 1011, bombId = 1, headId = 1 });
+        peer.reply(match);
+        Transform slot = open(UILayer.HUD, "WindowReadyScreen").Find("ins_ModelPreview1");
+        pumpUntil(() => shown(slot, "txt_heroName").Contains("Ann"));
+
+        peer.reply(new ResRemoveMatchRole { roleId = 8 });
+        pumpUntil(() => !slot.Find("obj_show").gameObject.activeSelf);
+        peer.reply(new ResAddMatchRole { role = new MatchRole { roleId = 9, name = "Bob", level = 1, heroId = 101, skinId = 1011, bombId = 1, headId = 1 } });
+        pumpUntil(() => shown(slot, "txt_heroName").Contains("Bob"));
+        Assert.True(slot.Find("obj_show").gameObject.activeSelf);
+    }
+
+    [Fact]
     public void PopoLevelsComeFromTheServerAndALevelUpOpensItsWindow()
     {
         ResPopoLevelInfo info = new ResPopoLevelInfo();
