@@ -108,41 +108,38 @@ public class WindowItemSell : BaseUIWindow
 
     /// <summary>
     /// The quantity never drops below 1, and the total is worked out again from the unit price each
-    /// time, e.g. 30 per item with 3 items gives 90.
+    /// time, e.g. 30 per item with 3 items gives 90 (0 for an item without a table row).
     /// </summary>
     private void onBtnMinusClick()
     {
         if (sellNum <= 1) return;
         sellNum--;
         mTxtSellNum.text = sellNum.ToString();
-        int prices = bean.t_sell_price * sellNum;
+        int prices = bean == null ? 0 : bean.t_sell_price * sellNum;
         setText(mTxtTotalPrices, prices.ToString());
     }
     
     /// <summary>
-    /// The upper limit is the player's total count of this item's model, taken from getItemNum
-    /// rather than this grid's own count.
+    /// The upper limit is this grid's own count, the amount that the request can sell or use.
     /// </summary>
     private void onBtnAddClick()
     {
-        int itemModelId = SingletonTemplate<BagService>.Singleton.mDicBagList[gridID].modelId;
-        int count = SingletonTemplate<BagService>.Singleton.getItemNum(itemModelId);
+        int count = SingletonTemplate<BagService>.Singleton.mDicBagList[gridID].count;
         if (sellNum >= count) return;
         sellNum++;
         mTxtSellNum.text = sellNum.ToString();
-        int prices = bean.t_sell_price * sellNum;
+        int prices = bean == null ? 0 : bean.t_sell_price * sellNum;
         setText(mTxtTotalPrices, prices.ToString());
     }
     
     /// <summary>
-    /// Max uses the count of this single grid, which can differ from the model total the add button
-    /// checks against.
+    /// Max uses the count of this single grid, the same limit as the add button.
     /// </summary>
     private void onBtnMaxNumClick()
     {
         sellNum = SingletonTemplate<BagService>.Singleton.mDicBagList[gridID].count;
         mTxtSellNum.text = sellNum.ToString();
-        int prices = bean.t_sell_price * sellNum;
+        int prices = bean == null ? 0 : bean.t_sell_price * sellNum;
         setText(mTxtTotalPrices, prices.ToString());
     }
 

@@ -79,6 +79,31 @@ public class RewardAndBoxTests : IDisposable
     }
 
     [Fact]
+    public void SellAmountStopsAtTheChosenGridsCount()
+    {
+        ResBagInfo bag = new ResBagInfo();
+        bag.grids.Add(new BagGrid { gridId = 5, item = new BagItem { modelId = 2001, count = 2 } });
+        bag.grids.Add(new BagGrid { gridId = 6, item = new BagItem { modelId = 2001, count = 3 } });
+        peer.reply(bag);
+        peer.reply(new ResFriendInfo());
+        pumpUntil(() => BagService.Singleton.getItemNum(2001) == 5 && FriendService.Singleton.reqAddList != null);
+        gm.loadScene("UIScene", GameManager.GameState.Main);
+        button(open(UILayer.HUD, WinNames.WindowMainScrene), "btn_bag").onClick.Invoke();
+        Transform v = open(UILayer.HUD, "WindowBackpack");
+
+        button(v, "btnCell").onClick.Invoke();
+        button(v.root, "btnSell").onClick.Invoke();
+        Transform sell = open(UILayer.Popup, "WindowItemSell");
+        for (int i = 0; i < 3; i++)
+            button(sell, "mBtnAdd").onClick.Invoke();
+        Assert.Equal(new[] { "2" }, shown(sell, "mTxtSellNum"));
+        button(sell, "mBtnEnsure").onClick.Invoke();
+        ReqSellItem req = peer.expect<ReqSellItem>();
+        Assert.Equal(5, req.gridId);
+        Assert.Equal(2, req.count);
+    }
+
+    [Fact]
     public void SkinTheServerSaysIsOwnedIsChosenOnTheReadyScreen()
     {
         peer.reply(new ResUpdateHeroLevelInfo { heroId = 101, level = 1 });
