@@ -41,7 +41,8 @@ public class WindowRuneBag : BaseUIWindow
         com_mainTab = null;
         com_LevelTab = null;
         scrollview = null;
-        cellMap.Clear();
+        if (cellMap != null)
+            cellMap.Clear();
         cellMap = null;
         cel_item = null;
     }

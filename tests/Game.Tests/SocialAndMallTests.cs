@@ -195,6 +195,10 @@ public class SocialAndMallTests : IDisposable
         PlayerInfo.Singleton.setPlayerGolds(0, 0, 0, 100);
 
         wm.openRoot("WindowRuneSys", null, UILayout.Center, UILayer.HUD);
+        // Closed before its tabs report their selection on its first frame, then opened again.
+        wm.openRoot("WindowRuneBag", null, UILayout.Center, UILayer.HUD);
+        wm.close("WindowRuneBag");
+        EngineLoop.Frame();
         wm.openRoot("WindowRuneBag", null, UILayout.Center, UILayer.HUD);
         Transform v = view(UILayer.HUD, "WindowRuneBag");
         pumpUntil(() => shown(v, "txtName").Contains("攻击符文I"));
