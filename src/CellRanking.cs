@@ -131,17 +131,17 @@ public class CellRanking : SampleUICell
             case 3:
                 return isThr ? "atlas_ranking;phb_s03" : "atlas_ranking;phb_sz03";
             case 4:
-                return "phb_sz04";
+                return "atlas_ranking;phb_sz04";
             case 5:
-                return "phb_sz05";
+                return "atlas_ranking;phb_sz05";
             case 6:
-                return "phb_sz06";
+                return "atlas_ranking;phb_sz06";
             case 7:
-                return "phb_sz07";
+                return "atlas_ranking;phb_sz07";
             case 8:
-                return "phb_sz08";
+                return "atlas_ranking;phb_sz08";
             case 9:
-                return "phb_sz09";
+                return "atlas_ranking;phb_sz09";
             default:
                 break;
         }
