@@ -81,9 +81,12 @@ public class CellNewUserSignin : SampleUICell
 
     private void onBtnIcon()
     {
-        // itemId is set only for item rewards, so for a money reward it keeps its default or
-        // earlier value.
-        PublicWindowManager.Singleton.openItemExlpain(PublicSkillItemExplain.Item, itemId, btnIcon.gameObject);
+        // itemId is set only for item rewards, so a money reward opens the money explanation.
+        t_newuersigninBean bean = BeanFactory.getNewuserSigninBean(info.id);
+        if (bean.t_award_money != 0)
+            PublicWindowManager.Singleton.openMontyExlpain((MoneyType)bean.t_award_money_type, btnIcon.gameObject);
+        else
+            PublicWindowManager.Singleton.openItemExlpain(PublicSkillItemExplain.Item, itemId, btnIcon.gameObject);
     }
 
     protected override void onShow()

@@ -33,8 +33,10 @@ public class UIInviteReferrerInfo : UIInterfaceItem
 
     private void onBtnInviteOtherClick()
     {
-        // Empty input shows tip 1128 and sends nothing.
-        if (mCom_InputField.text.isNullOrEmpty())
+        // Empty input, or input that is no number (a lone minus sign), shows tip 1128 and sends
+        // nothing.
+        long inviterId;
+        if (mCom_InputField.text.isNullOrEmpty() || !long.TryParse(mCom_InputField.text, out inviterId))
         {
             SingletonTemplate<PublicWindowManager>.Singleton.openTipWindow(1128);
             return;
@@ -43,7 +45,7 @@ public class UIInviteReferrerInfo : UIInterfaceItem
         // is cleared afterwards.
         if(SingletonTemplate<FriendService>.Singleton.introducerId == 0)
         {
-            SingletonTemplate<FriendService>.Singleton.reqAddInviter(long.Parse(mCom_InputField.text));
+            SingletonTemplate<FriendService>.Singleton.reqAddInviter(inviterId);
             mCom_InputField.text = string.Empty;
         }
     }

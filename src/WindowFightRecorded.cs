@@ -46,11 +46,12 @@ public class WindowFightRecorded : BaseUIChildWindow
     private void initWin(ResBattleReport res)
     {
         List<BattleReport> reports = res.report;
-        // With no reports the template is hidden and a tip is shown; the container keeps whatever
-        // it last displayed.
+        // With no reports the template is hidden, the container emptied and a tip is shown.
         if (reports.Count == 0)
         {
 			mCellFightRecordData.SetActive(false);
+            mContainerVertical.setDatas(new List<SampleCell>());
+            mContainerVertical.display();
             SingletonTemplate<PublicWindowManager>.Singleton.openTipWindow((ushort)SYSTIP.WindowFightRecordedNoRecord);
             return;
         }

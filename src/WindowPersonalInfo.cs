@@ -209,7 +209,9 @@ public class WindowPersonalInfo : BaseUIWindow
     private void httpTimeOut()
     {
         SingletonTemplate<PublicWindowManager>.Singleton.openTipWindow((ushort)SYSTIP.Zone_Ip_Error);
-        mImgPoint.gameObject.SetActive(false);
+        // The window may already be closed when the request times out.
+        if (mImgPoint != null)
+            mImgPoint.gameObject.SetActive(false);
     }
     private void httpFail()
     {
