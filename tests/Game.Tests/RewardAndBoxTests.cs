@@ -79,6 +79,31 @@ public class RewardAndBoxTests : IDisposable
     }
 
     [Fact]
+    public void SellAmountStopsAtTheChosenGridsCount()
+    {
+        ResBagInfo bag = new ResBagInfo();
+        bag.grids.Add(new BagGrid { gridId = 5, item = new BagItem { modelId = 2001, count = 2 } });
+        bag.grids.Add(new BagGrid { gridId = 6, item = new BagItem { modelId = 2001, count = 3 } });
+        peer.reply(bag);
+        peer.reply(new ResFriendInfo());
+        pumpUntil(() => BagService.Singleton.getItemNum(2001) == 5 && FriendService.Singleton.reqAddList != null);
+        gm.loadScene("UIScene", GameManager.GameState.Main);
+        button(open(UILayer.HUD, WinNames.WindowMainScrene), "btn_bag").onClick.Invoke();
+        Transform v = open(UILayer.HUD, "WindowBackpack");
+
+        button(v, "btnCell").onClick.Invoke();
+        button(v.root, "btnSell").onClick.Invoke();
+        Transform sell = open(UILayer.Popup, "WindowItemSell");
+        for (int i = 0; i < 3; i++)
+            button(sell, "mBtnAdd").onClick.Invoke();
+        Assert.Equal(new[] { "2" }, shown(sell, "mTxtSellNum"));
+        button(sell, "mBtnEnsure").onClick.Invoke();
+        ReqSellItem req = peer.expect<ReqSellItem>();
+        Assert.Equal(5, req.gridId);
+        Assert.Equal(2, req.count);
+    }
+
+    [Fact]
     public void SkinTheServerSaysIsOwnedIsChosenOnTheReadyScreen()
     {
         peer.reply(new ResUpdateHeroLevelInfo { heroId = 101, level = 1 });
@@ -94,6 +119,23 @@ public class RewardAndBoxTests : IDisposable
         ReqSelectHero select = peer.expect<ReqSelectHero>();
         Assert.Equal(101, select.heroId);
         Assert.Equal(1012, select.skinId);
+    }
+
+    [Fact]
+    public void ReadySlotLeftAndTakenWithTheSameSkinShowsTheModelAgain()
+    {
+        ResMatchRoles match = new ResMatchRoles { type = 1, mapId = 1, remainTime = 30 };
+        match.roles.Add(new MatchRole { roleId = 7, name = "me", level = 1, heroId = 101, skinId = 1011, bombId = 1, headId = 1 });
+        match.roles.Add(new MatchRole { roleId = 8, name = "Ann", level = 1, heroId = 101, skinId = 1011, bombId = 1, headId = 1 });
+        peer.reply(match);
+        Transform slot = open(UILayer.HUD, "WindowReadyScreen").Find("ins_ModelPreview1");
+        pumpUntil(() => shown(slot, "txt_heroName").Contains("Ann"));
+
+        peer.reply(new ResRemoveMatchRole { roleId = 8 });
+        pumpUntil(() => !slot.Find("obj_show").gameObject.activeSelf);
+        peer.reply(new ResAddMatchRole { role = new MatchRole { roleId = 9, name = "Bob", level = 1, heroId = 101, skinId = 1011, bombId = 1, headId = 1 } });
+        pumpUntil(() => shown(slot, "txt_heroName").Contains("Bob"));
+        Assert.True(slot.Find("obj_show").gameObject.activeSelf);
     }
 
     [Fact]
