@@ -10,11 +10,11 @@ public class TeamService : BaseService<TeamService>
 
     /// <summary>
     /// This starts as null. It is filled by resTeamInfo or addTeam. Handlers that add or remove
-    /// members assume it, and haveBeenInvitedRoleId, are not null.
+    /// members assume it is not null; haveBeenInvitedRoleId starts empty.
     /// </summary>
     public List<Message.TeamMemberInfo> teamList = null;
     public long leaderID = 0L;
-    public List<long> haveBeenInvitedRoleId = null;
+    public List<long> haveBeenInvitedRoleId = new List<long>();
 
     public TeamService()
     {

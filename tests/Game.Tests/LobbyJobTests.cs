@@ -186,6 +186,19 @@ public class LobbyJobTests
             waitOpen("WindowModelSelect");
             TestSupport.click(UILayer.Popup, "WindowModelSelect/btn_3v3");
             Assert.False(peer.expect<ReqStartTeam>().again);
+
+            // The team made, and an online friend joining it at once: the friend is no longer offered an invite.
+            ResFriendInfo friends = new ResFriendInfo();
+            friends.friends.Add(new PlayerForFriendInfo { roleId = 31, name = "ace", level = 5, state = 1, headIcon = 1 });
+            peer.reply(friends);
+            ResTeamInfo team = new ResTeamInfo();
+            team.members.Add(new TeamMemberInfo { roleId = 7, name = "me", isLeader = true, headIcon = 1 });
+            peer.reply(team);
+            peer.reply(new ResAddTeamMember { member = new TeamMemberInfo { roleId = 31, name = "ace", headIcon = 1 } });
+            waitOpen("WindowTeamFight");
+            Transform fight = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowTeamFight");
+            Assert.Contains("ace", TestSupport.shown(fight.Find("ContainerFriend"), "txtName"));
+            Assert.DoesNotContain(fight.Find("ContainerFriend").GetComponentsInChildren<Button>(), b => b.name == "btnInvite");
         }
     }
 
