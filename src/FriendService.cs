@@ -517,7 +517,7 @@ public class FriendService : BaseService<FriendService>
                     return -1;
                 }else
                 {
-                    return 0;
+                    return data1.level < data2.level ? 1 : 0;
                 }
             }
             return 0;

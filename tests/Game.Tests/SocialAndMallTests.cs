@@ -86,9 +86,9 @@ public class SocialAndMallTests : IDisposable
         Assert.DoesNotContain(v.GetComponentsInChildren<Transform>(), t => t.name == "mImgChoose");
     }
 
-    static PlayerForFriendInfo friend(long id, string name, int state)
+    static PlayerForFriendInfo friend(long id, string name, int state, int level = 3)
     {
-        return new PlayerForFriendInfo { roleId = id, name = name, level = 3, state = state, headIcon = 1 };
+        return new PlayerForFriendInfo { roleId = id, name = name, level = level, state = state, headIcon = 1 };
     }
 
     [Fact]
@@ -99,6 +99,7 @@ public class SocialAndMallTests : IDisposable
         ResFriendInfo res = new ResFriendInfo();
         res.friends.Add(friend(21, "off", (int)PlayerState.Offline));
         res.friends.Add(friend(22, "on", 1));
+        res.friends.Add(friend(23, "top", 1, 5));
         peer.reply(res);
         bool mall = false;
         MallStoreService.Singleton.reqOpenMall(0, () => mall = true);
@@ -111,8 +112,9 @@ public class SocialAndMallTests : IDisposable
 
         wm.openRoot("WindowFriendMain", null, UILayout.Center, UILayer.HUD);
         Transform v = view(UILayer.HUD, "WindowFriendMain");
-        Assert.Equal(new[] { "on", "off" }, shown(v.Find("ContainerVertical"), "txtName"));
-        button(v, "btnGiveGift", 0).onClick.Invoke();
+        // Online first, the higher level first among them.
+        Assert.Equal(new[] { "top", "on", "off" }, shown(v.Find("ContainerVertical"), "txtName"));
+        button(v, "btnGiveGift", 1).onClick.Invoke();
         peer.expect<ReqOpenMall>();
 
         // As the UI scene opens the mall in gift mode once the mall answers.
