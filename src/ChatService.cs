@@ -306,9 +306,8 @@ public class ChatService : BaseService<ChatService>
                     List<ChatCellData> list = new List<ChatCellData>();
                     list.Add(data);
                     chatListMap.Add(data.playerData.roldId, list);
-                    // The name, head id and rank come from the sender, but headUrl and headType
-                    // come from toData.
-                    addChatTagData(setChatTagData(data.playerData.roldId, data.playerData.name, data.playerData.headId, 1, data.playerData.rankValue, data.toData.headUrl, data.toData.headType));
+                    // The name, head and rank come from the sender.
+                    addChatTagData(setChatTagData(data.playerData.roldId, data.playerData.name, data.playerData.headId, 1, data.playerData.rankValue, data.playerData.headUrl, data.playerData.headType));
                 }
 
                 // Sent only for incoming private messages, after both maps are updated.

@@ -114,13 +114,13 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
     void isEqualLocalData(long roleId, string newurl)
     {
         Initialize();
-        if (File.Exists(filePate + roleId) && headMap.ContainsKey(roleId))
+        if (File.Exists(filePate + roleId) && headMap.ContainsKey(roleId.ToString()))
         {
-            string url = headMap[roleId].ToString();
+            string url = headMap[roleId.ToString()].ToString();
             if (url != newurl && File.Exists(filePate + url))
             {
                 File.Delete(filePate + url);
-                headMap.Remove(roleId);
+                headMap.Remove(roleId.ToString());
             }
         }
     }
@@ -129,15 +129,14 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
     {
         Initialize();
 
-        // Lookups use the role id as a string while Add uses the long, so the two forms are
-        // different Hashtable keys.
+        // Keyed by the role id as a string, as the keys read back from UrlText.json are.
         if (headMap.ContainsKey(roleId.ToString()))
         {
             headMap[roleId.ToString()] = url;
         }
         else
         {
-            headMap.Add(roleId, url);
+            headMap.Add(roleId.ToString(), url);
         }
     }
     void deleteFile(string roleId) 
@@ -178,7 +177,7 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
 
     public void clear()
     {
-        headMap.Clear();
+        if (headMap != null) headMap.Clear();
         headMap = null;
     }
 
@@ -200,8 +199,8 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
         int height = 128;
         if (tex.width > 128 || tex.height > 128)
         {
-            width = 128;
-            height = 128;
+            width = Mathf.Min(tex.width, 128);
+            height = Mathf.Min(tex.height, 128);
         }
         else
         {

@@ -112,11 +112,13 @@ public class MallStoreService : BaseService<MallStoreService>
         ResUpdateMallItem res = msg.deserialize<ResUpdateMallItem>();
         if (res.shopId == (int)ShopType.Mall)
         {
-            // If the item has no config entry, t_mall is null and this line throws.
+            // Items without a config entry are skipped, as in resMallSoldItems.
             t_mallBean t_mall = BeanFactory.getMallBean(res.itemId);
-            // This local list hides the field of the same name. Types without a list give null,
-            // and Count then throws.
-            List<MallItemInfo> mallItemList = getMallItemListByIndex(t_mall.t_main_type);
+            if (t_mall == null)
+                return;
+            // This local list hides the field of the same name. Types without a list (Dirac) take
+            // an empty one, so the update changes nothing and the window is still refreshed.
+            List<MallItemInfo> mallItemList = getMallItemListByIndex(t_mall.t_main_type) ?? new List<MallItemInfo>();
             // Walks backwards so a removal does not move entries that have not been checked yet.
             for (int i = mallItemList.Count - 1; i >= 0; i--)
             {
@@ -135,6 +137,8 @@ public class MallStoreService : BaseService<MallStoreService>
         else if (res.shopId == (int)ShopType.Exchange)
         {
             t_exchangeBean t_exchange = BeanFactory.getExchangBean(res.itemId);
+            if (t_exchange == null)
+                return;
             // Types other than Hero and Skin give a new empty list, so the update does nothing.
             List<MallItemInfo> mallItemList = getExStoreItemListByIndex(t_exchange.t_main_type);
             for (int i = mallItemList.Count - 1; i >= 0; i--)

@@ -48,8 +48,9 @@ public class PlayerTests
                 TestSupport.button(WindowManager.Singleton.getPanel(UILayer.HUD).root, "imgHead").onClick.Invoke();
                 Assert.True(WindowManager.Singleton.isWindowOpen("WindowChangeHead"));
 
-                // The album answers with a picture saved in the app's folder, as the device's SDK does.
-                Texture2D photo = new Texture2D(4, 4);
+                // The album answers with a picture saved in the app's folder, as the device's SDK does:
+                // one wider than a head's 128 and less high.
+                Texture2D photo = new Texture2D(200, 64);
                 System.IO.File.WriteAllBytes(System.IO.Path.Combine(Application.persistentDataPath, "photo.png"), photo.EncodeToPNG());
                 new GameObject("SDK").AddComponent<SDKHandler>().OnTakePhoto("photo.png");
                 Assert.Equal(-1, HeadImgManager.Singleton.onChooseHeadId.getProperty());

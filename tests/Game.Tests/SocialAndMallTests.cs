@@ -206,6 +206,46 @@ public class SocialAndMallTests : IDisposable
         button(v, "btn_click").onClick.Invoke();
         button(view(UILayer.Popup, "WindowRuneBuyAndSell"), "btn_buy").onClick.Invoke();
         Assert.Equal((int)MoneyType.rune, peer.expect<ReqBuyMallItem>().priceType);
+        // The server's update of the bought rune's mall item (a type with no mall list) still refreshes the mall.
+        bool refreshed = false;
+        GED.Singleton.ED.addListener(ED.refreshMallWindow, e => refreshed = true);
+        peer.reply(new ResUpdateMallItem { shopId = (int)ShopType.Mall, itemId = 101, surplus = 4 });
+        pumpUntil(() => refreshed);
+        Assert.True(refreshed);
+    }
+
+    // A friend's photo, downloaded again after the friend changed it, and shown on the tag of the
+    // private chat that the friend starts.
+    [Fact]
+    public void FriendsNewPhotoIsKeptAndShownOnTheTagOfItsPrivateChat()
+    {
+        using (StubServer.StubServers http = new StubServer.StubServers(StubServer.Script.Parse(
+            @"{ ""httpPort"": 0, ""tcpPort"": 0, ""udpPort"": 0, ""http"": { ""/a.png"": ""a"", ""/b.png"": ""b"" } }")))
+        {
+            http.Start();
+            TestProxy.Address = new Uri("http://127.0.0.1:" + http.HttpPort + "/");
+            FriendService.Singleton.initService();
+            ChatService.Singleton.initService();
+            string urls = GameConfig.DataPath + "HeadImage/text/UrlText.json";
+            foreach (string url in new[] { "http://res.example/a.png", "http://res.example/b.png" })
+            {
+                ResFriendInfo res = new ResFriendInfo();
+                res.friends.Add(new PlayerForFriendInfo { roleId = 30, name = "pal", state = 1, headIcon = 2, headType = 1, userHead = url });
+                peer.reply(res);
+                pumpUntil(() => System.IO.File.Exists(urls) && System.IO.File.ReadAllText(urls).Contains(url));
+            }
+            Assert.Contains("b.png", System.IO.File.ReadAllText(urls));
+
+            ChatCellData chat = new ChatCellData { type = ChatCellType.WORD, word = new ChatWordCellData { content = "hi" } };
+            chat.playerData = new ChatPlayerData { roldId = 30, name = "pal", headId = 2, headType = 1, headUrl = "http://res.example/b.png" };
+            chat.toData = new ChatToPlayerData { toRoleId = 7, toName = "me", headId = 1 };
+            peer.reply(new ResChatInfoRes { type = ChatType.PRIVATE, data = chat });
+            pumpUntil(() => ChatService.Singleton.getChatTagData(30) != null);
+            wm.open("WindowMainChat", null, UILayout.Center, UILayer.Popup);
+            Image head = view(UILayer.Popup, "WindowMainChat/ContainerTag").GetComponentsInChildren<Image>().Single(i => i.name == "imgHead");
+            // The friend's photo (a 128 by 128 texture), not the portrait of head 2.
+            Assert.Equal(128, head.sprite.texture.width);
+        }
     }
 
     [Fact]

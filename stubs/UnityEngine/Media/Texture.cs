@@ -89,8 +89,11 @@ namespace UnityEngine
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
 
+        // As Unity's, refuses a rect that reaches past the texture.
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
+            if (texture != null && (rect.x + rect.width > texture.width || rect.y + rect.height > texture.height))
+                throw new ArgumentException(string.Format("Could not create sprite ({0}, {1}, {2}, {3}) from a {4}x{5} texture.", rect.x, rect.y, rect.width, rect.height, texture.width, texture.height));
             Sprite s = new Sprite();
             s.texture = texture; s.rect = rect;
             s.name = texture == null ? string.Empty : texture.name;
