@@ -42,6 +42,7 @@ public class ActivityTask : ITask
         if (bean.t_showType == 4)
         {
             taskBoxList.Add(t);
+            isSortBox = false;
         }
         else
         {
@@ -71,7 +72,7 @@ public class ActivityTask : ITask
     {
         if (!isSortBox)
         {
-            // Sorted once, on first call, ascending by t_finish_param_1, e.g. 20, 50, 100.
+            // Sorted on the first call after a chest is added, ascending by t_finish_param_1, e.g. 20, 50, 100.
             taskBoxList.Sort((i1, i2) => i1.bean.t_finish_param_1.CompareTo(i2.bean.t_finish_param_1));
             isSortBox = true;
         }

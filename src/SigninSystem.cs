@@ -64,7 +64,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
         foreach (SignInfo info in signList)
         {
             t_signinBean bean = BeanFactory.getSignBean((int)info.id);
-            if (bean.t_day == curDay)
+            if (bean != null && bean.t_day == curDay)
             {
                 if (info.state == 0)
                 {//签到列表内有今日签到，而且 未签到的
@@ -83,7 +83,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
         foreach (SignInfo info in signList)
         {
             t_signinBean bean = BeanFactory.getSignBean((int)info.id);
-            if (bean.t_day == curDay)
+            if (bean != null && bean.t_day == curDay)
             {
                 if (info.state == 1)
                 {
