@@ -200,10 +200,9 @@ public class AngelaBaby : ActorBase
             Vector3 forward = new Vector3(dir.x, 0, -dir.z);
             // The spare transform is used only to turn the forward vector into Euler angles.
             temp.forward = forward;
-            // Any running tween is completed first, so rotations from quick direction changes do
-            // not pile up.
+            // Any running tween is completed first, then the hero turns to those angles.
             TransformExt.DOKill(true);
-            TransformExt.DOBlendableRotateBy(temp.localEulerAngles, 0.2f);//旋转
+            TransformExt.DORotate(temp.localEulerAngles, 0.2f);//旋转
         }
     }
 

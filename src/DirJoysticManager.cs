@@ -29,9 +29,8 @@ public class DirJoysticManager : SingletonTemplate<DirJoysticManager>
             mPlayer = SingletonTemplate<PlayerManager>.Singleton.MainPlayer;
         }
 
-        // mPlayer is dereferenced even if MainPlayer is still null, so calling this before a
-        // player exists throws.
-        if (mPlayer.isBeChaos)
+        // Before a player exists the direction is passed on as it is.
+        if (mPlayer != null && mPlayer.isBeChaos)
         {
             dir *= -1;
         }

@@ -189,11 +189,12 @@ public class JoystickConsole : EventTrigger
         // The normalized offset is shifted by (-0.7, -0.7), which splits the circle into the four
         // quadrants along roughly the diagonals. A point straight right, (1, 0), becomes (0.3,
         // -0.7), which is Right. A point straight left, (-1, 0), becomes (-1.7, -0.7), which is
-        // Left because x is below -1.4.
+        // Left because x is below -1.4. Near the upper-right diagonal both are positive; the larger
+        // one decides between Right and Up.
         Vector2 posB = screenPos - (Vector2)centerObjPos;
         posB = posB.normalized + new Vector2(-0.7f, -0.7f);
 
-        if (posB.x > 0 && posB.y < 0)
+        if (posB.x > 0 && posB.y < posB.x)
         {
             curDir = JoystickDirection.Right;
             // The arrow callback fires only on a change of direction, so steady dragging does not
@@ -201,7 +202,7 @@ public class JoystickConsole : EventTrigger
             if (tempDir != curDir)
                 OnClickRight();
         }
-        else if (posB.x < 0 && posB.y > 0)
+        else if (posB.y > 0 && posB.x <= posB.y)
         {
             curDir = JoystickDirection.Up;
             if (tempDir != curDir)

@@ -28,8 +28,7 @@ public class MapLoder : SingletonBehaviourTemp<MapLoder>
     private bool isStartLoadRole = false;
 
     /// <summary>
-    /// Set only when the main role is loaded; roles loaded before it compare against -1 and count
-    /// as enemies.
+    /// The main role's camp, taken from the role list before any role is loaded; -1 until then.
     /// </summary>
     private int myselfCamp = -1;
 
@@ -53,9 +52,7 @@ public class MapLoder : SingletonBehaviourTemp<MapLoder>
 
         CreateRoot();
 
-        // LoadMapFinished is passed twice, so an error during pre-loading also continues into
-        // building the map.
-        SingletonTemplate<MapPreLoading>.Singleton.Load(mapId, LoadMapFinished, LoadPreMapProgress, LoadMapFinished);
+        SingletonTemplate<MapPreLoading>.Singleton.Load(mapId, LoadMapFinished, LoadPreMapProgress, LoadMapError);
     }
 
     public void StartLoadMap(ResMapAllInfo res)
@@ -133,6 +130,7 @@ public class MapLoder : SingletonBehaviourTemp<MapLoder>
 
         // Camps are assigned for the whole list before any model is created.
         SingletonTemplate<MapPlayerCampTools>.Singleton.SetAllCamp(mapObsRoleInfo);
+        myselfCamp = SingletonTemplate<MapPlayerCampTools>.Singleton.selfCamp;
 
         foreach (MapRole role in mapObsRoleInfo)
         {
@@ -158,8 +156,7 @@ public class MapLoder : SingletonBehaviourTemp<MapLoder>
         ActorParam param = new ActorParam();
         param.skinId = role.skinId;
 
-        // The main role decides myselfCamp; later roles with the same camp become allies, all
-        // others enemies.
+        // Roles in the main role's camp become allies, all others enemies.
         if (role.roleId == mainRoleId)
         {
             myselfCamp = role.camp;

@@ -104,7 +104,10 @@ public class MapManager : SingletonTemplate<MapManager>
         {
             return;
         }
-        RemoveActorObject(ab);
+        if (ab is ObstacleBase)
+            RemoveObstacle(ab as ObstacleBase);
+        else
+            RemoveActorObject(ab);
         ab.destoryMe();
     }
 
@@ -266,12 +269,11 @@ public class MapManager : SingletonTemplate<MapManager>
     //判断该点是否可以通过
     public bool IsCanMove(float px, float py, int throughType = -1)
     {
-        // Takes grid coordinates directly, not world positions, and does no bounds check.
+        // Takes grid coordinates directly, not world positions; a cell off the grid is not passable.
         int reqX = (int)px;
         int reqZ = (int)py;
 
-        ObstacleBase ob = mapObs[reqX, reqZ];
-        return MoveThroughCheck(ob, throughType);
+        return MoveThroughCheck(reqX, reqZ, throughType);
     }
 
     //判断该点是否可以通过

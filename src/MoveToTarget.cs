@@ -15,6 +15,7 @@ public class MoveToTarget : MonoBehaviour
     public void Init( Transform target,float speed,object param, Action<object> onComplete = null)
     {
         isMove = true;
+        enabled = true;
         this.onComplete = onComplete;
         this.target = target;
         this.param = param;
@@ -48,7 +49,7 @@ public class MoveToTarget : MonoBehaviour
 
     void MoveComplete()
     {
-        // Disabled on completion; calling Init does not re-enable it.
+        // Disabled on completion; Init enables it again.
         enabled = false;
         isMove = false;
         if (onComplete != null)

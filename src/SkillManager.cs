@@ -183,13 +183,13 @@ public class SkillManager
         cStcPos stcTargetPos = res.damage.targetPos;
         UnityEngine.Vector3 targetPos = UnityEngine.Vector3.zero;
         SingletonTemplate<MapManager>.Singleton.ServerPointToPosition(stcTargetPos, ref targetPos);
-        // Skill types other than Common and Push move nothing, but the obstacle below is still
-        // removed.
+        // A target moved by a Common skill stays on the map. Other skill types except Push move
+        // nothing, and the obstacle below is removed.
         switch (findskill.skillType)
         {
             case SkillType.Common:
                 FastMoveToTarget(target, targetPos);
-                break;
+                return;
             case SkillType.Push:
                 RotateMovePlayerToTarget(target, targetPos);
                 break;

@@ -64,6 +64,8 @@ public class BattleTests
         float x0 = p.TransformExt.position.x;
         run(() => false, 10);
         Assert.True(p.TransformExt.position.x > x0);
+        // He faces the way he walks.
+        Assert.True(p.TransformExt.forward.x > 0.99f);
 
         receive(new ResStopMove { roleId = Other, curVec = new Vec3 { x = 3.5f, z = 1.5f } });
         Assert.Equal(ActorState.Idle, p.getCurState());
@@ -85,6 +87,14 @@ public class BattleTests
         receive(dame);
         Assert.Null(MapManager.Singleton.GetObstacle(4, 5));
         Assert.Equal(ActorState.Floating, p.getCurState());
+
+        // A bomb kicked by a Common skill stays on the map at its new cell; the server's removal
+        // frees that cell.
+        receive(new ResCreatePop { id = 502, itemId = 1, power = 2, vec = new Vec3 { x = 1.5f, z = 1.5f } });
+        receive(new ResSkillBumpTarget { roleId = Other, skillId = 1001, damage = new SkillEffect { id = 502, targetPos = new Vec3 { x = 3.5f, z = 1.5f } } });
+        Assert.NotNull(MapManager.Singleton.GetObstacle(3, 1));
+        receive(new ResRemoveObject { id = 502 });
+        Assert.Null(MapManager.Singleton.GetObstacle(3, 1));
     }
 
     // A match as the program joins it: GameManager (its inspector state: the main screen), assets and
@@ -93,7 +103,7 @@ public class BattleTests
     [Fact]
     public void MatchLoadsMapThenJoystickSkillHitAndEndReachTheBattleWindows()
     {
-        const long Me = 9001;
+        const long Me = 9001, Mate = 9003;
         GamePeer peer = null;
         try
         {
@@ -103,13 +113,16 @@ public class BattleTests
             PlayerInfo.Singleton.guideOver = true;
             peer = new GamePeer();
 
+            // A teammate listed before me is an ally.
             ResMapAllInfo map = new ResMapAllInfo { type = (int)ReqFightType.Solo, mapId = 1 };
+            map.roles.Add(new MapRole { roleId = Mate, heroId = 101, skinId = 1011, camp = 1, x = 3.5f, y = 1.5f, maxHp = 100, curHp = 100 });
             map.roles.Add(new MapRole { roleId = Me, heroId = 101, skinId = 1011, camp = 1, x = 1.5f, y = 1.5f, maxHp = 100, curHp = 100, maxMp = 10, curMp = 10 });
             map.roles.Add(new MapRole { roleId = Other, heroId = 101, skinId = 1011, camp = 2, x = 5.5f, y = 5.5f, maxHp = 100, curHp = 100 });
             peer.reply(map);
             peer.expect<ReqLoadMapState>(m => m.amount == 100);
             Assert.Equal(GameManager.GameState.InPreparation, gm.CurrentState);
             Assert.NotNull(PlayerManager.Singleton.getPlayer(Other));
+            Assert.True(PlayerManager.Singleton.getPlayer(Mate).isActorType(ActorType.Player));
             ActorPlayer me = PlayerManager.Singleton.MainPlayer;
             Assert.Equal(Me, me.getActorId());
 
@@ -156,6 +169,34 @@ public class BattleTests
             Assert.Equal("3:1", ui<Text>("txt_score").text);
             Assert.Equal("2", ui<Text>("txt_killCount").text);
             Assert.Null(PlayerManager.Singleton.MainPlayer);
+        }
+        finally
+        {
+            if (peer != null) peer.Dispose();
+        }
+    }
+
+    [Fact]
+    public void JoystickTakesTheDirectionWhileMyHeroIsNotOnTheMap()
+    {
+        GamePeer peer = null;
+        try
+        {
+            TestSupport.mainState();
+            PlayerPrefs.SetInt("fixedJoystick", 0);
+            PlayerInfo.Singleton.Init(new ResPlayerInfo { roleId = 9001, name = "me", level = 1 });
+            PlayerInfo.Singleton.guideOver = true;
+            peer = new GamePeer();
+            // A map whose roles do not list my hero: a drag still sets the joystick's direction.
+            ResMapAllInfo map = new ResMapAllInfo { type = (int)ReqFightType.Solo, mapId = 1 };
+            map.roles.Add(new MapRole { roleId = Other, heroId = 101, skinId = 1011, camp = 2, x = 5.5f, y = 5.5f, maxHp = 100, curHp = 100 });
+            peer.reply(map);
+            peer.expect<ReqLoadMapState>(m => m.amount == 100);
+            peer.reply(new ResStartBattle());
+            pump(() => WindowManager.Singleton.isWindowOpen("WindowBattling"));
+            drag();
+            EngineLoop.Frame();
+            Assert.Equal(new Vector3(1, 0, 0), JoystickManager.Singleton.MoveDirection);
         }
         finally
         {
