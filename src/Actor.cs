@@ -572,7 +572,7 @@ public class Actor : AngelaBaby
     /// </summary>
     public void playVoice(int voiceId, bool loop = false)
     {
-        SingletonBehaviour<AudioManager>.Singleton.playVoice(voiceId, false, mShowObj.transform.position);
+        SingletonBehaviour<AudioManager>.Singleton.playVoice(voiceId, loop, mShowObj.transform.position);
     }
 }
 

@@ -85,7 +85,7 @@ public class MapPlayerCampTools : SingletonTemplate<MapPlayerCampTools>
 
     /// <summary>
     /// Requires SetAllCamp to have run first, since campDatas is null until then. On overflow this
-    /// wraps to 2 rather than 1, so slot 1 is also skipped.
+    /// wraps to 1, as SetAllCamp does.
     /// </summary>
     public void SetSingleCamp(MapRole role )
     {
@@ -94,7 +94,7 @@ public class MapPlayerCampTools : SingletonTemplate<MapPlayerCampTools>
         if (!campDatas.TryGetValue(camp, out data))
         {
             if (campCount >= uiHpNames.Length)
-                campCount = 2;
+                campCount = 1;
             data = new CampUISetting(camp, uiHpNames[campCount], uiScoreBgs[campCount], uiNameColor[campCount]);
             campDatas.Add(camp, data);
             campCount++;

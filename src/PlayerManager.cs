@@ -7,8 +7,8 @@ public class PlayerManager : SingletonTemplate<PlayerManager>
     {
         get
         {
-            // Resolved lazily from the current roleId and cached; clear() resets it so the next
-            // read looks it up again.
+            // Resolved lazily from the current roleId and cached; clear() and the main player's
+            // removal reset it so the next read looks it up again.
             if (mainPlayer == null)
             {
                 mainPlayer = getPlayer(PlayerInfo.Singleton.roleId) as ActorPlayer;
@@ -51,6 +51,8 @@ public class PlayerManager : SingletonTemplate<PlayerManager>
         if (player != null)
         {
             //删除
+            if (player == mainPlayer)
+                mainPlayer = null;
             player.destoryMe();
             mPlayers.Remove(player);
         }
@@ -65,6 +67,8 @@ public class PlayerManager : SingletonTemplate<PlayerManager>
         {
             if (mPlayers[i].isDead())
             {
+                if (mPlayers[i] == mainPlayer)
+                    mainPlayer = null;
                 mPlayers[i].destoryMe();
                 // Dead actors are destroyed and removed during the walk; i-- keeps the next actor
                 // from being skipped after RemoveAt shifts the list.
@@ -85,6 +89,8 @@ public class PlayerManager : SingletonTemplate<PlayerManager>
         {
             if (mPlayers[i].isDead())
             {
+                if (mPlayers[i] == mainPlayer)
+                    mainPlayer = null;
                 mPlayers[i].destoryMe();
                 mPlayers.RemoveAt(i);
                 i--;
