@@ -166,7 +166,10 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
                 case MSGRECEIVE: //确认收到服务器协议反馈给当前索引
                     {
                         var id = buffer.readInt32();
-                        sendMsgs.RemoveMsgIndex(id);
+                        lock (sendMsgs)
+                        {
+                            sendMsgs.RemoveMsgIndex(id);
+                        }
                         buffer.clear();
                         buffer = null;
                         break;
@@ -184,9 +187,14 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
                         var tempBts = new byte[length];
                         Array.Copy(bts, 0, tempBts, 0, length);
 
+                        // The slots are read and removed by the dispatch thread under the same lock.
+                        lock (receiveMsgs)
+                        {
                         if (receiveMsgs.Count >= RECEIVEMSGCOUNT)
                         {
+                            // Slot 0 is given up, so the next expected sequence moves past it.
                             receiveMsgs.RemoveAt(0);
+                            receiveMsgIndex++;
                         }
 
                         // This is the packet's slot relative to the next expected sequence. With
@@ -233,6 +241,7 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
                         }
 
                         receiveMsgs[index] = tempBts;
+                        }
                         break;
                     }
 
@@ -281,6 +290,9 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
         {
             var ticks = System.DateTime.Now.Ticks;
 
+            // A failed pass is logged and the loop goes on; only the interrupt from OnDestroy ends it.
+            try
+            {
             lock (receiveMsgs)
             {
                     var count = receiveMsgs.Count;
@@ -297,6 +309,7 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
                         if (ts > 2000)
                         {
                             receiveMsgs.RemoveAt(0);
+                            receiveMsgIndex++;
                         }
                         break;
                     }
@@ -321,6 +334,11 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
                         sendMsgs.ResetTicks(i, ticks);
                     }
                 }
+            }
+            }
+            catch (Exception e) when (!(e is ThreadInterruptedException))
+            {
+                Debug.LogError(e.Message);
             }
 
 
