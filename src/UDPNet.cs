@@ -63,7 +63,16 @@ public class UDPNet
             while (true)
             {
                 EndPoint endPoint = new IPEndPoint(receiveIp, 0);
-                int length = socket.ReceiveFrom(bytes, SocketFlags.None, ref endPoint);
+                int length;
+                try
+                {
+                    length = socket.ReceiveFrom(bytes, SocketFlags.None, ref endPoint);
+                }
+                catch (SocketException e) when (e.SocketErrorCode == SocketError.ConnectionReset)
+                {
+                    // A reset reports that an earlier send found no listener; the socket still works.
+                    continue;
+                }
 
                 var remote = endPoint as IPEndPoint;
                 // Only the sender address is compared, not the port.

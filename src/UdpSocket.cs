@@ -25,7 +25,6 @@ public class UdpSocket
         this.mConnectIP = ip;
         this.mConnectPort = port;
         this.udpCocket = SocketHelper.creatUdpClient(ref ip, port.ToString());
-        udpCocket.Client.NoDelay = true;
         udpCocket.Client.ReceiveBufferSize = 1024;
         udpCocket.Client.SendBufferSize = 1024;
         mReadBuffer = new byte[1024];

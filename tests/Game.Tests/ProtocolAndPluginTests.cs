@@ -41,6 +41,7 @@ public class ProtocolAndPluginTests
             CrossThreadQueue.Singleton.addHandlerOnThread(id, m => { lock (got) got.Add(m.MsgId); });
         int port;
         using (UdpClient probe = new UdpClient(0)) port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+        new UdpSocket("127.0.0.1", port); // the other UDP client is made for the same server
         UDPConnect udp = UDPConnect.Singleton;
         udp.Init("127.0.0.1", port);
         TestSupport.pumpUntil(() => udp.connectSuccess);
