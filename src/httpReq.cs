@@ -159,5 +159,7 @@ public class HttpReq : SingletonTemplate<HttpReq>
     private void PushLose(string error)
     {
         Logger.err("上传头像失败:" + error);
+        PublicWindowManager.Singleton.closeServiceDataWindow();
+        PublicWindowManager.Singleton.openTipWindow(994, 2f);
     }
 }
