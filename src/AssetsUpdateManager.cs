@@ -337,16 +337,21 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
 
     private void onFileListFailed()
     {
+        // The list is asked for again a second later, as the version check does.
+        errorTips.setProperty("网络错误,正在尝试重新连接..");
+        CoroutineManager.Singleton.delayedCall(1.0f, OnUpdateResource);
     }
 
     private void onFileListTimeout()
     {
+        onFileListFailed();
     }
 
     void onFileListSuccess(WWW www)
     {
         string str = System.Text.Encoding.UTF8.GetString(www.bytes);
         updateCheck.setProperty(100);
+        errorTips.setProperty(string.Empty);
         var serverFilelist = str;
         updateFiles = GetUpdateFiles(serverFilelist);
         StartPreDownloadFile();
@@ -395,11 +400,16 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
     void OnFileFailCallBack()
     {
         Logger.err("OnABFailCallBack");
+        // The same file is asked for again a second later.
+        errorTips.setProperty("网络错误,正在尝试重新连接..");
+        CoroutineManager.Singleton.delayedCall(1.0f, StartDownloadFile);
     }
 
     void OnFileTimeOutCallBack()
     {
         Logger.err("OnABTimeOutCallBack");
+        errorTips.setProperty("网络错误,正在尝试重新连接..");
+        CoroutineManager.Singleton.delayedCall(1.0f, StartDownloadFile);
     }
 
     void OnFiletSuccess(WWW www)
@@ -424,6 +434,8 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
         if (!md5Matched)
         {
             Debug.LogError("下载的配置文件已损坏" + www.url);
+            // The new version is then not recorded, so the next start checks the files again.
+            curVersion = null;
         }
 
         string dataPath = GameConfig.DataPath; //数据目录
@@ -437,6 +449,7 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
             File.WriteAllBytes(outfile, www.bytes);
         }
         updateFiles.RemoveAt(0);
+        errorTips.setProperty(string.Empty);
         updateResource.setProperty(www.bytes.Length);
         StartDownloadFile();
     }
@@ -504,6 +517,7 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
             assetUpdateFinished();
         // Written last, after the pool, the assets and the callback, so a throw earlier leaves the
         // old version on disk.
-        File.WriteAllText(AppConst.VersionFile, curVersion);
+        if (curVersion != null)
+            File.WriteAllText(AppConst.VersionFile, curVersion);
     }
 }

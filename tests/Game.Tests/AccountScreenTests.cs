@@ -78,6 +78,37 @@ public class AccountScreenTests
             Assert.False(File.Exists(GameConfig.DataPath + "bad.txt"));
             Assert.False(File.Exists(GameConfig.DataPath + "../out.txt"));
         }
+        // The next start, the list's md5 now right, checks the files again and writes bad.txt.
+        using (StubServers s = servers("0.1.1", @", ""/ResServer/download"": ""body"" ",
+            @"{ ""filename"": ""bad.txt"", ""md5"": """ + md5 + @""", ""size"": 4 }"))
+        {
+            start(s, loginOpen, true);
+            Assert.True(loginOpen());
+            Assert.Equal("body", File.ReadAllText(GameConfig.DataPath + "bad.txt"));
+        }
+    }
+
+    [Fact]
+    public void UpdateAsksForTheFileListAndAFailedFileAgainUntilTheyCome()
+    {
+        Script script = Script.Parse(@"{ ""httpPort"": 0, ""tcpPort"": 0, ""udpPort"": 0, ""http"": {
+            ""/ResServer/download?file=Check/StreamingAssets/version.txt"": ""0.1.1"" } }");
+        using (StubServers s = new StubServers(script))
+        {
+            s.Start();
+            Func<WindowUpdateRes> update = UnityEngine.Object.FindObjectOfType<WindowUpdateRes>;
+            Func<bool> retrying = () => update().mTxt_msg.text == "网络错误,正在尝试重新连接..";
+            start(s, retrying);
+            Assert.True(retrying());
+            script.Http["/ResServer/download?file=Check/StreamingAssets/files.txt"] =
+                "{ \"fileList\": [ { \"filename\": \"new.txt\", \"md5\": \"" + Tools.getMd5("body") + "\", \"size\": 4 } ] }";
+            TestSupport.pumpUntil(() => update().mTxt_value.text.StartsWith("下载中") && retrying());
+            Assert.True(retrying());
+            script.Http["/ResServer/download"] = "body";
+            TestSupport.pumpUntil(loginOpen);
+            Assert.True(loginOpen());
+            Assert.Equal("body", File.ReadAllText(GameConfig.DataPath + "new.txt"));
+        }
     }
 
     [Fact]
