@@ -129,11 +129,11 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
         {
             return -1;
         }
-        if (newIntV[0] > curIntV[0] || newIntV[1] > curIntV[1])
+        if (newIntV[0] > curIntV[0] || newIntV[0] == curIntV[0] && newIntV[1] > curIntV[1])
         {
             return 2;
         }
-        if (newIntV[2] > curIntV[2])
+        if (newIntV[0] == curIntV[0] && newIntV[1] == curIntV[1] && newIntV[2] > curIntV[2])
         {
             return 1;
         }
@@ -156,7 +156,7 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
 
     public void CheckExtractResource()
     {
-        ExtractMapResource();
+        StartCoroutine(ExtractMapResource());
         // GetInt returns 0 when the key is missing, so a first run always extracts.
         int isExit = PlayerPrefs.GetInt("extractAssets");
         bool isExists = Directory.Exists(GameConfig.DataPath) && File.Exists(GameConfig.DataPath + "files.txt");

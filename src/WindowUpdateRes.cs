@@ -64,13 +64,13 @@ public class WindowUpdateRes : MonoBehaviour {
 			eSize = 0.01f;
 		}
 		value = v;
+		curSize = 0;
 		mSdr_value.value = 0;
 		mTxt_value.text = string.Format("下载中:{0}/{1}Mb",0,eSize.ToString("F2"));
 	}
 
 	private void updateResource(int v){
-		// Each event adds a chunk to the running total. curSize is never reset, so a second
-		// download keeps counting from the first.
+		// Each event adds a chunk to the running total, which updateSize resets for each download.
 		curSize += v;
 		mSdr_value.value = curSize/value;
 		float mm = (curSize/1024f)/1024f;
