@@ -44,6 +44,9 @@ public class CellDailySignin : SampleUICell
     void initCell(SignInfo info)
     {
         t_signinBean bean = BeanFactory.getSignBean((int)info.id);
+        // An entry without a table row shows nothing, as SigninSystem skips it.
+        if (bean == null)
+            return;
         day = bean.t_day;
         // A money reward takes precedence. The item string is read only when t_award_money is 0.
         if (bean.t_award_money != 0)

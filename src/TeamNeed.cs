@@ -225,7 +225,7 @@ public class CellReadyPlayer : SampleUICell
 /// </summary>
 public class InviteTimeMrg : SingletonTemplate<InviteTimeMrg>
 {
-    public List<TeamerInviteTimeData> teamerList;
+    public List<TeamerInviteTimeData> teamerList = new List<TeamerInviteTimeData>();
 
     int time;
   

@@ -198,8 +198,12 @@ public class LobbyJobTests
             ResTeamInfo team = new ResTeamInfo();
             team.members.Add(new TeamMemberInfo { roleId = 7, name = "me", isLeader = true, headIcon = 1 });
             peer.reply(team);
+            bool refreshed = false;
+            GED.Singleton.ED.addListener(101074, e => refreshed = true);
             peer.reply(new ResAddTeamMember { member = new TeamMemberInfo { roleId = 31, name = "ace", headIcon = 1 } });
             waitOpen("WindowTeamFight");
+            TestSupport.pumpUntil(() => refreshed);
+            Assert.True(refreshed);
             Transform fight = WindowManager.Singleton.getPanel(UILayer.Popup).Find("WindowTeamFight");
             Assert.Contains("ace", TestSupport.shown(fight.Find("ContainerFriend"), "txtName"));
             Assert.DoesNotContain(fight.Find("ContainerFriend").GetComponentsInChildren<Button>(), b => b.name == "btnInvite");
