@@ -56,37 +56,17 @@ public class RewardAndBoxTests : IDisposable
         Assert.Equal(new[] { "泡泡小子" }, shown(open(UILayer.Popup, "WindowGetHeroSkinShow"), "txtName"));
     }
 
+    // Two grids of the same item: the sale's amount stops at the chosen grid's count, and the cell
+    // shows the count of the sale's reply.
     [Fact]
-    public void BagCellShowsTheCountOfTheSaleReply()
+    public void BagCellSellsUpToItsGridsCountAndShowsTheCountOfTheSaleReply()
     {
         ResBagInfo bag = new ResBagInfo();
         bag.grids.Add(new BagGrid { gridId = 5, item = new BagItem { modelId = 2001, count = 3 } });
-        bag.grids.Add(new BagGrid { gridId = 6, item = new BagItem { modelId = 2002, count = 1 } });
+        bag.grids.Add(new BagGrid { gridId = 6, item = new BagItem { modelId = 2001, count = 1 } });
         peer.reply(bag);
         peer.reply(new ResFriendInfo());
-        pumpUntil(() => BagService.Singleton.getItemNum(2001) == 3 && FriendService.Singleton.reqAddList != null);
-        gm.loadScene("UIScene", GameManager.GameState.Main);
-        button(open(UILayer.HUD, WinNames.WindowMainScrene), "btn_bag").onClick.Invoke();
-        Transform v = open(UILayer.HUD, "WindowBackpack");
-
-        button(v, "btnCell").onClick.Invoke();
-        button(v.root, "btnSell").onClick.Invoke();
-        button(open(UILayer.Popup, "WindowItemSell"), "mBtnEnsure").onClick.Invoke();
-        Assert.Equal(5, peer.expect<ReqSellItem>().gridId);
-        peer.reply(new ResUpdateBagGrid { grid = new BagGrid { gridId = 5, item = new BagItem { modelId = 2001, count = 2 } } });
-        pumpUntil(() => shown(v, "txtNum")[0] == "2");
-        Assert.Equal(new[] { "2", "1" }, shown(v, "txtNum"));
-    }
-
-    [Fact]
-    public void SellAmountStopsAtTheChosenGridsCount()
-    {
-        ResBagInfo bag = new ResBagInfo();
-        bag.grids.Add(new BagGrid { gridId = 5, item = new BagItem { modelId = 2001, count = 2 } });
-        bag.grids.Add(new BagGrid { gridId = 6, item = new BagItem { modelId = 2001, count = 3 } });
-        peer.reply(bag);
-        peer.reply(new ResFriendInfo());
-        pumpUntil(() => BagService.Singleton.getItemNum(2001) == 5 && FriendService.Singleton.reqAddList != null);
+        pumpUntil(() => BagService.Singleton.getItemNum(2001) == 4 && FriendService.Singleton.reqAddList != null);
         gm.loadScene("UIScene", GameManager.GameState.Main);
         button(open(UILayer.HUD, WinNames.WindowMainScrene), "btn_bag").onClick.Invoke();
         Transform v = open(UILayer.HUD, "WindowBackpack");
@@ -94,13 +74,18 @@ public class RewardAndBoxTests : IDisposable
         button(v, "btnCell").onClick.Invoke();
         button(v.root, "btnSell").onClick.Invoke();
         Transform sell = open(UILayer.Popup, "WindowItemSell");
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < 4; i++)
             button(sell, "mBtnAdd").onClick.Invoke();
-        Assert.Equal(new[] { "2" }, shown(sell, "mTxtSellNum"));
+        Assert.Equal(new[] { "3" }, shown(sell, "mTxtSellNum"));
+        for (int i = 0; i < 2; i++)
+            button(sell, "mBtnMinus").onClick.Invoke();
         button(sell, "mBtnEnsure").onClick.Invoke();
         ReqSellItem req = peer.expect<ReqSellItem>();
         Assert.Equal(5, req.gridId);
-        Assert.Equal(2, req.count);
+        Assert.Equal(1, req.count);
+        peer.reply(new ResUpdateBagGrid { grid = new BagGrid { gridId = 5, item = new BagItem { modelId = 2001, count = 2 } } });
+        pumpUntil(() => shown(v, "txtNum")[0] == "2");
+        Assert.Equal(new[] { "2", "1" }, shown(v, "txtNum"));
     }
 
     [Fact]
