@@ -71,12 +71,12 @@ public class BeanFactory
     public static t_actionBean[] getActionBeanGroupByTemplateId(int templateId)
     {
         System.Collections.Generic.List<t_actionBean> tempList = new System.Collections.Generic.List<t_actionBean>();
-        var mapIt = GameDataManager.Instance.t_actionContainer.getList();
-        foreach (var c in mapIt)
+        var actions = GameDataManager.Instance.t_actionContainer.getList();
+        foreach (var action in actions)
         {
-            if (c.t_owner == templateId)
+            if (action.t_owner == templateId)
             {
-                tempList.Add(c);
+                tempList.Add(action);
             }
         }
         return tempList.ToArray();
