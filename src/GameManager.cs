@@ -268,7 +268,7 @@ public class GameManager : SingletonBehaviour<GameManager>
         gameObject.getOrAddComponent<EventHandle>();
         go.getOrAddComponent<QuickManager>();
 
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10101);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10101);
 
     }
 
