@@ -68,15 +68,15 @@ public class WindowGuide : BaseUIWindow
         base.addListeners();
         // 80001 advances one step and 80002 hides the window; both must be removed in
         // removeListeners so a closed window gets no events.
-        SingletonTemplate<GED>.Singleton.ED.addListener(80001, FinishedStep);
-        SingletonTemplate<GED>.Singleton.ED.addListener(80002, Hide);
+        SingletonTemplate<GED>.Singleton.ED.addListener((uint)ENGDEvent.GUIDE_MACTHSTEP, FinishedStep);
+        SingletonTemplate<GED>.Singleton.ED.addListener((uint)ENGDEvent.GUIDE_PVPEND, Hide);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener(80001, FinishedStep);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(80002, Hide);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((uint)ENGDEvent.GUIDE_MACTHSTEP, FinishedStep);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((uint)ENGDEvent.GUIDE_PVPEND, Hide);
     }
 
     protected override void onShow()
@@ -130,18 +130,18 @@ public class WindowGuide : BaseUIWindow
         switch (curBean.t_type)
         {
             case 1:   //ui引导
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(80003, null);        //角色待机
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent((uint)ClientEvent.JoyStop, null);        //角色待机
                 break;
             case 2:   //单点地图引导
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(80004, null);         //角色行动
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent((uint)ClientEvent.JoyResume, null);         //角色行动
                 MapGuide();
                 break;
             case 3:   //多点地图引导
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(80004, null);         //角色行动
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent((uint)ClientEvent.JoyResume, null);         //角色行动
                 MapPointsGuide();
                 break;
             case 4:
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(80003, null);        //角色待机
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent((uint)ClientEvent.JoyStop, null);        //角色待机
                 MoveToBombAreaOutside();
                 break;
         }
