@@ -414,7 +414,7 @@ public class WindowGuide : BaseUIWindow
         int offsetx = currentPoint.x - targetMapPoint.x;    // > 0  在目标之下     < 0  在目标之上
         int offsety = currentPoint.y - targetMapPoint.y;    // > 0  在目标之右     < 0  在目标之左
 
-        GuideArrowEffect arrawEffecttt = arrawEffect.GetComponent<GuideArrowEffect>();
+        GuideArrowEffect guideArrow = arrawEffect.GetComponent<GuideArrowEffect>();
 
         if (Mathf.Abs(offsetx) > Mathf.Abs(offsety))
         {
@@ -432,7 +432,7 @@ public class WindowGuide : BaseUIWindow
             }
 
 
-            arrawEffecttt.Init(Mathf.Abs(offsetx));
+            guideArrow.Init(Mathf.Abs(offsetx));
         }
         else
         {
@@ -449,10 +449,10 @@ public class WindowGuide : BaseUIWindow
                 arrawEffect.transform.localEulerAngles = new Vector3(0, 180, 0);
             }
 
-            arrawEffecttt.Init(Mathf.Abs(offsety));
+            guideArrow.Init(Mathf.Abs(offsety));
         }
 
-        arrawEffecttt.transform.position = SingletonTemplate<MapManager>.Singleton.PointToPosition(currentPoint);
+        guideArrow.transform.position = SingletonTemplate<MapManager>.Singleton.PointToPosition(currentPoint);
     }
 
     //单点地图引导更新
