@@ -103,9 +103,9 @@ public class WaitData : SingletonBehaviour<WaitData> {
     {
         enabled = false;
         startUpWait = false;
-        if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowWait"))
+        if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowWait))
         {
-            SingletonTemplate<WindowManager>.Singleton.close("WindowWait");
+            SingletonTemplate<WindowManager>.Singleton.close(WinNames.WindowWait);
         }
     }
 
@@ -113,6 +113,6 @@ public class WaitData : SingletonBehaviour<WaitData> {
     {
         startUpWait = true;
         tempTime = Time.time;
-        SingletonTemplate<WindowManager>.Singleton.open("WindowWait", null, UILayout.Center, UILayer.Popup);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowWait, null, UILayout.Center, UILayer.Popup);
     }
 }

@@ -44,7 +44,7 @@ public class WindowIsNeedGuide : BaseUIWindow
 
     void onBtnYesClick()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowGuide", null, UILayout.Center, UILayer.Guide);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowGuide, null, UILayout.Center, UILayer.Guide);
         onClose();
     }
 }

@@ -489,7 +489,7 @@ public class WindowManager : SingletonTemplate<WindowManager> {
       win = pair.Value;
 
       // don't close WindowMainScreen
-      if (win.Name == "WindowMainScrene")
+      if (win.Name == WinNames.WindowMainScrene)
         continue;
 
       if (win != null && win.IsOpen) {
@@ -512,7 +512,7 @@ public class WindowManager : SingletonTemplate<WindowManager> {
       win = pair.Value;
 
       // don't close WindowMainScreen
-      if (win.Name == "WindowMainScrene")
+      if (win.Name == WinNames.WindowMainScrene)
         continue;
 
       if (win != null && win.IsOpen) {
@@ -624,85 +624,85 @@ public class WindowManager : SingletonTemplate<WindowManager> {
   /// as "WindowMainScrene", and that exact spelling is what closeAllBut and closeAllButMain skip.
   /// </summary>
   private void registerWindow() {
-    registerWindow<WindowMainScreen>("WindowMainScrene");
-    registerWindow<WindowLoginScreen>("WindowLoginScreen");
-    registerWindow<WindowRegisterGame>("WindowRegisterGame");
-    registerWindow<WindowIDLoginGame>("WindowIDLoginGame");
-    registerWindow<WindowChangePassword>("WindowChangePassword");
-    registerWindow<WindowRmbStore>("WindowRmbStore");
-    registerWindow<WindowServerList>("WindowServerList");
-    registerWindow<WindowAllServiceList>("WindowAllServiceList");
-    registerWindow<WindowMyServiceList>("WindowMyServiceList");
-    registerWindow<WindowBattling>("WindowBattling");
-    registerWindow<WindowCreateCharacter>("WindowCreateCharacter");
-    registerWindow<WindowReadyScreen>("WindowReadyScreen");
-    registerWindow<WindowLoading>("WindowLoading");
-    registerWindow<WindowPlayerMoneyData>("WindowPlayerMoneyData");
-    registerWindow<WindowBackpack>("WindowBackpack", BeanFactory.getLanguageContent(961));
-    registerWindow<WindowChildItemExplain>("WindowChildItemExplain");
-    registerWindow<WindowItemSell>("WindowItemSell");
+    registerWindow<WindowMainScreen>(WinNames.WindowMainScrene);
+    registerWindow<WindowLoginScreen>(WinNames.WindowLogin);
+    registerWindow<WindowRegisterGame>(WinNames.WindowRegisterGame);
+    registerWindow<WindowIDLoginGame>(WinNames.WindowIDLoginGame);
+    registerWindow<WindowChangePassword>(WinNames.WindowChangePassword);
+    registerWindow<WindowRmbStore>(WinNames.WindowRmbStore);
+    registerWindow<WindowServerList>(WinNames.WindowServerList);
+    registerWindow<WindowAllServiceList>(WinNames.WindowAllServiceList);
+    registerWindow<WindowMyServiceList>(WinNames.WindowMyServiceList);
+    registerWindow<WindowBattling>(WinNames.WindowBattling);
+    registerWindow<WindowCreateCharacter>(WinNames.WindowCreateCharacter);
+    registerWindow<WindowReadyScreen>(WinNames.WindowReadyScreen);
+    registerWindow<WindowLoading>(WinNames.WindowLoading);
+    registerWindow<WindowPlayerMoneyData>(WinNames.WindowPlayerMoneyData);
+    registerWindow<WindowBackpack>(WinNames.WindowBackpack, BeanFactory.getLanguageContent(961));
+    registerWindow<WindowChildItemExplain>(WinNames.WindowChildItemExplain);
+    registerWindow<WindowItemSell>(WinNames.WindowItemSell);
 
-    registerWindow<WindowExchangeStore>("WindowExchangeStore");
-    registerWindow<WindowMainChat>("WindowMainChat");
-    registerWindow<WindowChatMessageNew>("WindowChatMessageNew");
-    registerWindow<WindowChatBiaoqing>("WindowChatBiaoqing");
+    registerWindow<WindowExchangeStore>(WinNames.WindowExchangeStore);
+    registerWindow<WindowMainChat>(WinNames.WindowMainChat);
+    registerWindow<WindowChatMessageNew>(WinNames.WindowChatMessageNew);
+    registerWindow<WindowChatBiaoqing>(WinNames.WindowChatBiaoqing);
 
-	registerWindow<WindowChatHeadPop>("WindowChatHeadPop");
+	registerWindow<WindowChatHeadPop>(WinNames.WindowChatHeadPop);
 
     // mall window
-    registerWindow<WindowBuyHeroOnMall>("WindowBuyHeroOnMall");
-    registerWindow<WindowBuyItemOnMall>("WindowBuyItemOnMall");
-    registerWindow<WindowMallStore>("WindowMallStore",BeanFactory.getLanguageContent(962));
+    registerWindow<WindowBuyHeroOnMall>(WinNames.WindowBuyHeroOnMall);
+    registerWindow<WindowBuyItemOnMall>(WinNames.WindowBuyItemOnMall);
+    registerWindow<WindowMallStore>(WinNames.WindowMallStore,BeanFactory.getLanguageContent(962));
 
     // friends
-    registerWindow<WindowFriendMain>("WindowFriendMain",BeanFactory.getLanguageContent(963));
-    registerWindow<WindowFightInvite>("WindowFightInvite");
-    registerWindow<WindowFriendReqAddList>("WindowFriendReqAddList");
-    registerWindow<WindowFriendInvite>("WindowFriendInvite");
-    registerWindow<WindowShareUI>("WindowShareUI");
+    registerWindow<WindowFriendMain>(WinNames.WindowFriendMain,BeanFactory.getLanguageContent(963));
+    registerWindow<WindowFightInvite>(WinNames.WindowFightInvite);
+    registerWindow<WindowFriendReqAddList>(WinNames.WindowFriendReqAddList);
+    registerWindow<WindowFriendInvite>(WinNames.WindowFriendInvite);
+    registerWindow<WindowShareUI>(WinNames.WindowShareUI);
 
-    registerWindow<WindowPersonalInfo>("WindowPersonalInfo", BeanFactory.getLanguageContent(964));
+    registerWindow<WindowPersonalInfo>(WinNames.WindowPersonalInfo, BeanFactory.getLanguageContent(964));
 
-    registerWindow<WindowPlayerInfo>("WindowPlayerInfo",BeanFactory.getLanguageContent(964));
-    registerWindow<WindowRecordingVoice>("WindowRecordingVoice");
-    registerWindow<WindowPlayerSpace>("WindowPlayerSpace", BeanFactory.getLanguageContent(965));
-    registerWindow<WindowFightRecorded>("WindowFightRecorded", BeanFactory.getLanguageContent(966));
-    registerWindow<WindowOftenHero>("WindowOftenHero",BeanFactory.getLanguageContent(967));
-    registerWindow<WindowChangeHead>("WindowChangeHead");
-    registerWindow<WindowSystemSetting>("WindowSystemSetting");
-    registerWindow<WindowCDKey>("WindowCDKey");
-    registerWindow<WindowTipNotifier>("WindowTipNotifier");
-    registerWindow<WindowPopup>("WindowPopup");
-    registerWindow<WindowRollNotifier>("WindowRollNotifier");
-    registerWindow<WindowUpTips>("WindowUpTips");
-    registerWindow<WindowSkillItemExplain>("WindowSkillItemExplain");
-    registerWindow<WindowMoneyItemExplain>("WindowMoneyItemExplain");
-    registerWindow<WindowHelpExplain>("WindowHelpExplain");
-    registerWindow<WindowWait>("WindowWait");
-    registerWindow<WindowGetItemListShow>("WindowGetItemListShow");
-    registerWindow<WindowInputAction>("WindowInputAction");
-    registerWindow<WindowGetHeroSkinShow>("WindowGetHeroSkinShow");
-    registerWindow<WindowPlayEnd>("WindowPlayEnd");
-    registerWindow<WindowDeathPrompts>("WindowDeathPrompts");
-    registerWindow<WindowJiesuan>("WindowJiesuan");
-    registerWindow<WindowJiesuanDetail>("WindowJiesuanDetail");
-    registerWindow<WindowJiesuanOutline>("WindowJiesuanOutline");
-    registerWindow<WindowHeroAttribute>("WindowHeroAttribute",BeanFactory.getLanguageContent(968));
-    registerWindow<WindowBattleLoading>("WindowBattleLoading");
+    registerWindow<WindowPlayerInfo>(WinNames.WindowPlayerInfo,BeanFactory.getLanguageContent(964));
+    registerWindow<WindowRecordingVoice>(WinNames.WindowRecordingVoice);
+    registerWindow<WindowPlayerSpace>(WinNames.WindowPlayerSpace, BeanFactory.getLanguageContent(965));
+    registerWindow<WindowFightRecorded>(WinNames.WindowFightRecorded, BeanFactory.getLanguageContent(966));
+    registerWindow<WindowOftenHero>(WinNames.WindowOftenHero,BeanFactory.getLanguageContent(967));
+    registerWindow<WindowChangeHead>(WinNames.WindowChangeHead);
+    registerWindow<WindowSystemSetting>(WinNames.WindowSystemSetting);
+    registerWindow<WindowCDKey>(WinNames.WindowCDKey);
+    registerWindow<WindowTipNotifier>(WinNames.WindowTipNotifier);
+    registerWindow<WindowPopup>(WinNames.WindowPopup);
+    registerWindow<WindowRollNotifier>(WinNames.WindowRollNotifier);
+    registerWindow<WindowUpTips>(WinNames.WindowUpTips);
+    registerWindow<WindowSkillItemExplain>(WinNames.WindowSkillItemExplain);
+    registerWindow<WindowMoneyItemExplain>(WinNames.WindowMoneyItemExplain);
+    registerWindow<WindowHelpExplain>(WinNames.WindowHelpExplain);
+    registerWindow<WindowWait>(WinNames.WindowWait);
+    registerWindow<WindowGetItemListShow>(WinNames.WindowGetItemListShow);
+    registerWindow<WindowInputAction>(WinNames.WindowInputAction);
+    registerWindow<WindowGetHeroSkinShow>(WinNames.WindowGetHeroSkinShow);
+    registerWindow<WindowPlayEnd>(WinNames.WindowPlayEnd);
+    registerWindow<WindowDeathPrompts>(WinNames.WindowDeathPrompts);
+    registerWindow<WindowJiesuan>(WinNames.WindowJiesuan);
+    registerWindow<WindowJiesuanDetail>(WinNames.WindowJiesuanDetail);
+    registerWindow<WindowJiesuanOutline>(WinNames.WindowJiesuanOutline);
+    registerWindow<WindowHeroAttribute>(WinNames.WindowHeroAttribute,BeanFactory.getLanguageContent(968));
+    registerWindow<WindowBattleLoading>(WinNames.WindowBattleLoading);
 
     // 战队系統
-    registerWindow<WindowTeamFight>("WindowTeamFight");
-    registerWindow<WindowModelSelect>("WindowModelSelect");
-    registerWindow<WindowModelSelectRobot>("WindowModelSelectRobot");
+    registerWindow<WindowTeamFight>(WinNames.WindowTeamFight);
+    registerWindow<WindowModelSelect>(WinNames.WindowModelSelect);
+    registerWindow<WindowModelSelectRobot>(WinNames.WindowModelSelectRobot);
 
     // mail system
-    registerWindow<WindowMailSystem>("WindowMailSystem");
-    registerWindow<WindowSingleMailInfo>("WindowSingleMailInfo");
+    registerWindow<WindowMailSystem>(WinNames.WindowMailSystem);
+    registerWindow<WindowSingleMailInfo>(WinNames.WindowSingleMailInfo);
 
     // rune
-    registerWindow<WindowRuneSys>("WindowRuneSys", BeanFactory.getLanguageContent(969));
-    registerWindow<WindowRuneBag>("WindowRuneBag", BeanFactory.getLanguageContent(970));
-    registerWindow<WindowRuneBuyAndSell>("WindowRuneBuyAndSell");
+    registerWindow<WindowRuneSys>(WinNames.WindowRuneSys, BeanFactory.getLanguageContent(969));
+    registerWindow<WindowRuneBag>(WinNames.WindowRuneBag, BeanFactory.getLanguageContent(970));
+    registerWindow<WindowRuneBuyAndSell>(WinNames.WindowRuneBuyAndSell);
     registerWindow<WindowSellRune>(WinNames.WindowSellRune);
 
     // pve
@@ -710,58 +710,58 @@ public class WindowManager : SingletonTemplate<WindowManager> {
     registerWindow<WindowPVEChallenge>(WinNames.WindowPVEChallenge);
 
     // task ui
-    registerWindow<WindowTaskSystem>("WindowTaskSystem", BeanFactory.getLanguageContent(972));
-    registerWindow<WindowActivityTask>("WindowActivityTask");
-    registerWindow<WindowDailyTask>("WindowDailyTask");
-    registerWindow<WindowGrowupTask>("WindowGrowupTask");
-    registerWindow<WindowNewUserSignin>("WindowNewUserSignin");
-    registerWindow<WindowSigninToday>("WindowSigninToday");
-    registerWindow<WindowVipCard>("WindowVipCard");
+    registerWindow<WindowTaskSystem>(WinNames.WindowTaskSystem, BeanFactory.getLanguageContent(972));
+    registerWindow<WindowActivityTask>(WinNames.WindowActivityTask);
+    registerWindow<WindowDailyTask>(WinNames.WindowDailyTask);
+    registerWindow<WindowGrowupTask>(WinNames.WindowGrowupTask);
+    registerWindow<WindowNewUserSignin>(WinNames.WindowNewUserSignin);
+    registerWindow<WindowSigninToday>(WinNames.WindowSigninToday);
+    registerWindow<WindowVipCard>(WinNames.WindowVipCard);
 
     registerWindow<WindowPopoLevelup>(WinNames.WindowPopoLevelup, BeanFactory.getLanguageContent(973));
     registerWindow<WindowTimeBox>(WinNames.WindowTimeBox, BeanFactory.getLanguageContent(974));
 
     // create base UI
-    registerWindow<WindowBuildMood>("WindowBuildMood");
+    registerWindow<WindowBuildMood>(WinNames.WindowBuildMood);
 
     // debug
-    registerWindow<WindowDebug>("WindowDebug");
+    registerWindow<WindowDebug>(WinNames.WindowDebug);
 
     // store recharge
-    registerWindow<WindowGoldStore>("WindowGoldStore");
+    registerWindow<WindowGoldStore>(WinNames.WindowGoldStore);
 
     // find friend ui
-    registerWindow<WindowFindFriend>("WindowFindFriend");
+    registerWindow<WindowFindFriend>(WinNames.WindowFindFriend);
 
     // box reward
-    registerWindow<WindowBoxReward>("WindowBoxReward");
+    registerWindow<WindowBoxReward>(WinNames.WindowBoxReward);
 
     //加载界面
-    registerWindow<WindowLoading_login>("WindowLoading_login");
-    registerWindow<WindowLoading_battle>("WindowLoading_battle");
+    registerWindow<WindowLoading_login>(WinNames.WindowLoading_login);
+    registerWindow<WindowLoading_battle>(WinNames.WindowLoading_battle);
 
     // joystick
-    registerWindow<WindowJoystick>("WindowJoystick");
-    registerWindow<WindowJoystickDynamic>("WindowJoystickDynamic");
+    registerWindow<WindowJoystick>(WinNames.WindowJoystick);
+    registerWindow<WindowJoystickDynamic>(WinNames.WindowJoystickDynamic);
 
     // levelUp
-    registerWindow<WindowPlayerLevelUp>("WindowPlayerLevelUp");
+    registerWindow<WindowPlayerLevelUp>(WinNames.WindowPlayerLevelUp);
 
-    registerWindow<WindowGuide>("WindowGuide");
+    registerWindow<WindowGuide>(WinNames.WindowGuide);
 
-    registerWindow<WindowIsNeedGuide>("WindowIsNeedGuide");
+    registerWindow<WindowIsNeedGuide>(WinNames.WindowIsNeedGuide);
 
     //activity
-    registerWindow<WindowActivity>("WindowActivity");
+    registerWindow<WindowActivity>(WinNames.WindowActivity);
 
 	// Paying in building
-	registerWindow<WindowBuildPay>("WindowBuildPay");
+	registerWindow<WindowBuildPay>(WinNames.WindowBuildPay);
 
 	// game notify
-    registerWindow<WindowGameNotify>("WindowGameNotify");
+    registerWindow<WindowGameNotify>(WinNames.WindowGameNotify);
 	
 	// 添加排行榜
-	registerWindow<WindowRankingList>("WindowRankingList", BeanFactory.getLanguageContent(1219));
+	registerWindow<WindowRankingList>(WinNames.WindowRankingList, BeanFactory.getLanguageContent(1219));
   }
 
   /// <summary>
