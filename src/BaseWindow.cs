@@ -206,7 +206,7 @@ public class BaseWindow : UIInterfaceHolder
     /// </summary>
     public void openPlayerPropertyWindow(MoneyType[] types = null)
     {
-        openSpecialChildWindow("WindowPlayerMoneyData");
+        openSpecialChildWindow(WinNames.WindowPlayerMoneyData);
         TitleUIData data = new TitleUIData();
         data.moneyTypes = types != null ? types : new MoneyType[] { MoneyType.gold, MoneyType.diamond, MoneyType.rmb };
         data.curGameState = SingletonBehaviour<GameManager>.Singleton.CurrentState;
