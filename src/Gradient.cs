@@ -51,7 +51,7 @@ public class Gradient : BaseMeshEffect
 		{
 			var uiVertex = vertexList[i];
 
-			var color = (Color32)Color32.Lerp(bottomColor, topColor, (uiVertex.position.y - bottomY) / uiElementHeight);
+			var color = Color32.Lerp(bottomColor, topColor, (uiVertex.position.y - bottomY) / uiElementHeight);
 			uiVertex.color = color;
 			vh.SetUIVertex(uiVertex, i);
 		}

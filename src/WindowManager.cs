@@ -446,8 +446,7 @@ public class WindowManager : SingletonTemplate<WindowManager> {
   /// closeLastWindow always returns false, so this is always false too.
   /// </summary>
   public bool isShouldExit() {
-    bool ret = closeLastWindow();
-    return ret;
+    return closeLastWindow();
   }
 
   public bool closeLastWindow() {
@@ -781,8 +780,8 @@ public class WindowManager : SingletonTemplate<WindowManager> {
       WindowManager.ReferenceScreenWidth = mCanvasScaler.referenceResolution.x;
       WindowManager.ReferenceScreenHeight = mCanvasScaler.referenceResolution.y;
 
-      float wRaito = (float)Screen.width / (float)WindowManager.ReferenceScreenWidth;
-      float hRaito = (float)Screen.height / (float)WindowManager.ReferenceScreenHeight;
+      float wRaito = (float)Screen.width / WindowManager.ReferenceScreenWidth;
+      float hRaito = (float)Screen.height / WindowManager.ReferenceScreenHeight;
       mScaleFactor = Mathf.Max(wRaito, hRaito);
 
       return mScaleFactor;
@@ -849,9 +848,7 @@ public class WindowManager : SingletonTemplate<WindowManager> {
 
     calculateScaleFactor();
 
-    Vector2 pos = (Vector2) camera.WorldToScreenPoint(wPos);
-
-    return pos;
+    return (Vector2) camera.WorldToScreenPoint(wPos);
   }
 
   /// <summary>
