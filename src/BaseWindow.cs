@@ -105,7 +105,7 @@ public class BaseWindow : UIInterfaceHolder
     /// <summary>
     /// Listens to the property until the window closes; with callNow the callback first gets the
     /// current value. Left out, it gets a value that is set (a tab index) but not an unset message,
-    /// which first-commit handlers bound in addListeners dereference. Binding the same callback
+    /// which handlers bound in addListeners dereference. Binding the same callback
     /// again replaces the old binding.
     /// </summary>
     public void bindProperty<T>(XProperty<T> property, Action<T> callback, bool? callNow = null)

@@ -1,7 +1,7 @@
 // Stand-in for the Unity player, and no more: it makes the first scene's GameManager object, runs
 // frames until Application.Quit, and stands in for the screen and the finger with commands typed on
 // standard input:
-//   click PATH         invokes the Button on the object at PATH (e.g. GlobalUI/.../btnLogin), or, without one,
+//   click PATH         invokes the Button on the object at PATH (e.g. _Global_UI_Root/.../btnGuest), or, without one,
 //                      the pointer-click handlers of it or its nearest parent that has some, as a tap does
 //   type PATH TEXT     sets the InputField's text
 //   toggle PATH [on|off]  sets (or flips) the Toggle

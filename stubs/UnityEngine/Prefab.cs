@@ -1,5 +1,5 @@
-// Stand-in for Unity's prefab assets: reads the JSON prefab format of src/Resources (see the team brief) into an
-// inactive template hierarchy, and clones hierarchies for Object.Instantiate, remapping references inside the copy.
+// Stand-in for Unity's prefab assets: reads the JSON prefab format of src/Resources (see ../shared/DESIGN.md) into
+// an inactive template hierarchy, and clones hierarchies for Object.Instantiate, remapping references inside the copy.
 using System;
 using System.Collections;
 using System.Collections.Generic;

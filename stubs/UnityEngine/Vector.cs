@@ -1,4 +1,4 @@
-// Stand-ins for UnityEngine.Vector2, Vector3 and Vector4: plain float vectors with Unity's operators and helpers.
+// Stand-ins for UnityEngine.Vector2 and Vector3: plain float vectors with Unity's operators and helpers.
 using System;
 
 namespace UnityEngine

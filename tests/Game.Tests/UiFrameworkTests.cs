@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The UI framework through WindowManager: a first-commit window (WindowPopup) opened as the program
+// The UI framework through WindowManager: a window (WindowPopup) opened as the program
 // opens it (PublicWindowManager), clicked and closed; the wait window (WaitData) of a request left unanswered.
 [Collection("engine")]
 public class UiFrameworkTests

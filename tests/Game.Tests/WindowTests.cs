@@ -4,9 +4,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The windows of issue 7, each opened as the player opens it (a main-screen button, a task jump),
-// filled from a server reply sent by a loopback peer, and clicked until the peer receives the request
-// its service offers.
+// Windows of the main screen's systems (mail, friends, chat, mall, tasks), each opened as the player
+// opens it (a main-screen button, a task jump), filled from a server reply sent by a loopback peer, and
+// clicked until the peer receives the request its service offers.
 [Collection("engine")]
 public class WindowTests : System.IDisposable
 {
