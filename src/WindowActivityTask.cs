@@ -36,15 +36,15 @@ public class WindowActivityTask : BaseUIChildWindow
     {
         base.addListeners();
         // The same event rebuilds both the task list and the chest strip.
-        SingletonTemplate<GED>.Singleton.ED.addListener(200001, initWindow);
-        SingletonTemplate<GED>.Singleton.ED.addListener(200001, UIActivity.initUi);
+        SingletonTemplate<GED>.Singleton.ED.addListener((uint)EventID.OPENTASKREC, initWindow);
+        SingletonTemplate<GED>.Singleton.ED.addListener((uint)EventID.OPENTASKREC, UIActivity.initUi);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener(200001, initWindow);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(200001, UIActivity.initUi);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((uint)EventID.OPENTASKREC, initWindow);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((uint)EventID.OPENTASKREC, UIActivity.initUi);
     }
 
     protected override void onShow()

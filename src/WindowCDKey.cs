@@ -34,13 +34,13 @@ public class WindowCDKey : BaseUIWindow
         addButtonListener(mBtnGet, onBtnGetClick);
         // Event 101034 carries the result of a code redemption as a bool. The listener is added
         // here and removed in removeListeners so the handler does not outlive the window.
-        SingletonTemplate<GED>.Singleton.ED.addListener(101034, tipIsSuc);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)E.EVENT_NOTICE.CDResultBack, tipIsSuc);
     }
     
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101034, tipIsSuc);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)E.EVENT_NOTICE.CDResultBack, tipIsSuc);
     }
 
     /// <summary>

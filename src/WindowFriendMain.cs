@@ -52,23 +52,23 @@ public class WindowFriendMain : BaseUIWindow
         addButtonListener(mBtnFind, onBtnFindClick);
         addButtonListener(mBtnReqList, onBtnReqListClick);
         addButtonListener(mBtnInvite, onBtnInviteClick);
-        GED.Singleton.ED.addListener(101052, refresh);
-        GED.Singleton.ED.addListener(101053, refresh);
+        GED.Singleton.ED.addListener(ED.DeleteFriendRefushWindow, refresh);
+        GED.Singleton.ED.addListener(ED.CancelFollowPlayerSuc, refresh);
         GED.Singleton.ED.addListener(101054, refresh);
         GED.Singleton.ED.addListener(101055, refresh);
-        GED.Singleton.ED.addListener(101056, refresh);
-        GED.Singleton.ED.addListener(101057, refresh);
+        GED.Singleton.ED.addListener(EventEnum.FriendAddCntChanged, refresh);
+        GED.Singleton.ED.addListener(EventEnum.FriendSendGoldChanged, refresh);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        GED.Singleton.ED.removeListener(101052, refresh);
-        GED.Singleton.ED.removeListener(101053, refresh);
+        GED.Singleton.ED.removeListener(ED.DeleteFriendRefushWindow, refresh);
+        GED.Singleton.ED.removeListener(ED.CancelFollowPlayerSuc, refresh);
         GED.Singleton.ED.removeListener(101054, refresh);
         GED.Singleton.ED.removeListener(101055, refresh);
-        GED.Singleton.ED.removeListener(101056, refresh);
-        GED.Singleton.ED.removeListener(101057, refresh);
+        GED.Singleton.ED.removeListener(EventEnum.FriendAddCntChanged, refresh);
+        GED.Singleton.ED.removeListener(EventEnum.FriendSendGoldChanged, refresh);
     }
 
     protected override void onShow()

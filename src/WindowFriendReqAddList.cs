@@ -37,13 +37,13 @@ public class WindowFriendReqAddList : BaseUIWindow
     {
         base.addListeners();
         addButtonListener(mBtnClose, onClose);
-        GED.Singleton.ED.addListener(101056, refresh);
+        GED.Singleton.ED.addListener(EventEnum.FriendAddCntChanged, refresh);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        GED.Singleton.ED.removeListener(101056, refresh);
+        GED.Singleton.ED.removeListener(EventEnum.FriendAddCntChanged, refresh);
     }
 
     protected override void onShow()

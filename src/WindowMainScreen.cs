@@ -91,17 +91,17 @@ public class WindowMainScreen : BaseUIWindow
         addButtonListener(btn_startGame, ClickStartGame);
         addButtonListener(btn_Corps, onBtnCorps);
         //聊天逻辑
-        SingletonTemplate<GED>.Singleton.ED.addListener(101044, this.UIChat.addListenGED);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101047, this.UIChat.updatePrivateChat);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.refreshChat, this.UIChat.addListenGED);
+        SingletonTemplate<GED>.Singleton.ED.addListener(GameEvent.FRIEND_CHAT_MSG, this.UIChat.updatePrivateChat);
 
-        SingletonTemplate<GED>.Singleton.ED.addListener(101036, this.UIChat.checkChatFuncIsOpen);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.FunctionStatueUpdata, this.UIChat.checkChatFuncIsOpen);
 
-        SingletonTemplate<GED>.Singleton.ED.addListener(101056, setFriendPoint);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101064, setMailPoint);
+        SingletonTemplate<GED>.Singleton.ED.addListener(EventEnum.FriendAddCntChanged, setFriendPoint);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.refreshMailWindow, setMailPoint);
         // Both events refresh the sign dot, so the same handler is bound twice and must be unbound
         // twice.
-        SingletonTemplate<GED>.Singleton.ED.addListener(101065, setSignPoint);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101066, setSignPoint);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChange, setSignPoint);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChangeAward, setSignPoint);
         SingletonTemplate<GED>.Singleton.ED.addListener(101068, setTaskPoint);
         SingletonTemplate<GED>.Singleton.ED.addListener(101072, setVipCardPoint);
         SingletonTemplate<GED>.Singleton.ED.addListener(400006, setBoxPoint);
@@ -112,27 +112,27 @@ public class WindowMainScreen : BaseUIWindow
 
         // Event 101036 drives both the chat check and the button switches, so a change in server
         // switches rebuilds the whole button layout.
-        SingletonTemplate<GED>.Singleton.ED.addListener(101036, FunctionSwich);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.FunctionStatueUpdata, FunctionSwich);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
 
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101044, this.UIChat.addListenGED);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101047, this.UIChat.updatePrivateChat);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.refreshChat, this.UIChat.addListenGED);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(GameEvent.FRIEND_CHAT_MSG, this.UIChat.updatePrivateChat);
 
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101036, this.UIChat.checkChatFuncIsOpen);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.FunctionStatueUpdata, this.UIChat.checkChatFuncIsOpen);
 
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101056, setFriendPoint);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101064, setMailPoint);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101065, setSignPoint);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101066, setSignPoint);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(EventEnum.FriendAddCntChanged, setFriendPoint);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.refreshMailWindow, setMailPoint);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChange, setSignPoint);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChangeAward, setSignPoint);
         SingletonTemplate<GED>.Singleton.ED.removeListener(101068, setTaskPoint);
         SingletonTemplate<GED>.Singleton.ED.removeListener(101072, setVipCardPoint);
         SingletonTemplate<GED>.Singleton.ED.removeListener(400006, setBoxPoint);
 
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101036, FunctionSwich);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.FunctionStatueUpdata, FunctionSwich);
     }
 
     /// <summary>
@@ -154,7 +154,7 @@ public class WindowMainScreen : BaseUIWindow
 
         // Events sent to 70000 carry a numeric code per screen or click; each handler here sends
         // its own code.
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10801);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10801);
 
         SingletonTemplate<PopoTDMrg>.Singleton.codingGameInit(7f);
         //处理窗口逻辑
@@ -262,7 +262,7 @@ public class WindowMainScreen : BaseUIWindow
             SingletonTemplate<WindowManager>.Singleton.open("WindowVipCard", null, UILayout.Center, UILayer.Popup);
         }
         // The click event is sent even when the window was already open.
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 30300);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 30300);
     }
 
     private void onBtnActivity()
@@ -305,7 +305,7 @@ public class WindowMainScreen : BaseUIWindow
         {
             SingletonTemplate<MapService>.Singleton.reqMatch(ReqFightType.GuideMap);
         }
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20301);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20301);
     }
 
     private void OnBtnSingleModel()
@@ -313,14 +313,14 @@ public class WindowMainScreen : BaseUIWindow
         Hashtable param = new Hashtable();
         param.Add("ui", WinNames.WindowPVE);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20401);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20401);
     }
 
     private void onBtnStartMatch()
     {
         SingletonTemplate<WindowManager>.Singleton.open("WindowModelSelect", WindowModelSelect.Type.PVP, UILayout.Center, UILayer.Popup);
 
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20101);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20101);
     }
 
     private void onBtnOpenFriend()
@@ -352,7 +352,7 @@ public class WindowMainScreen : BaseUIWindow
                     param.Add("ui", "WindowMallStore");
                     param.Add("param", MallCellIsBuyOrSend.Buy);
                     SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene",GameManager.GameState.UIScene, param);
-                    SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 30200);
+                    SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 30200);
                 }
             }
         );

@@ -73,7 +73,7 @@ public class WindowModelSelect : BaseUIWindow
         {
             if (SingletonTemplate<FunctionService>.Singleton.getFuncSwich((int) SysFuncDef.solo_btn))
             {
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20102);
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20102);
                 SingletonTemplate<MapService>.Singleton.reqMatch(ReqFightType.Solo);
             }
             else
@@ -85,7 +85,7 @@ public class WindowModelSelect : BaseUIWindow
         {
             if (SingletonTemplate<FunctionService>.Singleton.getFuncSwich((int) SysFuncDef.Pve_solo_btn))
             {
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20403);
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20403);
                 SingletonTemplate<MapService>.Singleton.reqMatch(ReqFightType.SoloRobot);
             }
             else
@@ -115,7 +115,7 @@ public class WindowModelSelect : BaseUIWindow
                 // 3v3 against players goes through team creation rather than a direct match
                 // request.
                 SingletonTemplate<TeamService>.Singleton.reqStartTeam(false);
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20103);
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20103);
             }
             else
             {
@@ -127,7 +127,7 @@ public class WindowModelSelect : BaseUIWindow
             if (SingletonTemplate<FunctionService>.Singleton.getFuncSwich((int) SysFuncDef.Pve_team_btn))
             {
                 SingletonTemplate<MapService>.Singleton.reqMatch(ReqFightType.TeamRobot);
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20404);
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20404);
             }
             else
             {
@@ -144,7 +144,7 @@ public class WindowModelSelect : BaseUIWindow
             if (SingletonTemplate<FunctionService>.Singleton.getFuncSwich((int)SysFuncDef.random_btn))
             {
                 SingletonTemplate<MapService>.Singleton.reqMatch(ReqFightType.ChaosFight);
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20104);
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20104);
             }
             else
             {
@@ -157,7 +157,7 @@ public class WindowModelSelect : BaseUIWindow
             if (SingletonTemplate<FunctionService>.Singleton.getFuncSwich((int) SysFuncDef.Pve_random_btn))
             {
                 SingletonTemplate<MapService>.Singleton.reqMatch(ReqFightType.ChaosFightRobot);
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20405);
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20405);
             }
             else
             {

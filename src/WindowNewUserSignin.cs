@@ -43,16 +43,16 @@ public class WindowNewUserSignin : BaseUIWindow
         base.addListeners();
         addButtonListener(mBtnGetLastDay, onBtnGetLastDayClick);
         // Both handlers run on every 101067 grant, whatever the day.
-        GED.Singleton.ED.addListener(101067, showGetSucAnmin);
-        GED.Singleton.ED.addListener(101067, updateWin);
+        GED.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChangeNewUser, showGetSucAnmin);
+        GED.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChangeNewUser, updateWin);
         addButtonListener("btnClose", onClose);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        GED.Singleton.ED.removeListener(101067, showGetSucAnmin);
-        GED.Singleton.ED.removeListener(101067, updateWin);
+        GED.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChangeNewUser, showGetSucAnmin);
+        GED.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChangeNewUser, updateWin);
     }
 
     private void onBtnGetLastDayClick()

@@ -63,19 +63,19 @@ public class WindowSigninToday : BaseUIWindow
 
         // Event 101065 rebuilds the day grid and the box button text. Event 101066 rebuilds the
         // boxes and checks whether the grand prize was the one granted.
-        GED.Singleton.ED.addListener(101065, initWindow);
-        GED.Singleton.ED.addListener(101065, UISignBox.setBtnText);
-        GED.Singleton.ED.addListener(101066, UISignBox.creatSignBox);
-        GED.Singleton.ED.addListener(101066, getMaxAwardRefush);
+        GED.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChange, initWindow);
+        GED.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChange, UISignBox.setBtnText);
+        GED.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChangeAward, UISignBox.creatSignBox);
+        GED.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChangeAward, getMaxAwardRefush);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        GED.Singleton.ED.removeListener(101065, initWindow);
-        GED.Singleton.ED.removeListener(101065, UISignBox.setBtnText);
-        GED.Singleton.ED.removeListener(101066, UISignBox.creatSignBox);
-        GED.Singleton.ED.removeListener(101066, getMaxAwardRefush);
+        GED.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChange, initWindow);
+        GED.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChange, UISignBox.setBtnText);
+        GED.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChangeAward, UISignBox.creatSignBox);
+        GED.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChangeAward, getMaxAwardRefush);
         
     }
 

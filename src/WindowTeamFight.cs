@@ -50,21 +50,21 @@ public class WindowTeamFight : BaseUIWindow
         SingletonTemplate<InviteTimeMrg>.Singleton.init();
         addButtonListener(mBtnStart, onBtnStartClick);
         addButtonListener(mBtnQuit, onBtnQuitClick);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101073, refreshTeam);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.TEAMER_CHANGED, refreshTeam);
         SingletonTemplate<GED>.Singleton.ED.addListener(101074, refreshTeam);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101075, onInvited);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.TEAMER_INVITE_TIMER, onInvited);
         SingletonTemplate<GED>.Singleton.ED.addListener(ED.refreshChat, mUIChat.addListenGED);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101047, mUIChat.updatePrivateChat);
+        SingletonTemplate<GED>.Singleton.ED.addListener(GameEvent.FRIEND_CHAT_MSG, mUIChat.updatePrivateChat);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101073, refreshTeam);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.TEAMER_CHANGED, refreshTeam);
         SingletonTemplate<GED>.Singleton.ED.removeListener(101074, refreshTeam);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101075, onInvited);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.TEAMER_INVITE_TIMER, onInvited);
         SingletonTemplate<GED>.Singleton.ED.removeListener(ED.refreshChat, mUIChat.addListenGED);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101047, mUIChat.updatePrivateChat);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(GameEvent.FRIEND_CHAT_MSG, mUIChat.updatePrivateChat);
         SingletonTemplate<InviteTimeMrg>.Singleton.clean();
     }
 
