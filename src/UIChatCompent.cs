@@ -85,8 +85,8 @@ public class UIChatCompent : UIInterfaceItem
         Message.ChatType chatType = (Message.ChatType)(tag == 10000 ? 1 : 3);
         SingletonTemplate<ChatService>.Singleton.chatType.setProperty(chatType);
         // The full chat window is not opened a second time if it is already open.
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMainChat"))
-            SingletonTemplate<WindowManager>.Singleton.open("WindowMainChat", null, UILayout.Center, UILayer.Popup);
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMainChat))
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowMainChat, null, UILayout.Center, UILayer.Popup);
     }
 
     public void addListenGED(BaseEvent e = null)

@@ -362,9 +362,9 @@ public class UIFacePlayerData : UIInterfaceItem
         }
         else
         {
-            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowRecordingVoice"))
+            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowRecordingVoice))
             {
-                SingletonTemplate<WindowManager>.Singleton.open("WindowRecordingVoice", voice);
+                SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowRecordingVoice, voice);
             }
         }
     }
@@ -400,9 +400,9 @@ public class UIFacePlayerData : UIInterfaceItem
         {
             return;
         }
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowChangeHead"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowChangeHead))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowChangeHead", null);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowChangeHead, null);
         }
     }
 }

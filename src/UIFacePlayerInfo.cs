@@ -140,10 +140,10 @@ public class UIFacePlayerInfo : UIInterfaceItem
     /// </summary>
     private void onBtnPlayerInfo() {
         Hashtable param = new Hashtable();
-        param.Add("ui", "WindowPersonalInfo");
+        param.Add("ui", WinNames.WindowPersonalInfo);
         Hashtable windowParam = new Hashtable();
         windowParam.Add("roleId", SingletonTemplate<PlayerInfo>.Singleton.roleId);
-        windowParam.Add("lastWindow", "WindowMainScrene");
+        windowParam.Add("lastWindow", WinNames.WindowMainScrene);
         param.Add("param", windowParam);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
     }

@@ -46,9 +46,9 @@ public class UIInviteMyCodeInfo : UIInterfaceItem
     void inviteOther()
     {
         // Opens the share window only when it is not already open.
-        if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowShareUI") == false)
+        if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowShareUI) == false)
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowShareUI");
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowShareUI);
         }
     }
 }

@@ -72,9 +72,9 @@ public class WindowBackpack : BaseUIWindow
         mObjEmpty.SetActive(ids.Count == 0);
 
         if (gridId != 0 && bag.ContainsKey(gridId))
-            openSpecialChildWindow("WindowChildItemExplain");
+            openSpecialChildWindow(WinNames.WindowChildItemExplain);
         else
-            hideSpecialChildWindow("WindowChildItemExplain");
+            hideSpecialChildWindow(WinNames.WindowChildItemExplain);
     }
 
     class CellBagItem : SampleUICell

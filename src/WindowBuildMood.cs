@@ -269,7 +269,7 @@ public class WindowBuildMood : BaseUIWindow
 
     private void OnClickAddBq()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowChatBiaoqing", new Vector3(-45f,70f));
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowChatBiaoqing, new Vector3(-45f,70f));
     }
 
     private void OnClickAddImage()

@@ -71,7 +71,7 @@ public class WindowChatHeadPop : BaseUIWindow
         Hashtable param = new Hashtable();
         param.Add("roleId", data.id);
         onClose();
-        SingletonTemplate<WindowManager>.Singleton.openFullScene("WindowPersonalInfo", param);
+        SingletonTemplate<WindowManager>.Singleton.openFullScene(WinNames.WindowPersonalInfo, param);
     }
 
     void onBtnAddFriendClick()

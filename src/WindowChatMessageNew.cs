@@ -59,7 +59,7 @@ public class WindowChatMessageNew : BaseUIWindow
 
     void onBtnBiaoqingClick()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowChatBiaoqing", null, UILayout.Center, UILayer.Popup);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowChatBiaoqing, null, UILayout.Center, UILayer.Popup);
     }
 
     void onBtnSendClick()

@@ -76,7 +76,7 @@ public class WindowChildItemExplain : BaseUIChildWindow
 
     void openItemSell(int mode)
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowItemSell"))
-            SingletonTemplate<WindowManager>.Singleton.open("WindowItemSell", mode, UILayout.Center, UILayer.Popup);
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowItemSell))
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowItemSell, mode, UILayout.Center, UILayer.Popup);
     }
 }

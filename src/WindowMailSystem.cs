@@ -136,7 +136,7 @@ public class WindowMailSystem : BaseUIWindow
 
         void onBtnCellClick()
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowSingleMailInfo", info.mailId, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowSingleMailInfo, info.mailId, UILayout.Center, UILayer.Popup);
         }
     }
 }

@@ -131,6 +131,6 @@ public class WindowMainChat : BaseUIWindow
 
     void onBtnInputClick()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowChatMessageNew", null, UILayout.Center, UILayer.Popup);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowChatMessageNew, null, UILayout.Center, UILayer.Popup);
     }
 }

@@ -164,7 +164,7 @@ public class WindowMainScreen : BaseUIWindow
         }
         else
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowIsNeedGuide", null, UILayout.Center, UILayer.Guide);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowIsNeedGuide, null, UILayout.Center, UILayer.Guide);
         }
 
         // Called with no event, using the default null parameter.
@@ -249,17 +249,17 @@ public class WindowMainScreen : BaseUIWindow
 
     private void onBtnGift()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowCDKey")){
-            SingletonTemplate<WindowManager>.Singleton.open("WindowCDKey", null, UILayout.Center, UILayer.Popup);
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowCDKey)){
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowCDKey, null, UILayout.Center, UILayer.Popup);
         } 
         return;
     }
 
     private void onBtnOpenVipCard()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowVipCard"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowVipCard))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowVipCard", null, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowVipCard, null, UILayout.Center, UILayer.Popup);
         }
         // The click event is sent even when the window was already open.
         SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 30300);
@@ -267,7 +267,7 @@ public class WindowMainScreen : BaseUIWindow
 
     private void onBtnActivity()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowActivity",null,UILayout.Center,UILayer.Web);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowActivity,null,UILayout.Center,UILayer.Web);
     }
 
     private void onBtnBox()
@@ -290,7 +290,7 @@ public class WindowMainScreen : BaseUIWindow
     private void onBtnRank()
     {
         Hashtable temp = new Hashtable();
-        temp.Add("ui", "WindowRankingList");
+        temp.Add("ui", WinNames.WindowRankingList);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, temp);
     }
 
@@ -318,7 +318,7 @@ public class WindowMainScreen : BaseUIWindow
 
     private void onBtnStartMatch()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowModelSelect", WindowModelSelect.Type.PVP, UILayout.Center, UILayer.Popup);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowModelSelect, WindowModelSelect.Type.PVP, UILayout.Center, UILayer.Popup);
 
         SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20101);
     }
@@ -326,7 +326,7 @@ public class WindowMainScreen : BaseUIWindow
     private void onBtnOpenFriend()
     {
         Hashtable temp = new Hashtable();
-        temp.Add("ui", "WindowFriendMain");
+        temp.Add("ui", WinNames.WindowFriendMain);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, temp);
         return;
     }
@@ -334,9 +334,9 @@ public class WindowMainScreen : BaseUIWindow
     private void onBtnOpenMailWin()
     {
 
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMailSystem"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMailSystem))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowMailSystem",null,UILayout.Center,UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowMailSystem,null,UILayout.Center,UILayer.Popup);
         }
     }
 
@@ -346,10 +346,10 @@ public class WindowMainScreen : BaseUIWindow
         // second window if the reply comes while one is already up.
         SingletonTemplate<MallStoreService>.Singleton.reqOpenMall(0, () =>
             {
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMallStore"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMallStore))
                 {
                     Hashtable param = new Hashtable();
-                    param.Add("ui", "WindowMallStore");
+                    param.Add("ui", WinNames.WindowMallStore);
                     param.Add("param", MallCellIsBuyOrSend.Buy);
                     SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene",GameManager.GameState.UIScene, param);
                     SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 30200);
@@ -363,7 +363,7 @@ public class WindowMainScreen : BaseUIWindow
     private void onBtn_bagClick()
     {
         Hashtable param = new Hashtable();
-        param.Add("ui", "WindowBackpack");
+        param.Add("ui", WinNames.WindowBackpack);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
         // Clearing the flag after the load starts also clears the bag dot via the bound property.
         SingletonTemplate<BagService>.Singleton.isHaveNewItem.setProperty(false);
@@ -372,29 +372,29 @@ public class WindowMainScreen : BaseUIWindow
     public void OnBtnCharacter()
     {
         Hashtable param = new Hashtable();
-        param.Add("ui", "WindowHeroAttribute");
+        param.Add("ui", WinNames.WindowHeroAttribute);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
     }
 
     private void OnClickRune()
     {
         Hashtable param = new Hashtable();
-        param.Add("ui", "WindowRuneSys");
+        param.Add("ui", WinNames.WindowRuneSys);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
     }
 
     private void OnClickSign()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowSigninToday"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowSigninToday))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowSigninToday", null, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowSigninToday, null, UILayout.Center, UILayer.Popup);
         }
     }
 
     private void OnClickTask()
     {
         Hashtable param = new Hashtable();
-        param.Add("ui", "WindowTaskSystem");
+        param.Add("ui", WinNames.WindowTaskSystem);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
     }
 

@@ -45,7 +45,7 @@ public class WindowPVE : BaseUIWindow
 
     void onBtnRobotClick()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowModelSelect", WindowModelSelect.Type.PVE, UILayout.Center, UILayer.Popup);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowModelSelect, WindowModelSelect.Type.PVE, UILayout.Center, UILayer.Popup);
     }
 
     void onBtnChallengeClick()

@@ -104,7 +104,7 @@ public class WindowPersonalInfo : BaseUIWindow
 
     private void openChildWindowByIndex(int index)
     {
-        hideSpecialChildWindowsBut("WindowPlayerMoneyData");
+        hideSpecialChildWindowsBut(WinNames.WindowPlayerMoneyData);
         // Index 0 opens nothing, after the other child windows have already been hidden.
         if (index == 0) return;
         if (!checkTagIsOpenFunc(index))
@@ -122,22 +122,22 @@ public class WindowPersonalInfo : BaseUIWindow
                 // callback, so the child binds to a filled result.
                 SingletonTemplate<PlayerService>.Singleton.reqPlayerInfo(roleId, () =>
                 {
-                    openSpecialChildWindow("WindowPlayerInfo");
+                    openSpecialChildWindow(WinNames.WindowPlayerInfo);
                 });
                 break;
 
             case 2:
-                openSpecialChildWindow("WindowPlayerSpace", roleId);
+                openSpecialChildWindow(WinNames.WindowPlayerSpace, roleId);
                 break;
             case 3:
                 SingletonTemplate<PlayerService>.Singleton.reqHeroReport(roleId, () => {
-                    openSpecialChildWindow("WindowOftenHero");
+                    openSpecialChildWindow(WinNames.WindowOftenHero);
                 });
                 break;
             case 4:
                 SingletonTemplate<PlayerService>.Singleton.reqBattleReport(roleId, () =>
                     {
-                        openSpecialChildWindow("WindowFightRecorded");
+                        openSpecialChildWindow(WinNames.WindowFightRecorded);
                     });
                 break;
         }

@@ -112,9 +112,9 @@ public class WindowPlayerMoneyData :BaseUIWindow
     /// </summary>
     private void onBtn_add3()
     {
-        if (!WindowManager.Singleton.isWindowOpen("WindowRmbStore"))
+        if (!WindowManager.Singleton.isWindowOpen(WinNames.WindowRmbStore))
         {
-            WindowManager.Singleton.open("WindowRmbStore", null, UILayout.Center, UILayer.Popup);
+            WindowManager.Singleton.open(WinNames.WindowRmbStore, null, UILayout.Center, UILayer.Popup);
         }
     }
 
@@ -225,9 +225,9 @@ public class WindowPlayerMoneyData :BaseUIWindow
     void OnClickSetting()
     {
         // Same guard as the store, keeping one settings window at a time.
-        if (!WindowManager.Singleton.isWindowOpen("WindowSystemSetting"))
+        if (!WindowManager.Singleton.isWindowOpen(WinNames.WindowSystemSetting))
         {
-            WindowManager.Singleton.open("WindowSystemSetting", SystemSetWindow.MainScene, UILayout.Center, UILayer.Popup);
+            WindowManager.Singleton.open(WinNames.WindowSystemSetting, SystemSetWindow.MainScene, UILayout.Center, UILayer.Popup);
         }
 
     }

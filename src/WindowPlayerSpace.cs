@@ -139,7 +139,7 @@ public class WindowPlayerSpace : BaseUIChildWindow
     }
     void EditorMood()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowBuildMood", null, UILayout.Center, UILayer.Popup);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowBuildMood, null, UILayout.Center, UILayer.Popup);
     }
     void AddFriends()
     {

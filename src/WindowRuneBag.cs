@@ -123,7 +123,7 @@ public class WindowRuneBag : BaseUIWindow
 
     void OnClickItem(WindowRuneBagCell item)
     {
-        WindowManager.Singleton.open("WindowRuneBuyAndSell", item, UILayout.Center, UILayer.Popup);
+        WindowManager.Singleton.open(WinNames.WindowRuneBuyAndSell, item, UILayout.Center, UILayer.Popup);
     }
 
     void UpdateBagItem(BaseEvent e)

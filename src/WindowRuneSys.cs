@@ -215,7 +215,7 @@ public class WindowRuneSys : BaseUIWindow
     void OnClickGetRune()
     {
         Hashtable h = new Hashtable();
-        h.Add("ui", "WindowRuneBag");
+        h.Add("ui", WinNames.WindowRuneBag);
         // The bag is reached by reloading UIScene with the window name as parameter, not by
         // opening it over this screen.
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, h);

@@ -125,13 +125,13 @@ public class WindowTaskSystem : BaseUIWindow
         switch (type)
         {
             case TaskType.Growup:
-                openSpecialChildWindow("WindowGrowupTask");
+                openSpecialChildWindow(WinNames.WindowGrowupTask);
                 break;
             case TaskType.Daily:
-                openSpecialChildWindow("WindowDailyTask");
+                openSpecialChildWindow(WinNames.WindowDailyTask);
                 break;
             case TaskType.Activity:
-                openSpecialChildWindow("WindowActivityTask");
+                openSpecialChildWindow(WinNames.WindowActivityTask);
                 break;
             case TaskType.NewUser:
                 break;
