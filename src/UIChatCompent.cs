@@ -78,11 +78,11 @@ public class UIChatCompent : UIInterfaceItem
 
     private void onBtnOpenChatWin()
     {
-        // Tag 10000 maps to chat type 1 and tag 20000 to chat type 3; the tag and the chat type
+        // Tag 10000 maps to the world chat and tag 20000 to the team chat; the tag and the chat type
         // must change together.
         int tag = (type == UIChatCompentType.MainScene ? 10000 : 20000);
         SingletonTemplate<ChatService>.Singleton.setIndexForTag(tag);
-        Message.ChatType chatType = (Message.ChatType)(tag == 10000 ? 1 : 3);
+        Message.ChatType chatType = (tag == 10000 ? Message.ChatType.WORLD : Message.ChatType.TEAM);
         SingletonTemplate<ChatService>.Singleton.chatType.setProperty(chatType);
         // The full chat window is not opened a second time if it is already open.
         if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMainChat))

@@ -59,9 +59,8 @@ public class UIGrowupTaskLevel : UIInterfaceItem
         getComponent<Button>("btnGet").interactable = !task.isRec;
         var state = task.getTaskState();
         setBtnState(state);
-        // Greys the button only in state 2. The shown code does not bind that number to a
-        // TaskUIState member, so changing the enum values can break this check.
-        Tools.ImageGreyToggle(imgBtn, state == 2 ? true : false);
+        // Greys the button only once the award is claimed.
+        Tools.ImageGreyToggle(imgBtn, state == (int)TaskUIState.RECEIVED ? true : false);
     }
 
     /// <summary>

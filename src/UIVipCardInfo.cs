@@ -137,11 +137,11 @@ public class UIVipCardInfo:UIInterfaceItem
     /// </summary>
     private void codingBuyToTd()
     {
-        if (cardId == 1)
+        if (cardId == (int)CardType.WEEKCARD)
         {
             SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT,30301);
         }
-        else if (cardId == 2)
+        else if (cardId == (int)CardType.MONTHCARD)
         {
             SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 30302);
         }
@@ -153,11 +153,11 @@ public class UIVipCardInfo:UIInterfaceItem
 
     private void codingGetToTd()
     {
-        if (cardId == 1)
+        if (cardId == (int)CardType.WEEKCARD)
         {
             SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 30501);
         }
-        else if (cardId == 2)
+        else if (cardId == (int)CardType.MONTHCARD)
         {
             SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 30502);
         }

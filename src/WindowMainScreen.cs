@@ -344,7 +344,7 @@ public class WindowMainScreen : BaseUIWindow
     {
         // The mall opens only once the server answers; the open check inside the callback stops a
         // second window if the reply comes while one is already up.
-        SingletonTemplate<MallStoreService>.Singleton.reqOpenMall(0, () =>
+        SingletonTemplate<MallStoreService>.Singleton.reqOpenMall((int)ShopType.Mall, () =>
             {
                 if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMallStore))
                 {

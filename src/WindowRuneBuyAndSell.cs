@@ -92,7 +92,7 @@ public class WindowRuneBuyAndSell : BaseUIWindow
         else
         {
             // Buys quantity 1 of the rune's mall item.
-            SingletonTemplate<MallStoreService>.Singleton.reqBuyMallItem(0, cell.item.bean.t_mallId, 3, 1);
+            SingletonTemplate<MallStoreService>.Singleton.reqBuyMallItem((int)ShopType.Mall, cell.item.bean.t_mallId, (int)MoneyType.rune, 1);
         }
         onClose();
     }
