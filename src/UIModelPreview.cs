@@ -189,15 +189,15 @@ public class UIModelPreview : UIInterfaceItem
             return;
         } 
         skillObj.SetActive(true);
-        t_skillBean bean = BeanFactory.getSkillBean(heroBean.t_skill1_ID);
-        if (bean != null)
+        t_skillBean skill1Bean = BeanFactory.getSkillBean(heroBean.t_skill1_ID);
+        if (skill1Bean != null)
         {
-            setImage("img_skill1", bean.t_icon);
+            setImage("img_skill1", skill1Bean.t_icon);
         }
-        t_skillBean bean1 = BeanFactory.getSkillBean(heroBean.t_skill2_ID);
-        if (bean1 != null)
+        t_skillBean skill2Bean = BeanFactory.getSkillBean(heroBean.t_skill2_ID);
+        if (skill2Bean != null)
         {
-            setImage("img_skill2", bean1.t_icon);
+            setImage("img_skill2", skill2Bean.t_icon);
         }
     }
 
@@ -390,10 +390,10 @@ public class UIModelPreview : UIInterfaceItem
         }
         SkinnedMeshRenderer skinMesh = null;
         bool hasNullObj = false;
-        GameObject obj = modePreview.GetModel(PreviewManager.Type.Popo);
-        if (obj != null)
+        GameObject popoModel = modePreview.GetModel(PreviewManager.Type.Popo);
+        if (popoModel != null)
         {
-            skinMesh = obj.GetComponentInChildren<SkinnedMeshRenderer>();
+            skinMesh = popoModel.GetComponentInChildren<SkinnedMeshRenderer>();
             // If the popo has no skinned mesh, hasNullObj stays false and the hero is not checked.
             if (skinMesh != null)
             {
@@ -407,10 +407,10 @@ public class UIModelPreview : UIInterfaceItem
 
         if (hasNullObj)
         {
-            GameObject obj1 = modePreview.GetModel(PreviewManager.Type.Hero);
-            if (obj1 != null)
+            GameObject heroModel = modePreview.GetModel(PreviewManager.Type.Hero);
+            if (heroModel != null)
             {
-                skinMesh = obj1.GetComponentInChildren<SkinnedMeshRenderer>();
+                skinMesh = heroModel.GetComponentInChildren<SkinnedMeshRenderer>();
                 hasNullObj = skinMesh.material == null;
             }
             else

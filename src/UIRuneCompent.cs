@@ -293,13 +293,13 @@ public class RuneAttributeInfo
         SetInfo(bean);
     }
 
-    private UIRunePageInfoItem CreateItem(string v)
+    private UIRunePageInfoItem CreateItem(string attText)
     {
         UIInterface ins = UnityEngine.Object.Instantiate(ins_attItem);
         // Placed beside the template.
         ins.transform.setParentReset(ins_attItem.transform);
         UIRunePageInfoItem item = new UIRunePageInfoItem(ins);
-        item.Init(v);
+        item.Init(attText);
         return item;
     }
     

@@ -37,8 +37,8 @@ public class UIVipCardInfo:UIInterfaceItem
         setText("txtOnceAwardNum", cardBean.t_buy_currency + SingletonTemplate<PlayerInfo>.Singleton.getMoneyStringNameByType(earnType));
 
 
-        MoneyType type2 = (MoneyType)cardBean.t_currency_type;
-        setText("txtBuyDec", string.Format(BeanFactory.getLanguageContent(950), cardBean.t_day, cardBean.t_currency, SingletonTemplate<PlayerInfo>.Singleton.getMoneyStringNameByType(type2)));
+        MoneyType currencyType = (MoneyType)cardBean.t_currency_type;
+        setText("txtBuyDec", string.Format(BeanFactory.getLanguageContent(950), cardBean.t_day, cardBean.t_currency, SingletonTemplate<PlayerInfo>.Singleton.getMoneyStringNameByType(currencyType)));
 
         setBtnState();
     }
@@ -68,9 +68,9 @@ public class UIVipCardInfo:UIInterfaceItem
             else
             {
                 string txtStr = isGet ? BeanFactory.getLanguageContent(953) : BeanFactory.getLanguageContent(954);
-                Text txt2 = getComponent<Text>("txtGet");
-                txt2.text = txtStr;
-                Shadow shadow = txt2.GetComponent<Shadow>();
+                Text txtGet = getComponent<Text>("txtGet");
+                txtGet.text = txtStr;
+                Shadow shadow = txtGet.GetComponent<Shadow>();
 
                 // The shadow is grey (88,88,88) once claimed and green (13,86,4) while still
                 // claimable. The button image greys in step.

@@ -20,8 +20,8 @@ public class WindowActivityTask : BaseUIChildWindow
         // template, 2 chest strip.
         mContainerVertical = getComponent<SampleContainer>(0);
         mCellDailyTask = getGameobject(1);
-        UIInterface UiActivity = getComponent<UIInterface>(2);
-        UIActivity = new UIActivityPointBox(UiActivity, this);
+        UIInterface activityIns = getComponent<UIInterface>(2);
+        UIActivity = new UIActivityPointBox(activityIns, this);
     }
 
     protected override void clearComponents()

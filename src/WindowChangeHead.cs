@@ -142,15 +142,15 @@ public class WindowChangeHead : BaseUIWindow
 
             cells.Add(selfCell);
         }
-        HeadData s = new HeadData("atlas_userInfo;sctx-jh01", HeadType.Self, 0);
+        HeadData albumData = new HeadData("atlas_userInfo;sctx-jh01", HeadType.Self, 0);
         
-        SampleCell s1 = SampleCell.create<CellPushHead>(
+        SampleCell albumCell = SampleCell.create<CellPushHead>(
                    mCellHead,
                    this,
                    null,
-                   new object[] { s });
+                   new object[] { albumData });
 
-        cells.Add(s1);
+        cells.Add(albumCell);
 
 
         

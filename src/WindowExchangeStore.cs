@@ -136,8 +136,8 @@ public class WindowExchangeStore : BaseUIWindow
         {
             // Each cell is cloned from the template object. The template is hidden afterwards so
             // only the clones are displayed.
-            SampleCell qualifields = SampleCell.create<CellExchangItem>(mCellItem, this, null, data);
-            items.Add(qualifields);
+            SampleCell cell = SampleCell.create<CellExchangItem>(mCellItem, this, null, data);
+            items.Add(cell);
         }
 
         mCellItem.SetActive(false);
@@ -150,8 +150,8 @@ public class WindowExchangeStore : BaseUIWindow
         //初始化英雄
         if (e == null)
         { 
-            Data.Beans.t_globalBean globalBean1 = BeanFactory.getGlobalBean(GlobalBean.SKIN);
-            int heroId = globalBean1.t_int_param;
+            Data.Beans.t_globalBean globalBean = BeanFactory.getGlobalBean(GlobalBean.SKIN);
+            int heroId = globalBean.t_int_param;
 
             setHeroModel(heroId);
             return;

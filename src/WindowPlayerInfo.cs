@@ -20,10 +20,10 @@ public class WindowPlayerInfo : BaseUIChildWindow
     protected override void cacheComponents()
     {
         base.cacheComponents();
-        UIInterface airBase1 = getComponent<UIInterface>("ins_PlyerInofo");
-        playerData = new UIFacePlayerData(airBase1);
-        UIInterface airBase2 = getComponent<UIInterface>("ins_FightRecord");
-        gameData = new UIFaceGameData(airBase2);
+        UIInterface playerDataIns = getComponent<UIInterface>("ins_PlyerInofo");
+        playerData = new UIFacePlayerData(playerDataIns);
+        UIInterface gameDataIns = getComponent<UIInterface>("ins_FightRecord");
+        gameData = new UIFaceGameData(gameDataIns);
     }
 
     protected override void clearComponents()

@@ -154,7 +154,7 @@ public class WindowPlayerSpace : BaseUIChildWindow
         SingletonTemplate<FriendService>.Singleton.reqAddHiddenLover(roleId, 1);
     }
 
-	void TabChangeEvent(int p)
+	void TabChangeEvent(int index)
 	{
 		string temp = "";
 		//self
@@ -165,7 +165,7 @@ public class WindowPlayerSpace : BaseUIChildWindow
 		}else{
 			temp = BeanFactory.getGlobalBean(1059).t_string_param + roleId+"/uid/"+SingletonTemplate<PlayerInfo>.Singleton.roleId;
 		}
-		switch(p){
+		switch(index){
 		//我的动态
 		case 0:
 				((Component)webview_friends).gameObject.SetActive(true);

@@ -137,10 +137,10 @@ public class WindowRankingList : BaseUIWindow
         subTag.setProperty(defaultIndex);
         // Extra count is the pooled tabs beyond the current group size; for example, 5 pooled tabs
         // and 3 beans hide tabs 3 and 4.
-        int dur = subTabList.Count - count;
-        if (dur <= 0)
+        int extraCount = subTabList.Count - count;
+        if (extraCount <= 0)
             return;
-        for (int i = 0; i < dur; i++)
+        for (int i = 0; i < extraCount; i++)
         {
             subTabList[count + i].gameObject.SetActive(false);
         }

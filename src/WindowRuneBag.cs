@@ -77,14 +77,14 @@ public class WindowRuneBag : BaseUIWindow
             , MoneyType.diamond, MoneyType.rmb });
     }
 
-    void MainTab(int p)
+    void MainTab(int type)
     {
-        SetScrollInfo(p, com_LevelTab.GetCurrentSelect());
+        SetScrollInfo(type, com_LevelTab.GetCurrentSelect());
     }
 
-    void LevelTab(int b)
+    void LevelTab(int level)
     {
-        SetScrollInfo(com_mainTab.GetCurrentSelect(), b);
+        SetScrollInfo(com_mainTab.GetCurrentSelect(), level);
     }
 
     void SetScrollInfo(int type, int level)
@@ -140,8 +140,8 @@ public class WindowRuneBag : BaseUIWindow
             {
                 continue;
             }
-            var c = cell.GetCellUI<WindowRuneBagCell>();
-            c.SetInfo();
+            var cellUI = cell.GetCellUI<WindowRuneBagCell>();
+            cellUI.SetInfo();
         }
     }
 }

@@ -172,9 +172,9 @@ public class WindowRuneSys : BaseUIWindow
     /// Mode 0: get runes / unload all. Mode 1: cancel / confirm swap. Mode 2: cancel / unload this
     /// rune. Any other value changes nothing.
     /// </summary>
-    void BottomBtnState(int s)
+    void BottomBtnState(int mode)
     {
-        if (s == 0)
+        if (mode == 0)
         {
             setText("txt_rightBtn", BeanFactory.getLanguageContent(1180));
             setText("txt_leftBtn", BeanFactory.getLanguageContent(1181));
@@ -182,7 +182,7 @@ public class WindowRuneSys : BaseUIWindow
             addButtonListener("btn_right", OnClickGetRune);
             addButtonListener("btn_left", OnClickUnloadAll);
         }
-        else if (s == 1)
+        else if (mode == 1)
         {
             setText("txt_leftBtn", BeanFactory.getLanguageContent(1182));
             setText("txt_rightBtn", BeanFactory.getLanguageContent(1183));
@@ -190,7 +190,7 @@ public class WindowRuneSys : BaseUIWindow
             addButtonListener("btn_left", OnClickCancelChangeRune);
             addButtonListener("btn_right", OnClickSureChangeRune);
         }
-        else if (s == 2)
+        else if (mode == 2)
         {
             setText("txt_leftBtn", BeanFactory.getLanguageContent(1182));
             setText("txt_rightBtn", BeanFactory.getLanguageContent(1184));
@@ -256,17 +256,17 @@ public class WindowRuneSys : BaseUIWindow
         BottomBtnState(0);
     }
 
-    void UpdateBagItem(BaseEvent b)
+    void UpdateBagItem(BaseEvent e)
     {
-        var items = b.Data as List<RuneBagItem>;
+        var items = e.Data as List<RuneBagItem>;
         selectRuneList.UpdateBag(items);
     }
 
-    void UpdateRuneToPage(BaseEvent b)
+    void UpdateRuneToPage(BaseEvent e)
     {
         // Data carries "page" and "units" keys; the page summary is rebuilt only when it shows
         // that same page.
-        var h = b.Data as Hashtable;
+        var h = e.Data as Hashtable;
         var page = h.HashToObject<RunePage>("page");
         var units = h.HashToObject<List<RuneUnit>>("units");
         foreach (var unit in units)
@@ -303,8 +303,8 @@ public class WindowRuneSys : BaseUIWindow
         // Index 0 starts at 1, so it is checked last. An index of -1 gives -1 / 5 = 0, start 0.
         if (cur != 0)
         {
-            int c = (cur / 5);
-            cur = c * 5;
+            int block = (cur / 5);
+            cur = block * 5;
         }
         else
         {
@@ -334,9 +334,9 @@ public class WindowRuneSys : BaseUIWindow
         selectRuneList.Hide();
     }
 
-    void UnlockRuneUnit(BaseEvent b)
+    void UnlockRuneUnit(BaseEvent e)
     {
-        var h = b.Data as Hashtable;
+        var h = e.Data as Hashtable;
         unitItems.UnloadRuneUnit(h.HashToObject<RunePage>("page"),
         h.HashToObject<RuneUnit>("unit"));
     }

@@ -48,16 +48,16 @@ public class WindowSellRune : BaseUIWindow
     }
 
     /// <summary>
-    /// p holds the ticked levels; list and total are rebuilt from scratch on each change.
+    /// levels: the ticked levels; list and total are rebuilt from scratch on each change.
     /// </summary>
-    void OnTabCallback(List<int> p)
+    void OnTabCallback(List<int> levels)
     {
         sellList = new List<int>();
 
         List<RuneBagItem> items = new List<RuneBagItem>();
-        foreach (var t in p)
+        foreach (var level in levels)
         {
-            items.AddRange(SingletonTemplate<RuneSystem>.Singleton.Bag.GetRuneItem(t, 0, false));
+            items.AddRange(SingletonTemplate<RuneSystem>.Singleton.Bag.GetRuneItem(level, 0, false));
         }
         int count = 0;
         foreach(var item in items)
@@ -79,11 +79,11 @@ public class WindowSellRune : BaseUIWindow
     void OnClickSell()
     {
         sellTap = com_group.GetSelected();
-        foreach (var t in sellTap)
+        foreach (var level in sellTap)
         {
             // If any ticked level is 3 or more the whole sale needs confirmation; otherwise it is
             // sent at once.
-            if (t >= 3)
+            if (level >= 3)
             {
                 SingletonTemplate<PublicWindowManager>.Singleton.openPopWindow(1185, delegate
                 {
