@@ -43,8 +43,8 @@ public class UIFindPayerInfo : UIInterfaceItem
         setImage("img_sex", PlayerInfo.Singleton.getSexImgName(res.sex));
         Res.Singleton.setHead(getComponent<Image>("img_head"), roleId, res.headId, res.headUrl, res.headType);
         // The add button is shown only for someone who is neither a friend nor the player.
-        bool isMyFri = !FriendService.Singleton.getPlayerIsMyFriend(roleId) && !(PlayerInfo.Singleton.roleId == roleId);
-        getGameobject("btn_addFriend").SetActive(isMyFri);
+        bool canAddFriend = !FriendService.Singleton.getPlayerIsMyFriend(roleId) && !(PlayerInfo.Singleton.roleId == roleId);
+        getGameobject("btn_addFriend").SetActive(canAddFriend);
     }
 
     void AddFriend()

@@ -147,7 +147,7 @@ public class UIRuneUnitItems : UIInterfaceItem
     /// A slot of the page was unlocked: every slot is shown again, since the next slot that can be
     /// unlocked changes too.
     /// </summary>
-    public void UnloadRuneUnit(RunePage page, RuneUnit unit)
+    public void UnlockRuneUnit(RunePage page, RuneUnit unit)
     {
         if (page != this.page)
         {

@@ -37,7 +37,7 @@ public class WindowItemSell : BaseUIWindow
     /// Window mode taken from the open parameter: 1 means sell, 2 means use. It picks both the
     /// request sent on confirm and which panels are visible.
     /// </summary>
-    private int isSell;
+    private int mode;
 
     /// <summary>
     /// Quantity chosen in the window. It starts at 1 and is put back to 1 when components are
@@ -149,7 +149,7 @@ public class WindowItemSell : BaseUIWindow
     /// </summary>
     private void onBtnEnsureClick()
     {
-        if (isSell == 1)
+        if (mode == 1)
             SingletonTemplate<BagService>.Singleton.reqSellItem(gridID, sellNum);
         else
             SingletonTemplate<BagService>.Singleton.reqUseItem(gridID, sellNum);
@@ -162,7 +162,7 @@ public class WindowItemSell : BaseUIWindow
         base.onShow();
         
         // Cast straight to int, so the window must be opened with an int parameter.
-        isSell = (int)mWinParam;
+        mode = (int)mWinParam;
         //保存临时数据
         gridID = SingletonTemplate<BagService>.Singleton.gridID.getProperty();
         initData();
@@ -205,11 +205,11 @@ public class WindowItemSell : BaseUIWindow
     /// </summary>
     private void isSellWindow()
     {
-        objAllPrice.SetActive(isSell == 1);
-        objSell.SetActive(isSell == 1);
-        objHaveNum.SetActive(isSell == 2);
+        objAllPrice.SetActive(mode == 1);
+        objSell.SetActive(mode == 1);
+        objHaveNum.SetActive(mode == 2);
         
-        string title = isSell == 1 ? BeanFactory.getLanguageContent(1054) : BeanFactory.getLanguageContent(1055);
+        string title = mode == 1 ? BeanFactory.getLanguageContent(1054) : BeanFactory.getLanguageContent(1055);
         setText(txtTitle, title);
     }
 }

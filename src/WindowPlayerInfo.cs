@@ -45,7 +45,7 @@ public class WindowPlayerInfo : BaseUIChildWindow
         SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
         SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
         // An UpdatePlayerData event is routed to the same refresh as a friend deletion.
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdatePlayerData, dellyUopdatePlayerDataWin);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdatePlayerData, updatePlayerDataWin);
 
     }
 
@@ -58,7 +58,7 @@ public class WindowPlayerInfo : BaseUIChildWindow
         SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.CancelFollowPlayerSuc, playerData.setIsFollowText);
         SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
         SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdatePlayerData, dellyUopdatePlayerDataWin);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdatePlayerData, updatePlayerDataWin);
     }
 
     protected override void onShow()
@@ -75,7 +75,7 @@ public class WindowPlayerInfo : BaseUIChildWindow
         gameData.Init(info);
     }
 
-    private void dellyUopdatePlayerDataWin(BaseEvent e)
+    private void updatePlayerDataWin(BaseEvent e)
     {
         playerData.deleteFriendRefush(e);
     }

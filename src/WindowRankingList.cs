@@ -82,9 +82,9 @@ public class WindowRankingList : BaseUIWindow
     {
         base.onShow();
         // The main tag is bound before the sub tag, because reqRank resets subTag, which then
-        // triggers reqRank1.
+        // triggers reqRankBySubTag.
         this.bindProperty(mainTag, reqRank);
-        this.bindProperty(subTag, reqRank1);
+        this.bindProperty(subTag, reqRankBySubTag);
     }
 
     private void reqRank(int index)
@@ -167,7 +167,7 @@ public class WindowRankingList : BaseUIWindow
         tab.isOn = index == 0;
     }
 
-    private void reqRank1(int index)
+    private void reqRankBySubTag(int index)
     {
         SingletonTemplate<RankService>.Singleton.reqGetRank(index, initWindow);
     }

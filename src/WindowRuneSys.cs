@@ -337,7 +337,7 @@ public class WindowRuneSys : BaseUIWindow
     void UnlockRuneUnit(BaseEvent e)
     {
         var h = e.Data as Hashtable;
-        unitItems.UnloadRuneUnit(h.HashToObject<RunePage>("page"),
+        unitItems.UnlockRuneUnit(h.HashToObject<RunePage>("page"),
         h.HashToObject<RuneUnit>("unit"));
     }
 }
