@@ -150,7 +150,7 @@ public class UIFacePlayerData : UIInterfaceItem
         setText("txtSignature", info.sign);
         setText("txtConcernNum", info.becareds.ToString());
         setText("txtFriendNum", info.friends.ToString());
-        setText("txtLevel", string.Format(BeanFactory.getLanguageContent(1050, new object[0]), (object)info.level));
+        setText("txtLevel", string.Format(BeanFactory.getLanguageContent(1050, new object[0]), info.level));
 
         // The bind label comes from the local player's bind state, whoever's card this is.
         string bindTxt = SingletonTemplate<PlayerInfo>.Singleton.isBind ? BeanFactory.getLanguageContent(1062, new object[0]) : BeanFactory.getLanguageContent(1063, new object[0]);

@@ -73,14 +73,14 @@ public class UIFacePlayerInfo : UIInterfaceItem
             txtExp.text = "100%";
             return;
         }
-        float percent = (float)exp / (float)maxExp;
+        float percent = (float)exp / maxExp;
         imgExp.fillAmount = percent;
         txtExp.text = percent.ToString("0.0%");
     }
 
     private void setName(BaseEvent e = null) {
         setText("txt_playerName", SingletonTemplate<PlayerInfo>.Singleton.name);
-        setText("txt_level", string.Format(BeanFactory.getLanguageContent(1071,new object[0]), (object)SingletonTemplate<PlayerInfo>.Singleton.level));
+        setText("txt_level", string.Format(BeanFactory.getLanguageContent(1071,new object[0]), SingletonTemplate<PlayerInfo>.Singleton.level));
     }
 
     /// <summary>

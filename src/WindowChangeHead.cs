@@ -52,15 +52,15 @@ public class WindowChangeHead : BaseUIWindow
         base.addListeners();
         addButtonListener(mBtnClose, onClose);
         addButtonListener(mBtnSure, onBtnSureClick);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.PhotoFromAlbumChoosePhoto, choosePhotoCallBack);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdateHead, updateWindow);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.PhotoFromAlbumChoosePhoto, choosePhotoCallBack);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.UpdateHead, updateWindow);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.PhotoFromAlbumChoosePhoto, choosePhotoCallBack);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdateHead, updateWindow);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.PhotoFromAlbumChoosePhoto, choosePhotoCallBack);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.UpdateHead, updateWindow);
     }
 
     private void onBtnSureClick()

@@ -95,7 +95,7 @@ public class WindowNewUserSignin : BaseUIWindow
         foreach (NewPlayerSignInfo info in newuserSignList)
         {
             // Day 7 is skipped here because initLastAward and setLastAwardState present it.
-            if ((int)info.id == 7)
+            if (info.id == 7)
             {
                 continue;
             }

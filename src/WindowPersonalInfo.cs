@@ -61,13 +61,13 @@ public class WindowPersonalInfo : BaseUIWindow
     protected override void addListeners()
     {
         base.addListeners();
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.FunctionStatueUpdata, updateFunc);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.FunctionStatueUpdata, updateFunc);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.FunctionStatueUpdata, updateFunc);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.FunctionStatueUpdata, updateFunc);
     }
     private void updateFunc(BaseEvent e)
     {

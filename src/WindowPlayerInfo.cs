@@ -38,27 +38,27 @@ public class WindowPlayerInfo : BaseUIChildWindow
         base.addListeners();
         // The add and remove lists must stay paired one for one. CancelFollowPlayerSuc drives two
         // handlers here, so both have to be removed as well.
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdateNameNSigna, playerData.updateNameAndSigna);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdataHead, playerData.updataHead);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.BroadcastVoice, playerData.setVoice);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.CancelFollowPlayerSuc, playerData.setIsFollowText);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.UpdateNameNSigna, playerData.updateNameAndSigna);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.UpdataHead, playerData.updataHead);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.BroadcastVoice, playerData.setVoice);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.CancelFollowPlayerSuc, playerData.setIsFollowText);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
         // An UpdatePlayerData event is routed to the same refresh as a friend deletion.
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdatePlayerData, updatePlayerDataWin);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.UpdatePlayerData, updatePlayerDataWin);
 
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdateNameNSigna, playerData.updateNameAndSigna);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdataHead, playerData.updataHead);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.BroadcastVoice, playerData.setVoice);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.CancelFollowPlayerSuc, playerData.setIsFollowText);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdatePlayerData, updatePlayerDataWin);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.UpdateNameNSigna, playerData.updateNameAndSigna);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.UpdataHead, playerData.updataHead);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.BroadcastVoice, playerData.setVoice);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.CancelFollowPlayerSuc, playerData.setIsFollowText);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.UpdatePlayerData, updatePlayerDataWin);
     }
 
     protected override void onShow()

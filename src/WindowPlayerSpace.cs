@@ -40,12 +40,12 @@ public class WindowPlayerSpace : BaseUIChildWindow
         addButtonListener("btnAddFriends", AddFriends);
         addButtonListener("btnFollow", Follow);
 
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.BuildMoodFinished, BuildMoodFinished);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.BuildMoodFinished, BuildMoodFinished);
     }
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.BuildMoodFinished, BuildMoodFinished);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.BuildMoodFinished, BuildMoodFinished);
     }
     protected override void onShow()
     {
@@ -168,8 +168,8 @@ public class WindowPlayerSpace : BaseUIChildWindow
 		switch(index){
 		//我的动态
 		case 0:
-				((Component)webview_friends).gameObject.SetActive(true);
-				((Component)webview_hot).gameObject.SetActive(false);
+				webview_friends.gameObject.SetActive(true);
+				webview_hot.gameObject.SetActive(false);
 				webview_friends.SetActive(true);
 				webview_hot.SetActive(false);
 				if(!resFriends){
@@ -179,8 +179,8 @@ public class WindowPlayerSpace : BaseUIChildWindow
 				break;
 		//热门动态
 		case 1:
-				((Component)webview_friends).gameObject.SetActive(false);
-				((Component)webview_hot).gameObject.SetActive(true);
+				webview_friends.gameObject.SetActive(false);
+				webview_hot.gameObject.SetActive(true);
 				webview_friends.SetActive(false);
 				webview_hot.SetActive(true);
 				if(!resHot){
