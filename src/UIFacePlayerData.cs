@@ -375,8 +375,7 @@ public class UIFacePlayerData : UIInterfaceItem
     public void setVoice(BaseEvent e) {
         if(e != null && e.Data is byte[])
         {
-            byte[] voice = e.Data as byte[];
-            this.voice = voice;
+            this.voice = e.Data as byte[];
         }
     }
 

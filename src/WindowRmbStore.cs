@@ -46,8 +46,7 @@ public class WindowRmbStore : BaseUIWindow
 
     void creatCell()
     {
-        int type = -1;
-        type = 0;
+        int type = 0;
 
         List<t_coinmallBean> datas = BeanFactory.GetBeanDataManager().t_coinmallContainer.getList();
 
