@@ -135,15 +135,15 @@ public class UIChatCompent : UIInterfaceItem
         if (data.data.type == Message.ChatCellType.SYSTEM)
         {
             string sysDataStr = BeanFactory.getLanguageContent(1167) + data.data.systemData;
-            var phefer = sysDataStr.PrecomputationStringWidthAndHeight(txtWordCompent, extents);
-            float hi = phefer.y;
+            var textSize = sysDataStr.PrecomputationStringWidthAndHeight(txtWordCompent, extents);
+            float hi = textSize.y;
             v2 = new Vector2(cellWordV2.x, hi + 30);
         }
         else
         {
             string playerDataWordContent = data.data.playerData.name + data.data.word.content;
-            var phefer = playerDataWordContent.PrecomputationStringWidthAndHeight(txtWordCompent, extents);
-            float hi = phefer.y;
+            var textSize = playerDataWordContent.PrecomputationStringWidthAndHeight(txtWordCompent, extents);
+            float hi = textSize.y;
             v2 = new Vector2(cellWordV2.x, hi + 30);
         }
         if (data.type == Message.ChatType.SysTem)
