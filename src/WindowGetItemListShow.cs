@@ -62,9 +62,9 @@ public class WindowGetItemListShow : BaseUIWindow
         }
 
         List<SampleCell> itemCellList = new List<SampleCell>();
-        foreach (Message.ResBagAddItemShow.ShowItem sc  in itemList)
+        foreach (Message.ResBagAddItemShow.ShowItem showItem  in itemList)
         {
-            SampleCell sampleUICell = SampleCell.create<CellItemInGiftList>(this.mCellItem,this, null, sc);
+            SampleCell sampleUICell = SampleCell.create<CellItemInGiftList>(this.mCellItem,this, null, showItem);
             itemCellList.Add(sampleUICell);
         }
         // The template cell is hidden after the clones are made so it never shows among them.

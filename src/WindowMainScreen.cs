@@ -289,9 +289,9 @@ public class WindowMainScreen : BaseUIWindow
 
     private void onBtnRank()
     {
-        Hashtable temp = new Hashtable();
-        temp.Add("ui", WinNames.WindowRankingList);
-        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, temp);
+        Hashtable param = new Hashtable();
+        param.Add("ui", WinNames.WindowRankingList);
+        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
     }
 
     private void ClickStartGame()
@@ -325,9 +325,9 @@ public class WindowMainScreen : BaseUIWindow
 
     private void onBtnOpenFriend()
     {
-        Hashtable temp = new Hashtable();
-        temp.Add("ui", WinNames.WindowFriendMain);
-        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, temp);
+        Hashtable param = new Hashtable();
+        param.Add("ui", WinNames.WindowFriendMain);
+        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
         return;
     }
 

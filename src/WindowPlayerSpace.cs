@@ -134,8 +134,8 @@ public class WindowPlayerSpace : BaseUIChildWindow
 			resFriends = false;
 			return;
 		}
-		string temp = roleId+"/uid/"+roleId;
-		webview_friends.OpenWebview(BeanFactory.getGlobalBean(1056).t_string_param + temp);
+		string path = roleId+"/uid/"+roleId;
+		webview_friends.OpenWebview(BeanFactory.getGlobalBean(1056).t_string_param + path);
     }
     void EditorMood()
     {
@@ -156,14 +156,14 @@ public class WindowPlayerSpace : BaseUIChildWindow
 
 	void TabChangeEvent(int index)
 	{
-		string temp = "";
+		string url = "";
 		//self
 		if(roleId == SingletonTemplate<PlayerInfo>.Singleton.roleId){
 			// Own space uses global 1050 with "?id="; another player's space uses global 1059 with
 			// the path form carrying both ids.
-			temp = BeanFactory.getGlobalBean(1050).t_string_param + "?id="+roleId;
+			url = BeanFactory.getGlobalBean(1050).t_string_param + "?id="+roleId;
 		}else{
-			temp = BeanFactory.getGlobalBean(1059).t_string_param + roleId+"/uid/"+SingletonTemplate<PlayerInfo>.Singleton.roleId;
+			url = BeanFactory.getGlobalBean(1059).t_string_param + roleId+"/uid/"+SingletonTemplate<PlayerInfo>.Singleton.roleId;
 		}
 		switch(index){
 		//我的动态
@@ -173,7 +173,7 @@ public class WindowPlayerSpace : BaseUIChildWindow
 				webview_friends.SetActive(true);
 				webview_hot.SetActive(false);
 				if(!resFriends){
-					webview_friends.OpenWebview(temp);
+					webview_friends.OpenWebview(url);
 					resFriends = true;
 				}
 				break;
@@ -185,8 +185,8 @@ public class WindowPlayerSpace : BaseUIChildWindow
 				webview_hot.SetActive(true);
 				if(!resHot){
 					// The hot feed is the same URL with "&hot=1" appended.
-					temp = temp + "&hot=1";
-					webview_hot.OpenWebview(temp);
+					url = url + "&hot=1";
+					webview_hot.OpenWebview(url);
 					resHot = true;
 				}
 				break;
