@@ -78,15 +78,15 @@ public class UIChatCompent : UIInterfaceItem
 
     private void onBtnOpenChatWin()
     {
-        // Tag 10000 maps to chat type 1 and tag 20000 to chat type 3; the tag and the chat type
+        // Tag 10000 maps to the world chat and tag 20000 to the team chat; the tag and the chat type
         // must change together.
         int tag = (type == UIChatCompentType.MainScene ? 10000 : 20000);
         SingletonTemplate<ChatService>.Singleton.setIndexForTag(tag);
-        Message.ChatType chatType = (Message.ChatType)(tag == 10000 ? 1 : 3);
+        Message.ChatType chatType = (tag == 10000 ? Message.ChatType.WORLD : Message.ChatType.TEAM);
         SingletonTemplate<ChatService>.Singleton.chatType.setProperty(chatType);
         // The full chat window is not opened a second time if it is already open.
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMainChat"))
-            SingletonTemplate<WindowManager>.Singleton.open("WindowMainChat", null, UILayout.Center, UILayer.Popup);
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMainChat))
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowMainChat, null, UILayout.Center, UILayer.Popup);
     }
 
     public void addListenGED(BaseEvent e = null)
@@ -135,15 +135,15 @@ public class UIChatCompent : UIInterfaceItem
         if (data.data.type == Message.ChatCellType.SYSTEM)
         {
             string sysDataStr = BeanFactory.getLanguageContent(1167) + data.data.systemData;
-            var phefer = sysDataStr.PrecomputationStringWidthAndHeight(txtWordCompent, extents);
-            float hi = phefer.y;
+            var textSize = sysDataStr.PrecomputationStringWidthAndHeight(txtWordCompent, extents);
+            float hi = textSize.y;
             v2 = new Vector2(cellWordV2.x, hi + 30);
         }
         else
         {
             string playerDataWordContent = data.data.playerData.name + data.data.word.content;
-            var phefer = playerDataWordContent.PrecomputationStringWidthAndHeight(txtWordCompent, extents);
-            float hi = phefer.y;
+            var textSize = playerDataWordContent.PrecomputationStringWidthAndHeight(txtWordCompent, extents);
+            float hi = textSize.y;
             v2 = new Vector2(cellWordV2.x, hi + 30);
         }
         if (data.type == Message.ChatType.SysTem)

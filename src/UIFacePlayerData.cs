@@ -150,7 +150,7 @@ public class UIFacePlayerData : UIInterfaceItem
         setText("txtSignature", info.sign);
         setText("txtConcernNum", info.becareds.ToString());
         setText("txtFriendNum", info.friends.ToString());
-        setText("txtLevel", string.Format(BeanFactory.getLanguageContent(1050, new object[0]), (object)info.level));
+        setText("txtLevel", string.Format(BeanFactory.getLanguageContent(1050, new object[0]), info.level));
 
         // The bind label comes from the local player's bind state, whoever's card this is.
         string bindTxt = SingletonTemplate<PlayerInfo>.Singleton.isBind ? BeanFactory.getLanguageContent(1062, new object[0]) : BeanFactory.getLanguageContent(1063, new object[0]);
@@ -362,9 +362,9 @@ public class UIFacePlayerData : UIInterfaceItem
         }
         else
         {
-            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowRecordingVoice"))
+            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowRecordingVoice))
             {
-                SingletonTemplate<WindowManager>.Singleton.open("WindowRecordingVoice", voice);
+                SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowRecordingVoice, voice);
             }
         }
     }
@@ -375,8 +375,7 @@ public class UIFacePlayerData : UIInterfaceItem
     public void setVoice(BaseEvent e) {
         if(e != null && e.Data is byte[])
         {
-            byte[] voice = e.Data as byte[];
-            this.voice = voice;
+            this.voice = e.Data as byte[];
         }
     }
 
@@ -400,9 +399,9 @@ public class UIFacePlayerData : UIInterfaceItem
         {
             return;
         }
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowChangeHead"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowChangeHead))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowChangeHead", null);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowChangeHead, null);
         }
     }
 }

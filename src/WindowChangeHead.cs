@@ -52,15 +52,15 @@ public class WindowChangeHead : BaseUIWindow
         base.addListeners();
         addButtonListener(mBtnClose, onClose);
         addButtonListener(mBtnSure, onBtnSureClick);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.PhotoFromAlbumChoosePhoto, choosePhotoCallBack);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdateHead, updateWindow);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.PhotoFromAlbumChoosePhoto, choosePhotoCallBack);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.UpdateHead, updateWindow);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.PhotoFromAlbumChoosePhoto, choosePhotoCallBack);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdateHead, updateWindow);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.PhotoFromAlbumChoosePhoto, choosePhotoCallBack);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.UpdateHead, updateWindow);
     }
 
     private void onBtnSureClick()
@@ -142,15 +142,15 @@ public class WindowChangeHead : BaseUIWindow
 
             cells.Add(selfCell);
         }
-        HeadData s = new HeadData("atlas_userInfo;sctx-jh01", HeadType.Self, 0);
+        HeadData albumData = new HeadData("atlas_userInfo;sctx-jh01", HeadType.Self, 0);
         
-        SampleCell s1 = SampleCell.create<CellPushHead>(
+        SampleCell albumCell = SampleCell.create<CellPushHead>(
                    mCellHead,
                    this,
                    null,
-                   new object[] { s });
+                   new object[] { albumData });
 
-        cells.Add(s1);
+        cells.Add(albumCell);
 
 
         

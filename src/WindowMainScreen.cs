@@ -91,17 +91,17 @@ public class WindowMainScreen : BaseUIWindow
         addButtonListener(btn_startGame, ClickStartGame);
         addButtonListener(btn_Corps, onBtnCorps);
         //聊天逻辑
-        SingletonTemplate<GED>.Singleton.ED.addListener(101044, this.UIChat.addListenGED);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101047, this.UIChat.updatePrivateChat);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.refreshChat, this.UIChat.addListenGED);
+        SingletonTemplate<GED>.Singleton.ED.addListener(GameEvent.FRIEND_CHAT_MSG, this.UIChat.updatePrivateChat);
 
-        SingletonTemplate<GED>.Singleton.ED.addListener(101036, this.UIChat.checkChatFuncIsOpen);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.FunctionStatueUpdata, this.UIChat.checkChatFuncIsOpen);
 
-        SingletonTemplate<GED>.Singleton.ED.addListener(101056, setFriendPoint);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101064, setMailPoint);
+        SingletonTemplate<GED>.Singleton.ED.addListener(EventEnum.FriendAddCntChanged, setFriendPoint);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.refreshMailWindow, setMailPoint);
         // Both events refresh the sign dot, so the same handler is bound twice and must be unbound
         // twice.
-        SingletonTemplate<GED>.Singleton.ED.addListener(101065, setSignPoint);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101066, setSignPoint);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChange, setSignPoint);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChangeAward, setSignPoint);
         SingletonTemplate<GED>.Singleton.ED.addListener(101068, setTaskPoint);
         SingletonTemplate<GED>.Singleton.ED.addListener(101072, setVipCardPoint);
         SingletonTemplate<GED>.Singleton.ED.addListener(400006, setBoxPoint);
@@ -112,27 +112,27 @@ public class WindowMainScreen : BaseUIWindow
 
         // Event 101036 drives both the chat check and the button switches, so a change in server
         // switches rebuilds the whole button layout.
-        SingletonTemplate<GED>.Singleton.ED.addListener(101036, FunctionSwich);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.FunctionStatueUpdata, FunctionSwich);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
 
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101044, this.UIChat.addListenGED);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101047, this.UIChat.updatePrivateChat);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.refreshChat, this.UIChat.addListenGED);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(GameEvent.FRIEND_CHAT_MSG, this.UIChat.updatePrivateChat);
 
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101036, this.UIChat.checkChatFuncIsOpen);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.FunctionStatueUpdata, this.UIChat.checkChatFuncIsOpen);
 
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101056, setFriendPoint);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101064, setMailPoint);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101065, setSignPoint);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101066, setSignPoint);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(EventEnum.FriendAddCntChanged, setFriendPoint);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.refreshMailWindow, setMailPoint);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChange, setSignPoint);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChangeAward, setSignPoint);
         SingletonTemplate<GED>.Singleton.ED.removeListener(101068, setTaskPoint);
         SingletonTemplate<GED>.Singleton.ED.removeListener(101072, setVipCardPoint);
         SingletonTemplate<GED>.Singleton.ED.removeListener(400006, setBoxPoint);
 
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101036, FunctionSwich);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.FunctionStatueUpdata, FunctionSwich);
     }
 
     /// <summary>
@@ -154,7 +154,7 @@ public class WindowMainScreen : BaseUIWindow
 
         // Events sent to 70000 carry a numeric code per screen or click; each handler here sends
         // its own code.
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10801);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10801);
 
         SingletonTemplate<PopoTDMrg>.Singleton.codingGameInit(7f);
         //处理窗口逻辑
@@ -164,7 +164,7 @@ public class WindowMainScreen : BaseUIWindow
         }
         else
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowIsNeedGuide", null, UILayout.Center, UILayer.Guide);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowIsNeedGuide, null, UILayout.Center, UILayer.Guide);
         }
 
         // Called with no event, using the default null parameter.
@@ -249,25 +249,25 @@ public class WindowMainScreen : BaseUIWindow
 
     private void onBtnGift()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowCDKey")){
-            SingletonTemplate<WindowManager>.Singleton.open("WindowCDKey", null, UILayout.Center, UILayer.Popup);
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowCDKey)){
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowCDKey, null, UILayout.Center, UILayer.Popup);
         } 
         return;
     }
 
     private void onBtnOpenVipCard()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowVipCard"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowVipCard))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowVipCard", null, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowVipCard, null, UILayout.Center, UILayer.Popup);
         }
         // The click event is sent even when the window was already open.
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 30300);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 30300);
     }
 
     private void onBtnActivity()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowActivity",null,UILayout.Center,UILayer.Web);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowActivity,null,UILayout.Center,UILayer.Web);
     }
 
     private void onBtnBox()
@@ -289,9 +289,9 @@ public class WindowMainScreen : BaseUIWindow
 
     private void onBtnRank()
     {
-        Hashtable temp = new Hashtable();
-        temp.Add("ui", "WindowRankingList");
-        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, temp);
+        Hashtable param = new Hashtable();
+        param.Add("ui", WinNames.WindowRankingList);
+        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
     }
 
     private void ClickStartGame()
@@ -305,7 +305,7 @@ public class WindowMainScreen : BaseUIWindow
         {
             SingletonTemplate<MapService>.Singleton.reqMatch(ReqFightType.GuideMap);
         }
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20301);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20301);
     }
 
     private void OnBtnSingleModel()
@@ -313,30 +313,30 @@ public class WindowMainScreen : BaseUIWindow
         Hashtable param = new Hashtable();
         param.Add("ui", WinNames.WindowPVE);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20401);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20401);
     }
 
     private void onBtnStartMatch()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowModelSelect", WindowModelSelect.Type.PVP, UILayout.Center, UILayer.Popup);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowModelSelect, WindowModelSelect.Type.PVP, UILayout.Center, UILayer.Popup);
 
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 20101);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 20101);
     }
 
     private void onBtnOpenFriend()
     {
-        Hashtable temp = new Hashtable();
-        temp.Add("ui", "WindowFriendMain");
-        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, temp);
+        Hashtable param = new Hashtable();
+        param.Add("ui", WinNames.WindowFriendMain);
+        SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
         return;
     }
 
     private void onBtnOpenMailWin()
     {
 
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMailSystem"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMailSystem))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowMailSystem",null,UILayout.Center,UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowMailSystem,null,UILayout.Center,UILayer.Popup);
         }
     }
 
@@ -344,15 +344,15 @@ public class WindowMainScreen : BaseUIWindow
     {
         // The mall opens only once the server answers; the open check inside the callback stops a
         // second window if the reply comes while one is already up.
-        SingletonTemplate<MallStoreService>.Singleton.reqOpenMall(0, () =>
+        SingletonTemplate<MallStoreService>.Singleton.reqOpenMall((int)ShopType.Mall, () =>
             {
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMallStore"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMallStore))
                 {
                     Hashtable param = new Hashtable();
-                    param.Add("ui", "WindowMallStore");
+                    param.Add("ui", WinNames.WindowMallStore);
                     param.Add("param", MallCellIsBuyOrSend.Buy);
                     SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene",GameManager.GameState.UIScene, param);
-                    SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 30200);
+                    SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 30200);
                 }
             }
         );
@@ -363,7 +363,7 @@ public class WindowMainScreen : BaseUIWindow
     private void onBtn_bagClick()
     {
         Hashtable param = new Hashtable();
-        param.Add("ui", "WindowBackpack");
+        param.Add("ui", WinNames.WindowBackpack);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
         // Clearing the flag after the load starts also clears the bag dot via the bound property.
         SingletonTemplate<BagService>.Singleton.isHaveNewItem.setProperty(false);
@@ -372,29 +372,29 @@ public class WindowMainScreen : BaseUIWindow
     public void OnBtnCharacter()
     {
         Hashtable param = new Hashtable();
-        param.Add("ui", "WindowHeroAttribute");
+        param.Add("ui", WinNames.WindowHeroAttribute);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
     }
 
     private void OnClickRune()
     {
         Hashtable param = new Hashtable();
-        param.Add("ui", "WindowRuneSys");
+        param.Add("ui", WinNames.WindowRuneSys);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
     }
 
     private void OnClickSign()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowSigninToday"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowSigninToday))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowSigninToday", null, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowSigninToday, null, UILayout.Center, UILayer.Popup);
         }
     }
 
     private void OnClickTask()
     {
         Hashtable param = new Hashtable();
-        param.Add("ui", "WindowTaskSystem");
+        param.Add("ui", WinNames.WindowTaskSystem);
         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, param);
     }
 

@@ -20,10 +20,10 @@ public class WindowPlayerInfo : BaseUIChildWindow
     protected override void cacheComponents()
     {
         base.cacheComponents();
-        UIInterface airBase1 = getComponent<UIInterface>("ins_PlyerInofo");
-        playerData = new UIFacePlayerData(airBase1);
-        UIInterface airBase2 = getComponent<UIInterface>("ins_FightRecord");
-        gameData = new UIFaceGameData(airBase2);
+        UIInterface playerDataIns = getComponent<UIInterface>("ins_PlyerInofo");
+        playerData = new UIFacePlayerData(playerDataIns);
+        UIInterface gameDataIns = getComponent<UIInterface>("ins_FightRecord");
+        gameData = new UIFaceGameData(gameDataIns);
     }
 
     protected override void clearComponents()
@@ -38,27 +38,27 @@ public class WindowPlayerInfo : BaseUIChildWindow
         base.addListeners();
         // The add and remove lists must stay paired one for one. CancelFollowPlayerSuc drives two
         // handlers here, so both have to be removed as well.
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdateNameNSigna, playerData.updateNameAndSigna);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdataHead, playerData.updataHead);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.BroadcastVoice, playerData.setVoice);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.CancelFollowPlayerSuc, playerData.setIsFollowText);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.UpdateNameNSigna, playerData.updateNameAndSigna);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.UpdataHead, playerData.updataHead);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.BroadcastVoice, playerData.setVoice);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.CancelFollowPlayerSuc, playerData.setIsFollowText);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
         // An UpdatePlayerData event is routed to the same refresh as a friend deletion.
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.UpdatePlayerData, dellyUopdatePlayerDataWin);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.UpdatePlayerData, updatePlayerDataWin);
 
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdateNameNSigna, playerData.updateNameAndSigna);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdataHead, playerData.updataHead);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.BroadcastVoice, playerData.setVoice);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.CancelFollowPlayerSuc, playerData.setIsFollowText);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.UpdatePlayerData, dellyUopdatePlayerDataWin);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.UpdateNameNSigna, playerData.updateNameAndSigna);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.UpdataHead, playerData.updataHead);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.BroadcastVoice, playerData.setVoice);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.CancelFollowPlayerSuc, playerData.setIsFollowText);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.DeleteFriendRefushWindow, playerData.deleteFriendRefush);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.CancelFollowPlayerSuc, playerData.deleteFriendRefush);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.UpdatePlayerData, updatePlayerDataWin);
     }
 
     protected override void onShow()
@@ -75,7 +75,7 @@ public class WindowPlayerInfo : BaseUIChildWindow
         gameData.Init(info);
     }
 
-    private void dellyUopdatePlayerDataWin(BaseEvent e)
+    private void updatePlayerDataWin(BaseEvent e)
     {
         playerData.deleteFriendRefush(e);
     }

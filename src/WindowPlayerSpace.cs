@@ -40,12 +40,12 @@ public class WindowPlayerSpace : BaseUIChildWindow
         addButtonListener("btnAddFriends", AddFriends);
         addButtonListener("btnFollow", Follow);
 
-        SingletonTemplate<GED>.Singleton.ED.addListener((int)ED.BuildMoodFinished, BuildMoodFinished);
+        SingletonTemplate<GED>.Singleton.ED.addListener(ED.BuildMoodFinished, BuildMoodFinished);
     }
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener((int)ED.BuildMoodFinished, BuildMoodFinished);
+        SingletonTemplate<GED>.Singleton.ED.removeListener(ED.BuildMoodFinished, BuildMoodFinished);
     }
     protected override void onShow()
     {
@@ -134,12 +134,12 @@ public class WindowPlayerSpace : BaseUIChildWindow
 			resFriends = false;
 			return;
 		}
-		string temp = roleId+"/uid/"+roleId;
-		webview_friends.OpenWebview(BeanFactory.getGlobalBean(1056).t_string_param + temp);
+		string path = roleId+"/uid/"+roleId;
+		webview_friends.OpenWebview(BeanFactory.getGlobalBean(1056).t_string_param + path);
     }
     void EditorMood()
     {
-        SingletonTemplate<WindowManager>.Singleton.open("WindowBuildMood", null, UILayout.Center, UILayer.Popup);
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowBuildMood, null, UILayout.Center, UILayer.Popup);
     }
     void AddFriends()
     {
@@ -154,39 +154,39 @@ public class WindowPlayerSpace : BaseUIChildWindow
         SingletonTemplate<FriendService>.Singleton.reqAddHiddenLover(roleId, 1);
     }
 
-	void TabChangeEvent(int p)
+	void TabChangeEvent(int index)
 	{
-		string temp = "";
+		string url = "";
 		//self
 		if(roleId == SingletonTemplate<PlayerInfo>.Singleton.roleId){
 			// Own space uses global 1050 with "?id="; another player's space uses global 1059 with
 			// the path form carrying both ids.
-			temp = BeanFactory.getGlobalBean(1050).t_string_param + "?id="+roleId;
+			url = BeanFactory.getGlobalBean(1050).t_string_param + "?id="+roleId;
 		}else{
-			temp = BeanFactory.getGlobalBean(1059).t_string_param + roleId+"/uid/"+SingletonTemplate<PlayerInfo>.Singleton.roleId;
+			url = BeanFactory.getGlobalBean(1059).t_string_param + roleId+"/uid/"+SingletonTemplate<PlayerInfo>.Singleton.roleId;
 		}
-		switch(p){
+		switch(index){
 		//我的动态
 		case 0:
-				((Component)webview_friends).gameObject.SetActive(true);
-				((Component)webview_hot).gameObject.SetActive(false);
+				webview_friends.gameObject.SetActive(true);
+				webview_hot.gameObject.SetActive(false);
 				webview_friends.SetActive(true);
 				webview_hot.SetActive(false);
 				if(!resFriends){
-					webview_friends.OpenWebview(temp);
+					webview_friends.OpenWebview(url);
 					resFriends = true;
 				}
 				break;
 		//热门动态
 		case 1:
-				((Component)webview_friends).gameObject.SetActive(false);
-				((Component)webview_hot).gameObject.SetActive(true);
+				webview_friends.gameObject.SetActive(false);
+				webview_hot.gameObject.SetActive(true);
 				webview_friends.SetActive(false);
 				webview_hot.SetActive(true);
 				if(!resHot){
 					// The hot feed is the same URL with "&hot=1" appended.
-					temp = temp + "&hot=1";
-					webview_hot.OpenWebview(temp);
+					url = url + "&hot=1";
+					webview_hot.OpenWebview(url);
 					resHot = true;
 				}
 				break;

@@ -82,9 +82,9 @@ public class WindowRankingList : BaseUIWindow
     {
         base.onShow();
         // The main tag is bound before the sub tag, because reqRank resets subTag, which then
-        // triggers reqRank1.
+        // triggers reqRankBySubTag.
         this.bindProperty(mainTag, reqRank);
-        this.bindProperty(subTag, reqRank1);
+        this.bindProperty(subTag, reqRankBySubTag);
     }
 
     private void reqRank(int index)
@@ -137,10 +137,10 @@ public class WindowRankingList : BaseUIWindow
         subTag.setProperty(defaultIndex);
         // Extra count is the pooled tabs beyond the current group size; for example, 5 pooled tabs
         // and 3 beans hide tabs 3 and 4.
-        int dur = subTabList.Count - count;
-        if (dur <= 0)
+        int extraCount = subTabList.Count - count;
+        if (extraCount <= 0)
             return;
-        for (int i = 0; i < dur; i++)
+        for (int i = 0; i < extraCount; i++)
         {
             subTabList[count + i].gameObject.SetActive(false);
         }
@@ -167,7 +167,7 @@ public class WindowRankingList : BaseUIWindow
         tab.isOn = index == 0;
     }
 
-    private void reqRank1(int index)
+    private void reqRankBySubTag(int index)
     {
         SingletonTemplate<RankService>.Singleton.reqGetRank(index, initWindow);
     }
