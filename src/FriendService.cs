@@ -123,7 +123,7 @@ public class FriendService : BaseService<FriendService>
         {
             this.friendList.Add(msg.friend);
             // An extra event goes out only when a friend is added.
-            GED.Singleton.ED.dispatchEvent(70000, 70102);
+            GED.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 70102);
         }
         else
         {
@@ -131,7 +131,7 @@ public class FriendService : BaseService<FriendService>
             // Removing a friend also drops that player's chat tag.
             ChatService.Singleton.removeChatTagData(msg.friend.roleId);
         }
-        GED.Singleton.ED.dispatchEvent(101052);
+        GED.Singleton.ED.dispatchEvent(ED.DeleteFriendRefushWindow);
     }
 
     private void resHiddenLoverData(RMessage rMsg)
@@ -144,7 +144,7 @@ public class FriendService : BaseService<FriendService>
         {
             removeFromFriendList(msg.hiddenLover.roleId,this.hiddenLover);
         }
-        GED.Singleton.ED.dispatchEvent(101053);
+        GED.Singleton.ED.dispatchEvent(ED.CancelFollowPlayerSuc);
     }
 
     private void resUpdatePlayerState(RMessage rMsg)
@@ -199,7 +199,7 @@ public class FriendService : BaseService<FriendService>
         }
         HeadImgManager.Singleton.addDataToList(msg.addData.roleId,msg.addData.userHead);
         this.reqAddList.Add(msg.addData);
-        GED.Singleton.ED.dispatchEvent(101056);
+        GED.Singleton.ED.dispatchEvent(EventEnum.FriendAddCntChanged);
     }
 
     private void resInviteInfo(RMessage msg)
@@ -214,7 +214,7 @@ public class FriendService : BaseService<FriendService>
     private void resInviteReward(RMessage msg)
     {
         ResInviteReward m = msg.deserialize<ResInviteReward>();
-        GED.Singleton.ED.dispatchEvent(101059,m.rewardId);
+        GED.Singleton.ED.dispatchEvent(EventEnum.FriendGetAwardSuc,m.rewardId);
     }
 
     private void resAddInviter(RMessage msg)
@@ -231,7 +231,7 @@ public class FriendService : BaseService<FriendService>
         // Recorded as soon as the server confirms, so the UI can tell who has already been given
         // gold.
         this.getFreeGoldRole.Add(m.toRoleId);
-        GED.Singleton.ED.dispatchEvent(101057,m.toRoleId);
+        GED.Singleton.ED.dispatchEvent(EventEnum.FriendSendGoldChanged,m.toRoleId);
      
     }
 
@@ -252,7 +252,7 @@ public class FriendService : BaseService<FriendService>
         req.roleId = roleId;
         req.order = order;
         sendMessage(req);
-        GED.Singleton.ED.dispatchEvent(70000, 70101);
+        GED.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 70101);
     }
 
     public void reqSetBlackPeople(long roleId ,int order)
@@ -278,7 +278,7 @@ public class FriendService : BaseService<FriendService>
         sendMessage(req);
         // The request is dropped locally at once and does not wait for the server to confirm.
         removeFromFriendList(roleId,reqAddList);
-        GED.Singleton.ED.dispatchEvent(101056);
+        GED.Singleton.ED.dispatchEvent(EventEnum.FriendAddCntChanged);
     }
 
     public void reqInviteReward(int id)
@@ -310,7 +310,7 @@ public class FriendService : BaseService<FriendService>
         // This records the mall id, not the receiving role.
         sendItemRoles.Add(mallId);
         GED.Singleton.ED.dispatchEvent(101051);
-        GED.Singleton.ED.dispatchEvent(70000, 70103);
+        GED.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 70103);
         
     }
     //赠送金币
@@ -320,7 +320,7 @@ public class FriendService : BaseService<FriendService>
         req.sendType = 1;
         req.toRoleId = toRoleId;
         sendMessage(req);
-        GED.Singleton.ED.dispatchEvent(70000, 70104);
+        GED.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 70104);
     }
 
     
