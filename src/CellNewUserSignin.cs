@@ -32,13 +32,13 @@ public class CellNewUserSignin : SampleUICell
         addButtonListener(btnIcon, onBtnIcon);
         // Every cell receives 101067, and updataCell filters by id so that only the granted day's
         // cell changes.
-        GED.Singleton.ED.addListener(101067, updataCell);
+        GED.Singleton.ED.addListener((int)E.EVENT_NOTICE.signChangeNewUser, updataCell);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        GED.Singleton.ED.removeListener(101067, updataCell);
+        GED.Singleton.ED.removeListener((int)E.EVENT_NOTICE.signChangeNewUser, updataCell);
     }
 
     private void updataCell(BaseEvent e)

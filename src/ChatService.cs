@@ -311,7 +311,7 @@ public class ChatService : BaseService<ChatService>
                 }
 
                 // Sent only for incoming private messages, after both maps are updated.
-                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101047, null);
+                SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.FRIEND_CHAT_MSG, null);
             }
         }
     }

@@ -86,7 +86,7 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
             www.Dispose();
             www = null;
             // Event 101037 tells listeners the avatar for this role id is now on disk.
-            SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101037, roleId);
+            SingletonTemplate<GED>.Singleton.ED.dispatchEvent(ED_type.downLoadheadIconRefush, roleId);
         }
         else
         {

@@ -137,7 +137,7 @@ public class TeamService : BaseService<TeamService>
         Message.ReqTeamInvite msg = new Message.ReqTeamInvite();
         msg.roleId = roleId;
         sendMessage<Message.ReqTeamInvite>(msg);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101075, roleId);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent((int)EventId.TEAMER_INVITE_TIMER, roleId);
     }
 
     /*
@@ -223,7 +223,7 @@ public class TeamService : BaseService<TeamService>
             }
         }
         leaderID = newLeaderId;
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101073, newLeaderId);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent((int)EventId.TEAMER_CHANGED, newLeaderId);
     }
     /*
     * 创造邀请数据
