@@ -143,9 +143,9 @@ public class CellMallItem : SampleUICell
                     PublicWindowManager.Singleton.openTipWindow(1136, 2.0f);
                     return;
                 }
-                if (WindowManager.Singleton.isWindowOpen("WindowBuyItemOnMall") == false)
+                if (WindowManager.Singleton.isWindowOpen(WinNames.WindowBuyItemOnMall) == false)
                 {
-                    WindowManager.Singleton.open("WindowBuyItemOnMall", info.itemId, UILayout.Center, UILayer.Popup);
+                    WindowManager.Singleton.open(WinNames.WindowBuyItemOnMall, info.itemId, UILayout.Center, UILayer.Popup);
                 }
                 return;
             }
@@ -179,9 +179,9 @@ public class CellMallItem : SampleUICell
         Hashtable h = new Hashtable();
         h.Add("id", info.itemId);
         h.Add("type", (int)cellType);
-        if (WindowManager.Singleton.isWindowOpen("WindowBuyHeroOnMall") == false)
+        if (WindowManager.Singleton.isWindowOpen(WinNames.WindowBuyHeroOnMall) == false)
         {
-            WindowManager.Singleton.open("WindowBuyHeroOnMall", h, UILayout.Center, UILayer.Popup);
+            WindowManager.Singleton.open(WinNames.WindowBuyHeroOnMall, h, UILayout.Center, UILayer.Popup);
         }
     }
 

@@ -51,7 +51,7 @@ public class CellRanking : SampleUICell
         ChatTagData data = new ChatTagData(info.roleId, info.name, info.headId, 1, 1, info.headUrl, isNoDefaultHead);
         ht.Add("data", data);
         ht.Add("obj", this.mImgHead.gameObject);
-        SingletonTemplate<WindowManager>.Singleton.repeatOpen("WindowChatHeadPop", ht, UILayout.Center, UILayer.Popup);
+        SingletonTemplate<WindowManager>.Singleton.repeatOpen(WinNames.WindowChatHeadPop, ht, UILayout.Center, UILayer.Popup);
     }
 
     protected override void onShow()

@@ -62,7 +62,7 @@ public class CellUIChatWord : SampleUICell
         ChatTagData tag = new ChatTagData(wordData.playerData.roldId, wordData.playerData.name, wordData.playerData.headId, 1, wordData.playerData.rankValue, wordData.playerData.headUrl, wordData.playerData.headType);
         ht.Add("data", tag);
         ht.Add("obj", btnHead.gameObject);
-        SingletonTemplate<WindowManager>.Singleton.repeatOpen("WindowChatHeadPop", ht);
+        SingletonTemplate<WindowManager>.Singleton.repeatOpen(WinNames.WindowChatHeadPop, ht);
     }
 
     protected override void onShow()

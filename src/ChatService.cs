@@ -425,9 +425,9 @@ public class ChatService : BaseService<ChatService>
     /// </summary>
     public void openPrivateChat(ChatTagData data)
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMainChat"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMainChat))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowMainChat", null, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowMainChat, null, UILayout.Center, UILayer.Popup);
         }
         setIndexForTag(data.id);
         chatType.setProperty(ChatType.PRIVATE);

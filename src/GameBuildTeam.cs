@@ -10,6 +10,6 @@ public class GameBuildTeam : GameBaseState
 	{
 		base.onEnter(obj);
 		// The argument is passed straight to the team window.
-		SingletonTemplate<WindowManager>.Singleton.open("WindowTeamFight", obj, UILayout.Center, UILayer.Popup); 
+		SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowTeamFight, obj, UILayout.Center, UILayer.Popup); 
 	}
 }

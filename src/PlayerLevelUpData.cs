@@ -34,7 +34,7 @@ public class PlayerLevelUpData : SingletonTemplate<PlayerLevelUpData>
         }
         else
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowPlayerLevelUp", curLevel, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowPlayerLevelUp, curLevel, UILayout.Center, UILayer.Popup);
         }
     }
 }

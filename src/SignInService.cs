@@ -128,9 +128,9 @@ public class SignInService : BaseService<SignInService> {
             {
                 // The window may already have been closed in that second, so it is checked before
                 // closing.
-                if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowNewUserSignin"))
+                if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowNewUserSignin))
                 {
-                    SingletonTemplate<WindowManager>.Singleton.close("WindowNewUserSignin");
+                    SingletonTemplate<WindowManager>.Singleton.close(WinNames.WindowNewUserSignin);
                 }
             });
         }

@@ -68,7 +68,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
             {
                 if (info.state == 0)
                 {//签到列表内有今日签到，而且 未签到的
-                    TodayPopWindowManager.Singleton.addPopWindow("WindowSigninToday");
+                    TodayPopWindowManager.Singleton.addPopWindow(WinNames.WindowSigninToday);
                 }
                 break;
             }
@@ -203,7 +203,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
             {
                 if (info.state != 2)//该奖励未领取
                 {
-                    TodayPopWindowManager.Singleton.addPopWindow("WindowNewUserSignin");
+                    TodayPopWindowManager.Singleton.addPopWindow(WinNames.WindowNewUserSignin);
                 }
                 break;
             }

@@ -218,57 +218,57 @@ public class TaskSystem : SingletonTemplate<TaskSystem>
                 SingletonTemplate<MapService>.Singleton.reqMatch(ReqFightType.Random);
                 break;
             case (int)TaskJumpType.房间PVP://房间PVP
-                SingletonTemplate<WindowManager>.Singleton.open("WindowModelSelect", WindowModelSelect.Type.PVP, UILayout.Center, UILayer.Popup);
+                SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowModelSelect, WindowModelSelect.Type.PVP, UILayout.Center, UILayer.Popup);
                 break;
             case (int)TaskJumpType.万神殿://万神殿
                 hash.Add("ui", WinNames.WindowPVE);
                 SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 break;
             case (int)TaskJumpType.英雄列表://英雄列表
-                hash.Add("ui", "WindowHeroAttribute");
+                hash.Add("ui", WinNames.WindowHeroAttribute);
                 SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 break;
             case (int)TaskJumpType.背包://背包
                 // Skips the jump when the target window is already open, so it does not reload the
                 // scene on top of it.
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowBackpack"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowBackpack))
                 {
-                    hash.Add("ui", "WindowBackpack");
+                    hash.Add("ui", WinNames.WindowBackpack);
                     SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 }
                 break;
             case (int)TaskJumpType.符文工坊://符文工坊
-                hash.Add("ui", "WindowRuneSys");
+                hash.Add("ui", WinNames.WindowRuneSys);
                 SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 break;
             case (int)TaskJumpType.我的好友://我的好友
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowFriendMain"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowFriendMain))
                 {
-                    hash.Add("ui", "WindowFriendMain");
+                    hash.Add("ui", WinNames.WindowFriendMain);
                     SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 }
                 break;
             case (int)TaskJumpType.邮件收件箱://邮件收件箱
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMailSystem"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMailSystem))
                 {
-                    SingletonTemplate<WindowManager>.Singleton.open("WindowMailSystem", null, UILayout.Center, UILayer.Popup);
+                    SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowMailSystem, null, UILayout.Center, UILayer.Popup);
                 }
                 break;
             case (int)TaskJumpType.武器强化://武器强化
                 SingletonTemplate<MallStoreService>.Singleton.reqOpenMall(0, () =>
                 {
-                    if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMallStore"))
+                    if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMallStore))
                     {
-                        hash.Add("ui", "WindowMallStore");
+                        hash.Add("ui", WinNames.WindowMallStore);
                         hash.Add("param", MallCellIsBuyOrSend.Buy);
                         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                     }
                 });
                 break;
             case (int)TaskJumpType.VIP://VIP
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowVipCard"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowVipCard))
                 {
-                    SingletonTemplate<WindowManager>.Singleton.open("WindowVipCard", null, UILayout.Center, UILayer.Popup);
+                    SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowVipCard, null, UILayout.Center, UILayer.Popup);
                 }
                 break;
             case (int)TaskJumpType.分享://分享

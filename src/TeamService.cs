@@ -76,9 +76,9 @@ public class TeamService : BaseService<TeamService>
         Message.ResTeamInvite res = msg.deserialize<Message.ResTeamInvite>();
         // A second invite that arrives while the window is open is sent to that window as event
         // 101077 instead of opening another window.
-        if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowFightInvite") == false)
+        if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowFightInvite) == false)
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowFightInvite", creatInviteOrDeleteData(res.inviter), UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowFightInvite, creatInviteOrDeleteData(res.inviter), UILayout.Center, UILayer.Popup);
         }
         else
         {

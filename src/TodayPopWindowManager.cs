@@ -31,9 +31,9 @@ public class TodayPopWindowManager : SingletonTemplate<TodayPopWindowManager>
 
         // With function switch 116 on, the sign-in pop-up always queues the activity window right
         // behind it.
-        if (windowName == "WindowSigninToday" && FunctionService.Singleton.getFuncSwich(116))
+        if (windowName == WinNames.WindowSigninToday && FunctionService.Singleton.getFuncSwich(116))
         {
-            addPopWindow("WindowActivity");
+            addPopWindow(WinNames.WindowActivity);
         }
     }
 
@@ -55,7 +55,7 @@ public class TodayPopWindowManager : SingletonTemplate<TodayPopWindowManager>
         if (WindowManager.Singleton.isWindowOpen(name))
             return;
         //活动弹窗放到web层
-        if (name.Equals("WindowActivity"))
+        if (name.Equals(WinNames.WindowActivity))
             WindowManager.Singleton.open(name, null, UILayout.Center, UILayer.Web);
         else
             WindowManager.Singleton.open(name, null, UILayout.Center, UILayer.Popup);
