@@ -31,7 +31,7 @@ public class ChatService : BaseService<ChatService>
     {
         // Starts on 10000, the same key the world channel uses in chatListMap, so the world tab is
         // selected first.
-        mIndexForTag = new XProperty<long>(10000);
+        mIndexForTag = new XProperty<long>(WORLD_ID);
         chatDataListInMainScene = new List<ResChatInfoRes>();
         chatTagList = new List<ChatTagData>();
         chatType = new XProperty<ChatType>(ChatType.WORLD);
@@ -201,39 +201,39 @@ public class ChatService : BaseService<ChatService>
             case ChatType.WORLD:
                 {
                     // The first message of a channel creates its list; later ones append and trim.
-                    if (chatListMap.ContainsKey(10000))
+                    if (chatListMap.ContainsKey(WORLD_ID))
                     {
-                        chatListMap[10000].Add(res.data);
+                        chatListMap[WORLD_ID].Add(res.data);
 
-                        if (chatListMap[10000].Count > 20)
+                        if (chatListMap[WORLD_ID].Count > 20)
                         {
-                            chatListMap[10000].RemoveAt(0);
+                            chatListMap[WORLD_ID].RemoveAt(0);
                         }
                     }
                     else
                     {
                         List<ChatCellData> list = new List<ChatCellData>();
                         list.Add(res.data);
-                        chatListMap.Add(10000, list);
+                        chatListMap.Add(WORLD_ID, list);
                     }
                 }
                 break;
             case ChatType.TEAM:
                 {
-                    if (chatListMap.ContainsKey(20000))
+                    if (chatListMap.ContainsKey(TEAM_ID))
                     {
-                        chatListMap[20000].Add(res.data);
+                        chatListMap[TEAM_ID].Add(res.data);
 
-                        if (chatListMap[20000].Count > 20)
+                        if (chatListMap[TEAM_ID].Count > 20)
                         {
-                            chatListMap[20000].RemoveAt(0);
+                            chatListMap[TEAM_ID].RemoveAt(0);
                         }
                     }
                     else
                     {
                         List<ChatCellData> list = new List<ChatCellData>();
                         list.Add(res.data);
-                        chatListMap.Add(20000, list);
+                        chatListMap.Add(TEAM_ID, list);
                     }
                 }
                 break;

@@ -185,7 +185,7 @@ public class TeamService : BaseService<TeamService>
             SingletonBehaviour<GameManager>.Singleton.loadScene("UIScene", GameManager.GameState.Main);
             teamList.Clear();
             haveBeenInvitedRoleId.Clear();
-            SingletonTemplate<ChatService>.Singleton.getChatListByOnlyId(20000L).Clear();
+            SingletonTemplate<ChatService>.Singleton.getChatListByOnlyId(ChatService.TEAM_ID).Clear();
         }
         else
         {
