@@ -77,7 +77,7 @@ public class CellExchangItem : SampleUICell
             return;
         }
 
-        SingletonTemplate<MallStoreService>.Singleton.reqBuyMallItem(1, data.itemId, 0, 1);
+        SingletonTemplate<MallStoreService>.Singleton.reqBuyMallItem((int)ShopType.Exchange, data.itemId, 0, 1);
     }
 
 

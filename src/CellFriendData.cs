@@ -132,7 +132,7 @@ public class CellFriendData : SampleUICell
         // before the mall request.
         MallStoreService.Singleton.toRoleId = info.roleId;
         // 请求说要赠送的物品列表
-        MallStoreService.Singleton.reqOpenMall(0, () =>
+        MallStoreService.Singleton.reqOpenMall((int)ShopType.Mall, () =>
         {
             // If the mall is already open, it is not loaded a second time.
             if (!WindowManager.Singleton.isWindowOpen(WinNames.WindowMallStore))

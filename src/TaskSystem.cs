@@ -255,7 +255,7 @@ public class TaskSystem : SingletonTemplate<TaskSystem>
                 }
                 break;
             case (int)TaskJumpType.武器强化://武器强化
-                SingletonTemplate<MallStoreService>.Singleton.reqOpenMall(0, () =>
+                SingletonTemplate<MallStoreService>.Singleton.reqOpenMall((int)ShopType.Mall, () =>
                 {
                     if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMallStore))
                     {
