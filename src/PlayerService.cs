@@ -84,10 +84,9 @@ public class PlayerService : BaseService<PlayerService>
         SingletonBehaviour<WaitData>.Singleton.AddEndWait((int)OP.S2C.Range_BattleReport);
         SingletonBehaviour<WaitData>.Singleton.AddStartUpWait((int)OP.C2S.Range_HeroReport);
         SingletonBehaviour<WaitData>.Singleton.AddEndWait((int)OP.S2C.Range_HeroReport);
-        // These two opcodes are given as raw numbers, not OP constants, so they must be kept in
-        // step with the server by hand.
-        SingletonBehaviour<WaitData>.Singleton.AddStartUpWait(117209);
-        SingletonBehaviour<WaitData>.Singleton.AddEndWait(117109);
+        // The simple-info query and its reply, which OP does not name.
+        SingletonBehaviour<WaitData>.Singleton.AddStartUpWait((int)ReqQuerySimpleInfo.MsgID.eMsgID);
+        SingletonBehaviour<WaitData>.Singleton.AddEndWait((int)ResSimpleInfo.MsgID.eMsgID);
 
     }
 
