@@ -43,7 +43,7 @@ public class CellDailySignin : SampleUICell
 
     void initCell(SignInfo info)
     {
-        t_signinBean bean = BeanFactory.getSignBean((int)info.id);
+        t_signinBean bean = BeanFactory.getSignBean(info.id);
         // An entry without a table row shows nothing, as SigninSystem skips it.
         if (bean == null)
             return;

@@ -23,7 +23,7 @@ public class FunctionService : BaseService<FunctionService>
         {
             mFuncs[f.id] = f;
         }
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent((int)ED.FunctionStatueUpdata, null);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(ED.FunctionStatueUpdata, null);
     }
 
     public bool getFuncSwich(int id)

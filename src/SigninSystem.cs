@@ -63,7 +63,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
     {   
         foreach (SignInfo info in signList)
         {
-            t_signinBean bean = BeanFactory.getSignBean((int)info.id);
+            t_signinBean bean = BeanFactory.getSignBean(info.id);
             if (bean != null && bean.t_day == curDay)
             {
                 if (info.state == 0)
@@ -82,7 +82,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
     {
         foreach (SignInfo info in signList)
         {
-            t_signinBean bean = BeanFactory.getSignBean((int)info.id);
+            t_signinBean bean = BeanFactory.getSignBean(info.id);
             if (bean != null && bean.t_day == curDay)
             {
                 if (info.state == 1)
@@ -165,7 +165,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
         bool ret = false;
         foreach (t_signinboxBean info in boxBean)
         {
-            if (curSignday >= (int)info.t_day && !curMonthAward.Contains(info.t_id))
+            if (curSignday >= info.t_day && !curMonthAward.Contains(info.t_id))
             {
                 ret = true;
                 break;
@@ -184,7 +184,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
         {
             if (info.id == 7)
             {
-                return (int)info.state;
+                return info.state;
             }
         }
         return 0;
