@@ -97,8 +97,7 @@ public class CellOftenHero : SampleUICell
         if (hero == null)
             return;
         heroAnim = hero.getComponent<HeroAnimation>();
-        int animId = 0;
-        animId = HeroSkinTools.GetHeroSkinReadyAnimId(skinId);//idle_id
+        int animId = HeroSkinTools.GetHeroSkinReadyAnimId(skinId);//idle_id
         heroAnim.Play(animId, 1, true);
        
         //先把模型移动到屏幕外，再延迟移动到原来的地方，预防增大系数后移动开销导致图片闪烁

@@ -495,8 +495,7 @@ public class ChatService : BaseService<ChatService>
 
     public ChatTagData setChatTagData(long id, string name, int headId, int state, int rank, string headUrl, int headType)
     {
-        ChatTagData data = new ChatTagData(id, name, headId, state, rank, headUrl, headType);
-        return data;
+        return new ChatTagData(id, name, headId, state, rank, headUrl, headType);
     }
 }
 

@@ -158,8 +158,7 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
         {
             return new Hashtable();
         }
-        Hashtable hash = json.ToHashtable();
-        return hash;
+        return json.ToHashtable();
     }
 
     public void addDataToList(long roleId, string url)
@@ -207,8 +206,7 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
             width = tex.width;
             height = tex.height;
         }
-        Sprite sprite = Sprite.Create(tex, new Rect(0, 0, width, height), Vector2.zero);
-        return sprite;
+        return Sprite.Create(tex, new Rect(0, 0, width, height), Vector2.zero);
     }
 
     public Sprite bytesToSprite(byte[] bytes)
@@ -228,8 +226,7 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
 	{
 		string path = filePate + SingletonTemplate<PlayerInfo>.Singleton.roleId;
 		if (!File.Exists(path))return null;
-		byte[] bytes = File.ReadAllBytes(path);
-		return bytes;
+		return File.ReadAllBytes(path);
 	}
 
     /// <summary>

@@ -12,8 +12,7 @@ public static class HeroSkinTools
             return -1;
         }
         //默认皮肤ID为表中的第一个皮肤
-        int heroNormalSkinId = skinIdList[0];
-        return heroNormalSkinId;
+        return skinIdList[0];
     }
 
     //英雄默认皮肤模型资源名
@@ -108,9 +107,7 @@ public static class HeroSkinTools
         {
             return null;
         }
-        string str = temp.t_skinId;
-
-        var result = str.splitToIntArray(';');
+        var result = temp.t_skinId.splitToIntArray(';');
         heroSkinList.Add(heroId, result);
         return result;
     }
@@ -122,7 +119,6 @@ public static class HeroSkinTools
     /// <returns></returns>
     static Data.Beans.t_skinBean GetSkinConfig(int skinId)
     {
-        Data.Beans.t_skinBean temp = BeanFactory.getSkinBean(skinId);
-        return temp;
+        return BeanFactory.getSkinBean(skinId);
     }
 }

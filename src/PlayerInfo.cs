@@ -273,9 +273,7 @@ public class PlayerInfo : SingletonTemplate<PlayerInfo>
         {
             return BeanFactory.getLanguageContent(1000);
         }
-        string value_1 = info[2];
-        string value_2 = info[3];
-        return value_1 + "." + value_2;
+        return info[2] + "." + info[3];
     }
     /// <summary>
     /// 检查玩家当前的钱是否满足要求

@@ -51,8 +51,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
     public float getDailySignRate()
     {   
         // The divisor is a fixed 25, not signList.Count. For example, 20 signed days give 0.8.
-        float rate =  (float)getSignedDayNum()/ (float)25;
-        return rate;
+        return (float)getSignedDayNum()/ (float)25;
     }
 
     /// <summary>

@@ -174,8 +174,7 @@ public class TaskSystem : SingletonTemplate<TaskSystem>
             foreach (var item in item_id_num)
             {
                 var ids_nums = item.split('_');
-                TaskAwardData data = new TaskAwardData(TaskAwardData.TaskAwardType.Item, int.Parse(ids_nums[0]), int.Parse(ids_nums[1]));
-                list.Add(data);
+                list.Add(new TaskAwardData(TaskAwardData.TaskAwardType.Item, int.Parse(ids_nums[0]), int.Parse(ids_nums[1])));
             }
         }
         //货币
@@ -183,22 +182,19 @@ public class TaskSystem : SingletonTemplate<TaskSystem>
         {
             int allType = bean.t_award_money_type;
             int allMoney = bean.t_award_money;
-            TaskAwardData data2 = new TaskAwardData(TaskAwardData.TaskAwardType.Money, allType, allMoney);
-            list.Add(data2);
+            list.Add(new TaskAwardData(TaskAwardData.TaskAwardType.Money, allType, allMoney));
         }
         //点券
         if (bean.t_award_point != 0)
         {
             int point = bean.t_award_point;
-            TaskAwardData data3 = new TaskAwardData(TaskAwardData.TaskAwardType.Point, -1, point);
-            list.Add(data3);
+            list.Add(new TaskAwardData(TaskAwardData.TaskAwardType.Point, -1, point));
         }
         //exp
         if (bean.t_award_exp != 0)
         {
             int exp = bean.t_award_exp;
-            TaskAwardData data4 = new TaskAwardData(TaskAwardData.TaskAwardType.Exp, -1, exp);
-            list.Add(data4);
+            list.Add(new TaskAwardData(TaskAwardData.TaskAwardType.Exp, -1, exp));
         }
 
         return list;

@@ -233,7 +233,7 @@ public class TeamService : BaseService<TeamService>
         //被XXX邀请加入队伍
         string init = BeanFactory.getLanguageContent(1004);
         string rePo = string.Format(init, info.name);
-        InviteOrDeleteData data = new InviteOrDeleteData(
+        return new InviteOrDeleteData(
             info.roleId,
             info.name,
             info.headIcon,
@@ -243,7 +243,6 @@ public class TeamService : BaseService<TeamService>
             "邀请加入", rePo,
             getInviteCallBack(info.roleId,true),
             getInviteCallBack(info.roleId, false));
-        return data;
     }
 
     /// <summary>
