@@ -13,7 +13,7 @@ public class RandName : SingletonTemplate<RandName> {
 
     string[] surnames;
     string[] boys;
-    string[] grids;
+    string[] girls;
 
 	void Initialize ()
 	{
@@ -24,7 +24,7 @@ public class RandName : SingletonTemplate<RandName> {
             TextAsset asset = Resources.Load<TextAsset>(namePoolPath);
 			json = JSON.Parse (asset.text) as JSONClass;
             surnames = json["SurName"].Value.Split(',');
-            grids = json["GirlName"].Value.Split(',');
+            girls = json["GirlName"].Value.Split(',');
             boys = json["BoyName"].Value.Split(',');
 		}
 	}
@@ -53,7 +53,7 @@ public class RandName : SingletonTemplate<RandName> {
     public string GetRandomGirlName()
     {
         string surName = GetRandomSurName();
-        return surName + grids[Random.Range(0, grids.Length)];
+        return surName + girls[Random.Range(0, girls.Length)];
     }
 
     private string GetRandomSurName()
