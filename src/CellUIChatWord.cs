@@ -106,8 +106,8 @@ public class CellUIChatWord : SampleUICell
         {
             if (data.playerData.headType == 0)
             {
-                Data.Beans.t_head_portraitBean b1 = BeanFactory.getHeadBean(data.playerData.headId);
-                SingletonTemplate<Res>.Singleton.SetImageSprite(mImgTouxiang, b1.t_icon);
+                Data.Beans.t_head_portraitBean headBean = BeanFactory.getHeadBean(data.playerData.headId);
+                SingletonTemplate<Res>.Singleton.SetImageSprite(mImgTouxiang, headBean.t_icon);
             }else{
                 mImgTouxiang.sprite = SingletonTemplate<HeadImgManager>.Singleton.getSelfUrlHead();
             }
@@ -127,8 +127,8 @@ public class CellUIChatWord : SampleUICell
             }
             else
             {
-                Data.Beans.t_head_portraitBean b = BeanFactory.getHeadBean(data.playerData.headId);
-                SingletonTemplate<Res>.Singleton.SetImageSprite(mImgTouxiang, b.t_icon);
+                Data.Beans.t_head_portraitBean headBean = BeanFactory.getHeadBean(data.playerData.headId);
+                SingletonTemplate<Res>.Singleton.SetImageSprite(mImgTouxiang, headBean.t_icon);
             }
         }
     }

@@ -76,10 +76,10 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
         yield return www;
         if (www.isDone && string.IsNullOrEmpty(www.error))
         {
-            Texture2D texture1 =new Texture2D(128,128);
-            www.LoadImageIntoTexture(texture1);
+            Texture2D texture =new Texture2D(128,128);
+            www.LoadImageIntoTexture(texture);
             // The image is re-encoded as PNG before being saved, whatever format was downloaded.
-            byte[] data = texture1.EncodeToPNG();
+            byte[] data = texture.EncodeToPNG();
             loadToLoacl(roleId, data);
 
             writeDataToJson(roleId, www.url);
@@ -170,8 +170,8 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
             headQue = new Queue<UrlHeadData>();
         }
         headQue.Enqueue(data);
-        var d = headQue.Dequeue();
-        RequesLoadHttpPhoto(d.roleId, d.url); 
+        var next = headQue.Dequeue();
+        RequesLoadHttpPhoto(next.roleId, next.url); 
     }
 
     public void clear()
