@@ -100,10 +100,10 @@ public class RunePage
             unit.AddRune(hole.Value);
             changed.Add(unit);
         }
-        Hashtable h = new Hashtable();
-        h.Add("page", this);
-        h.Add("units", changed);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(300004, h);
+        Hashtable data = new Hashtable();
+        data.Add("page", this);
+        data.Add("units", changed);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(300004, data);
     }
 
     public void UnlockRuneUnit(int unitId)
@@ -115,9 +115,9 @@ public class RunePage
         }
         unit.Unlock();
         RefreshUnlockState();
-        Hashtable h = new Hashtable();
-        h.Add("page", this);
-        h.Add("unit", unit);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(300005, h);
+        Hashtable data = new Hashtable();
+        data.Add("page", this);
+        data.Add("unit", unit);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(300005, data);
     }
 }

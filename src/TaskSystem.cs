@@ -404,9 +404,9 @@ public class TaskDataItem
         this.isRec = isRec;
     }
 
-    public void UpdateTask(int p, int allPro, bool isRec)
+    public void UpdateTask(int progress, int allPro, bool isRec)
     {
-        this.progress = p;
+        this.progress = progress;
         this.allProgress = allPro;
         this.isRec = isRec;
     }

@@ -104,9 +104,9 @@ public class CellPlayerFriend : SampleUICell
         // The button is interactable only while no cooldown entry exists for this roleId.
         mBtnInvite.interactable=!InviteTimeMrg.Singleton.isHave(info.roleId);
 
-        List<long> li = TeamService.Singleton.haveBeenInvitedRoleId;
+        List<long> invitedRoleIds = TeamService.Singleton.haveBeenInvitedRoleId;
         // The button is hidden for roles already invited and for any state other than 1.
-        mBtnInvite.gameObject.SetActive(!li.Contains(info.roleId) && info.state == 1);
+        mBtnInvite.gameObject.SetActive(!invitedRoleIds.Contains(info.roleId) && info.state == 1);
         Tools.ImageGreyToggle(mImgHeadIcon, info.state ==(int) PlayerState.PLAYER_NOTE);
     }
 
