@@ -14,13 +14,13 @@ public class CellGrowupTask : SampleUICell
     protected override void addListeners()
     {
         base.addListeners();
-        SingletonTemplate<TaskService>.Singleton.grouwpLevel.addListener(OnLevelChange);
+        SingletonTemplate<TaskService>.Singleton.growupLevel.addListener(OnLevelChange);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<TaskService>.Singleton.grouwpLevel.removeListener(OnLevelChange);
+        SingletonTemplate<TaskService>.Singleton.growupLevel.removeListener(OnLevelChange);
     }
 
     protected override void onShow()
@@ -44,7 +44,7 @@ public class CellGrowupTask : SampleUICell
             addButtonListener(item.getComponent<UnityEngine.UI.Button>("btnLevel"), () => OnClickLevel(l));
             items.Add(item);
         }
-        OnLevelChange(SingletonTemplate<TaskService>.Singleton.grouwpLevel.getProperty());
+        OnLevelChange(SingletonTemplate<TaskService>.Singleton.growupLevel.getProperty());
     }
 
     void OnClickLevel(int level)
@@ -56,7 +56,7 @@ public class CellGrowupTask : SampleUICell
             return;
         }
         playChooseVoice();
-        SingletonTemplate<TaskService>.Singleton.grouwpLevel.setProperty(level);
+        SingletonTemplate<TaskService>.Singleton.growupLevel.setProperty(level);
     }
 
     void OnLevelChange(int level)

@@ -5,11 +5,11 @@ using Message;
 public class TaskService : BaseService<TaskService>
 {
     //公会等级 
-    public XProperty<int> grouwpLevel;
+    public XProperty<int> growupLevel;
     public TaskService()
     {
         // The level starts at 1 until it is set.
-        grouwpLevel = new XProperty<int>(1);
+        growupLevel = new XProperty<int>(1);
     }
 
     public override void initService()

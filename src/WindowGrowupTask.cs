@@ -63,7 +63,7 @@ public class WindowGrowupTask : BaseUIChildWindow
         initCell();
         // Passing true appears to apply the current growth level at once, so the level header and
         // task list fill on show.
-        bindProperty<int>(SingletonTemplate<TaskService>.Singleton.grouwpLevel, refushLevelTask, true);
+        bindProperty<int>(SingletonTemplate<TaskService>.Singleton.growupLevel, refushLevelTask, true);
     }
 
     private void refushLevelTask(int level)
@@ -130,6 +130,6 @@ public class WindowGrowupTask : BaseUIChildWindow
     {
         // Re-reads the current growth level, since the OPENTASKREC event data is a task id and not
         // a level.
-        creatTaskList(SingletonTemplate<TaskService>.Singleton.grouwpLevel.getProperty());
+        creatTaskList(SingletonTemplate<TaskService>.Singleton.growupLevel.getProperty());
     }
 }
