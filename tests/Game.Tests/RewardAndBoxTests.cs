@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestSupport;
 
-// Issue 17: what the player gains, the bag after a sale, owned skins, popo levels, the time box and
+// What the player gains, the bag after a sale, owned skins, popo levels, the time box and
 // the PVE challenges, each from a server message through the services and windows as GameManager
 // starts them (its inspector state: the main screen).
 [Collection("engine")]

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestSupport;
 
-// Issue 18, first part: numbers that one side sets and the other reads, followed through
+// Numbers that one side sets and the other reads, followed through
 // mail, tasks, heads, friends, VIP cards, the mall and the rune bag.
 [Collection("engine")]
 public class SocialAndMallTests : IDisposable
