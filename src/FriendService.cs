@@ -380,7 +380,7 @@ public class FriendService : BaseService<FriendService>
             if(friend.roleId == roleId)
             {
                 // State 4 counts as offline; every other state counts as online.
-                if(friend.state != 4)
+                if(friend.state != FriendStatus.OFFLINE)
                 {
                     return true;
                 }else
