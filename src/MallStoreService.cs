@@ -207,7 +207,7 @@ public class MallStoreService : BaseService<MallStoreService>
             default:
                 // Unlike getMallItemListByIndex, an unknown type returns an empty list rather than
                 // null.
-                return new List<MallItemInfo>(); ;
+                return new List<MallItemInfo>();
         }
     }
 
