@@ -35,18 +35,18 @@ public class ActivityTask : ITask
             return;
         }
 
-        TaskDataItem t = new TaskDataItem(bean, progress, allPro, rec);
-        taskMap.Add(id, t);
+        TaskDataItem task = new TaskDataItem(bean, progress, allPro, rec);
+        taskMap.Add(id, task);
 
         // Show type 4 marks a point chest; every other type is a task row.
         if (bean.t_showType == 4)
         {
-            taskBoxList.Add(t);
+            taskBoxList.Add(task);
             isSortBox = false;
         }
         else
         {
-            taskList.Add(t);
+            taskList.Add(task);
         }
     }
 

@@ -20,9 +20,9 @@ public class DailyTask : ITask
         {
             return;
         }
-        TaskDataItem t = new TaskDataItem(bean, progress, allPro, rec);
-        taskMap.Add(id, t);
-        taskList.Add(t);
+        TaskDataItem task = new TaskDataItem(bean, progress, allPro, rec);
+        taskMap.Add(id, task);
+        taskList.Add(task);
     }
 
     public void UpdateTask(int id, int progress, int allPro, bool rec)

@@ -19,22 +19,22 @@ public class FunctionService : BaseService<FunctionService>
     private void resFunctionSwitch(RMessage rMsg)
     {
         ResFunctionSwitch msg = rMsg.deserialize<ResFunctionSwitch>();
-        foreach (FuncSwitchInfo f in msg.funcs)
+        foreach (FuncSwitchInfo func in msg.funcs)
         {
-            mFuncs[f.id] = f;
+            mFuncs[func.id] = func;
         }
         SingletonTemplate<GED>.Singleton.ED.dispatchEvent(ED.FunctionStatueUpdata, null);
     }
 
     public bool getFuncSwich(int id)
     {
-        FuncSwitchInfo f;
-        return !mFuncs.TryGetValue(id, out f) || f.open;
+        FuncSwitchInfo func;
+        return !mFuncs.TryGetValue(id, out func) || func.open;
     }
 
     public int getFuncSwichType(int id)
     {
-        FuncSwitchInfo f;
-        return mFuncs.TryGetValue(id, out f) ? f.type : 0;
+        FuncSwitchInfo func;
+        return mFuncs.TryGetValue(id, out func) ? func.type : 0;
     }
 }

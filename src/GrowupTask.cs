@@ -21,15 +21,15 @@ public class GrowupTask : ITask
         {
             return;
         }
-        TaskDataItem t = new TaskDataItem(bean, progress, allPro, rec);
-        taskMap.Add(id, t);
+        TaskDataItem task = new TaskDataItem(bean, progress, allPro, rec);
+        taskMap.Add(id, task);
         List<TaskDataItem> list;
         if (!levelTasks.TryGetValue(bean.t_open_level, out list))
         {
             list = new List<TaskDataItem>();
             levelTasks.Add(bean.t_open_level, list);
         }
-        list.Add(t);
+        list.Add(task);
         list.Sort((a, b) => a.bean.t_index.CompareTo(b.bean.t_index));
     }
 
