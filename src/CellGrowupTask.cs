@@ -40,8 +40,7 @@ public class CellGrowupTask : SampleUICell
             item.getGameobject("objLock").SetActive(level > playerLevel);
             item.getGameobject("imgTip").SetActive(levelTasks.ContainsKey(level)
                 && SingletonTemplate<TaskSystem>.Singleton.getGrowupIsCanGetAwardByLevel(level));
-            int l = level;
-            addButtonListener(item.getComponent<UnityEngine.UI.Button>("btnLevel"), () => OnClickLevel(l));
+            addButtonListener(item.getComponent<UnityEngine.UI.Button>("btnLevel"), () => OnClickLevel(level));
             items.Add(item);
         }
         OnLevelChange(SingletonTemplate<TaskService>.Singleton.growupLevel.getProperty());
