@@ -62,7 +62,7 @@ public class CellUIChatWord : SampleUICell
         ChatTagData tag = new ChatTagData(wordData.playerData.roldId, wordData.playerData.name, wordData.playerData.headId, 1, wordData.playerData.rankValue, wordData.playerData.headUrl, wordData.playerData.headType);
         ht.Add("data", tag);
         ht.Add("obj", btnHead.gameObject);
-        SingletonTemplate<WindowManager>.Singleton.repeatOpen("WindowChatHeadPop", ht);
+        SingletonTemplate<WindowManager>.Singleton.repeatOpen(WinNames.WindowChatHeadPop, ht);
     }
 
     protected override void onShow()
@@ -106,8 +106,8 @@ public class CellUIChatWord : SampleUICell
         {
             if (data.playerData.headType == 0)
             {
-                Data.Beans.t_head_portraitBean b1 = BeanFactory.getHeadBean(data.playerData.headId);
-                SingletonTemplate<Res>.Singleton.SetImageSprite(mImgTouxiang, b1.t_icon);
+                Data.Beans.t_head_portraitBean headBean = BeanFactory.getHeadBean(data.playerData.headId);
+                SingletonTemplate<Res>.Singleton.SetImageSprite(mImgTouxiang, headBean.t_icon);
             }else{
                 mImgTouxiang.sprite = SingletonTemplate<HeadImgManager>.Singleton.getSelfUrlHead();
             }
@@ -127,8 +127,8 @@ public class CellUIChatWord : SampleUICell
             }
             else
             {
-                Data.Beans.t_head_portraitBean b = BeanFactory.getHeadBean(data.playerData.headId);
-                SingletonTemplate<Res>.Singleton.SetImageSprite(mImgTouxiang, b.t_icon);
+                Data.Beans.t_head_portraitBean headBean = BeanFactory.getHeadBean(data.playerData.headId);
+                SingletonTemplate<Res>.Singleton.SetImageSprite(mImgTouxiang, headBean.t_icon);
             }
         }
     }

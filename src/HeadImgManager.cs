@@ -76,17 +76,17 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
         yield return www;
         if (www.isDone && string.IsNullOrEmpty(www.error))
         {
-            Texture2D texture1 =new Texture2D(128,128);
-            www.LoadImageIntoTexture(texture1);
+            Texture2D texture =new Texture2D(128,128);
+            www.LoadImageIntoTexture(texture);
             // The image is re-encoded as PNG before being saved, whatever format was downloaded.
-            byte[] data = texture1.EncodeToPNG();
+            byte[] data = texture.EncodeToPNG();
             loadToLoacl(roleId, data);
 
             writeDataToJson(roleId, www.url);
             www.Dispose();
             www = null;
             // Event 101037 tells listeners the avatar for this role id is now on disk.
-            SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101037, roleId);
+            SingletonTemplate<GED>.Singleton.ED.dispatchEvent(ED_type.downLoadheadIconRefush, roleId);
         }
         else
         {
@@ -158,8 +158,7 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
         {
             return new Hashtable();
         }
-        Hashtable hash = json.ToHashtable();
-        return hash;
+        return json.ToHashtable();
     }
 
     public void addDataToList(long roleId, string url)
@@ -171,8 +170,8 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
             headQue = new Queue<UrlHeadData>();
         }
         headQue.Enqueue(data);
-        var d = headQue.Dequeue();
-        RequesLoadHttpPhoto(d.roleId, d.url); 
+        var next = headQue.Dequeue();
+        RequesLoadHttpPhoto(next.roleId, next.url); 
     }
 
     public void clear()
@@ -207,8 +206,7 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
             width = tex.width;
             height = tex.height;
         }
-        Sprite sprite = Sprite.Create(tex, new Rect(0, 0, width, height), Vector2.zero);
-        return sprite;
+        return Sprite.Create(tex, new Rect(0, 0, width, height), Vector2.zero);
     }
 
     public Sprite bytesToSprite(byte[] bytes)
@@ -228,8 +226,7 @@ public class HeadImgManager : SingletonTemplate<HeadImgManager>
 	{
 		string path = filePate + SingletonTemplate<PlayerInfo>.Singleton.roleId;
 		if (!File.Exists(path))return null;
-		byte[] bytes = File.ReadAllBytes(path);
-		return bytes;
+		return File.ReadAllBytes(path);
 	}
 
     /// <summary>

@@ -51,8 +51,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
     public float getDailySignRate()
     {   
         // The divisor is a fixed 25, not signList.Count. For example, 20 signed days give 0.8.
-        float rate =  (float)getSignedDayNum()/ (float)25;
-        return rate;
+        return (float)getSignedDayNum()/ (float)25;
     }
 
     /// <summary>
@@ -63,12 +62,12 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
     {   
         foreach (SignInfo info in signList)
         {
-            t_signinBean bean = BeanFactory.getSignBean((int)info.id);
+            t_signinBean bean = BeanFactory.getSignBean(info.id);
             if (bean != null && bean.t_day == curDay)
             {
                 if (info.state == 0)
                 {//签到列表内有今日签到，而且 未签到的
-                    TodayPopWindowManager.Singleton.addPopWindow("WindowSigninToday");
+                    TodayPopWindowManager.Singleton.addPopWindow(WinNames.WindowSigninToday);
                 }
                 break;
             }
@@ -82,7 +81,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
     {
         foreach (SignInfo info in signList)
         {
-            t_signinBean bean = BeanFactory.getSignBean((int)info.id);
+            t_signinBean bean = BeanFactory.getSignBean(info.id);
             if (bean != null && bean.t_day == curDay)
             {
                 if (info.state == 1)
@@ -165,7 +164,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
         bool ret = false;
         foreach (t_signinboxBean info in boxBean)
         {
-            if (curSignday >= (int)info.t_day && !curMonthAward.Contains(info.t_id))
+            if (curSignday >= info.t_day && !curMonthAward.Contains(info.t_id))
             {
                 ret = true;
                 break;
@@ -184,7 +183,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
         {
             if (info.id == 7)
             {
-                return (int)info.state;
+                return info.state;
             }
         }
         return 0;
@@ -203,7 +202,7 @@ public class SigninSystem : SingletonTemplate<SigninSystem>
             {
                 if (info.state != 2)//该奖励未领取
                 {
-                    TodayPopWindowManager.Singleton.addPopWindow("WindowNewUserSignin");
+                    TodayPopWindowManager.Singleton.addPopWindow(WinNames.WindowNewUserSignin);
                 }
                 break;
             }

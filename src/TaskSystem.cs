@@ -174,8 +174,7 @@ public class TaskSystem : SingletonTemplate<TaskSystem>
             foreach (var item in item_id_num)
             {
                 var ids_nums = item.split('_');
-                TaskAwardData data = new TaskAwardData(TaskAwardData.TaskAwardType.Item, int.Parse(ids_nums[0]), int.Parse(ids_nums[1]));
-                list.Add(data);
+                list.Add(new TaskAwardData(TaskAwardData.TaskAwardType.Item, int.Parse(ids_nums[0]), int.Parse(ids_nums[1])));
             }
         }
         //货币
@@ -183,22 +182,19 @@ public class TaskSystem : SingletonTemplate<TaskSystem>
         {
             int allType = bean.t_award_money_type;
             int allMoney = bean.t_award_money;
-            TaskAwardData data2 = new TaskAwardData(TaskAwardData.TaskAwardType.Money, allType, allMoney);
-            list.Add(data2);
+            list.Add(new TaskAwardData(TaskAwardData.TaskAwardType.Money, allType, allMoney));
         }
         //点券
         if (bean.t_award_point != 0)
         {
             int point = bean.t_award_point;
-            TaskAwardData data3 = new TaskAwardData(TaskAwardData.TaskAwardType.Point, -1, point);
-            list.Add(data3);
+            list.Add(new TaskAwardData(TaskAwardData.TaskAwardType.Point, -1, point));
         }
         //exp
         if (bean.t_award_exp != 0)
         {
             int exp = bean.t_award_exp;
-            TaskAwardData data4 = new TaskAwardData(TaskAwardData.TaskAwardType.Exp, -1, exp);
-            list.Add(data4);
+            list.Add(new TaskAwardData(TaskAwardData.TaskAwardType.Exp, -1, exp));
         }
 
         return list;
@@ -218,57 +214,57 @@ public class TaskSystem : SingletonTemplate<TaskSystem>
                 SingletonTemplate<MapService>.Singleton.reqMatch(ReqFightType.Random);
                 break;
             case (int)TaskJumpType.房间PVP://房间PVP
-                SingletonTemplate<WindowManager>.Singleton.open("WindowModelSelect", WindowModelSelect.Type.PVP, UILayout.Center, UILayer.Popup);
+                SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowModelSelect, WindowModelSelect.Type.PVP, UILayout.Center, UILayer.Popup);
                 break;
             case (int)TaskJumpType.万神殿://万神殿
                 hash.Add("ui", WinNames.WindowPVE);
                 SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 break;
             case (int)TaskJumpType.英雄列表://英雄列表
-                hash.Add("ui", "WindowHeroAttribute");
+                hash.Add("ui", WinNames.WindowHeroAttribute);
                 SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 break;
             case (int)TaskJumpType.背包://背包
                 // Skips the jump when the target window is already open, so it does not reload the
                 // scene on top of it.
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowBackpack"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowBackpack))
                 {
-                    hash.Add("ui", "WindowBackpack");
+                    hash.Add("ui", WinNames.WindowBackpack);
                     SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 }
                 break;
             case (int)TaskJumpType.符文工坊://符文工坊
-                hash.Add("ui", "WindowRuneSys");
+                hash.Add("ui", WinNames.WindowRuneSys);
                 SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 break;
             case (int)TaskJumpType.我的好友://我的好友
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowFriendMain"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowFriendMain))
                 {
-                    hash.Add("ui", "WindowFriendMain");
+                    hash.Add("ui", WinNames.WindowFriendMain);
                     SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                 }
                 break;
             case (int)TaskJumpType.邮件收件箱://邮件收件箱
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMailSystem"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMailSystem))
                 {
-                    SingletonTemplate<WindowManager>.Singleton.open("WindowMailSystem", null, UILayout.Center, UILayer.Popup);
+                    SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowMailSystem, null, UILayout.Center, UILayer.Popup);
                 }
                 break;
             case (int)TaskJumpType.武器强化://武器强化
-                SingletonTemplate<MallStoreService>.Singleton.reqOpenMall(0, () =>
+                SingletonTemplate<MallStoreService>.Singleton.reqOpenMall((int)ShopType.Mall, () =>
                 {
-                    if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowMallStore"))
+                    if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowMallStore))
                     {
-                        hash.Add("ui", "WindowMallStore");
+                        hash.Add("ui", WinNames.WindowMallStore);
                         hash.Add("param", MallCellIsBuyOrSend.Buy);
                         SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam("UIScene", GameManager.GameState.UIScene, hash);
                     }
                 });
                 break;
             case (int)TaskJumpType.VIP://VIP
-                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowVipCard"))
+                if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowVipCard))
                 {
-                    SingletonTemplate<WindowManager>.Singleton.open("WindowVipCard", null, UILayout.Center, UILayer.Popup);
+                    SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowVipCard, null, UILayout.Center, UILayer.Popup);
                 }
                 break;
             case (int)TaskJumpType.分享://分享
@@ -408,9 +404,9 @@ public class TaskDataItem
         this.isRec = isRec;
     }
 
-    public void UpdateTask(int p, int allPro, bool isRec)
+    public void UpdateTask(int progress, int allPro, bool isRec)
     {
-        this.progress = p;
+        this.progress = progress;
         this.allProgress = allPro;
         this.isRec = isRec;
     }

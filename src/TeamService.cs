@@ -76,9 +76,9 @@ public class TeamService : BaseService<TeamService>
         Message.ResTeamInvite res = msg.deserialize<Message.ResTeamInvite>();
         // A second invite that arrives while the window is open is sent to that window as event
         // 101077 instead of opening another window.
-        if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowFightInvite") == false)
+        if (SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowFightInvite) == false)
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowFightInvite", creatInviteOrDeleteData(res.inviter), UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowFightInvite, creatInviteOrDeleteData(res.inviter), UILayout.Center, UILayer.Popup);
         }
         else
         {
@@ -137,7 +137,7 @@ public class TeamService : BaseService<TeamService>
         Message.ReqTeamInvite msg = new Message.ReqTeamInvite();
         msg.roleId = roleId;
         sendMessage<Message.ReqTeamInvite>(msg);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101075, roleId);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent((int)EventId.TEAMER_INVITE_TIMER, roleId);
     }
 
     /*
@@ -185,7 +185,7 @@ public class TeamService : BaseService<TeamService>
             SingletonBehaviour<GameManager>.Singleton.loadScene("UIScene", GameManager.GameState.Main);
             teamList.Clear();
             haveBeenInvitedRoleId.Clear();
-            SingletonTemplate<ChatService>.Singleton.getChatListByOnlyId(20000L).Clear();
+            SingletonTemplate<ChatService>.Singleton.getChatListByOnlyId(ChatService.TEAM_ID).Clear();
         }
         else
         {
@@ -223,7 +223,7 @@ public class TeamService : BaseService<TeamService>
             }
         }
         leaderID = newLeaderId;
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101073, newLeaderId);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent((int)EventId.TEAMER_CHANGED, newLeaderId);
     }
     /*
     * 创造邀请数据
@@ -233,7 +233,7 @@ public class TeamService : BaseService<TeamService>
         //被XXX邀请加入队伍
         string init = BeanFactory.getLanguageContent(1004);
         string rePo = string.Format(init, info.name);
-        InviteOrDeleteData data = new InviteOrDeleteData(
+        return new InviteOrDeleteData(
             info.roleId,
             info.name,
             info.headIcon,
@@ -243,7 +243,6 @@ public class TeamService : BaseService<TeamService>
             "邀请加入", rePo,
             getInviteCallBack(info.roleId,true),
             getInviteCallBack(info.roleId, false));
-        return data;
     }
 
     /// <summary>
