@@ -9,13 +9,13 @@ public class DirJoysticManager : SingletonTemplate<DirJoysticManager>
         mPlayer = SingletonTemplate<PlayerManager>.Singleton.MainPlayer;
         if (isStatic)
         {
-            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowJoystick"))
-                SingletonTemplate<WindowManager>.Singleton.openRoot("WindowJoystick", null, UILayout.Center, UILayer.Popup);
+            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowJoystick))
+                SingletonTemplate<WindowManager>.Singleton.openRoot(WinNames.WindowJoystick, null, UILayout.Center, UILayer.Popup);
         }
         else
         {
-            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowJoystickDynamic"))
-                SingletonTemplate<WindowManager>.Singleton.openRoot("WindowJoystickDynamic", null, UILayout.Center, UILayer.Popup);
+            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowJoystickDynamic))
+                SingletonTemplate<WindowManager>.Singleton.openRoot(WinNames.WindowJoystickDynamic, null, UILayout.Center, UILayer.Popup);
         }
     }
 

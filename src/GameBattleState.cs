@@ -14,13 +14,13 @@ public class GameBattleState : GameBaseState
         // A null argument keeps data from the previous entry.
         if (obj != null)
             data = obj as Hashtable;
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowBattling"))
-            SingletonTemplate<WindowManager>.Singleton.openRoot("WindowBattling", data, UILayout.Center, UILayer.HUD);
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowBattling))
+            SingletonTemplate<WindowManager>.Singleton.openRoot(WinNames.WindowBattling, data, UILayout.Center, UILayer.HUD);
         InitJoystick();
         if (!SingletonTemplate<PlayerInfo>.Singleton.guideOver)
         {
-            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowGuide"))
-                SingletonTemplate<WindowManager>.Singleton.open("WindowGuide", null, UILayout.Center, UILayer.Guide);
+            if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowGuide))
+                SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowGuide, null, UILayout.Center, UILayer.Guide);
         }
         // Events raised after the battle window and joystick are set up.
         SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101085, null);

@@ -22,7 +22,7 @@ public class GameInPreparationState : GameBaseState
 
         // Listener is removed in onLeave so a later battle start does not reach this state.
         SingletonTemplate<MapService>.Singleton.obs_resStartBattle.addListener(resStartBattle);
-        SingletonTemplate<WindowManager>.Singleton.open("WindowBattleLoading", null, UILayout.Center, UILayer.Popup); 
+        SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowBattleLoading, null, UILayout.Center, UILayer.Popup); 
 	}
 
     void resStartBattle(Message.ResStartBattle res)
@@ -55,6 +55,6 @@ public class GameInPreparationState : GameBaseState
     public override void onLeave(int stateID)
     {
         SingletonTemplate<MapService>.Singleton.obs_resStartBattle.removeListener(resStartBattle);
-        SingletonTemplate<WindowManager>.Singleton.close("WindowBattleLoading"); 
+        SingletonTemplate<WindowManager>.Singleton.close(WinNames.WindowBattleLoading); 
     }
 }

@@ -9,12 +9,12 @@ public class GameMacthState : GameBaseState
     public override void onEnter(object obj)
     {
         base.onEnter(obj);
-        SingletonTemplate<WindowManager>.Singleton.openRoot("WindowReadyScreen", obj, UILayout.Center, UILayer.HUD);
+        SingletonTemplate<WindowManager>.Singleton.openRoot(WinNames.WindowReadyScreen, obj, UILayout.Center, UILayer.HUD);
     }
 
     public override void onLeave(int stateID)
     {
         base.onLeave(stateID);
-        SingletonTemplate<WindowManager>.Singleton.close("WindowReadyScreen");
+        SingletonTemplate<WindowManager>.Singleton.close(WinNames.WindowReadyScreen);
     }
 }

@@ -103,9 +103,9 @@ public class InputManager : SingletonTemplate<InputManager>
     {
         mPlayer = SingletonTemplate<PlayerManager>.Singleton.MainPlayer;
         InputMode = InputModeInFile;
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowJoystickDynamic"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowJoystickDynamic))
         {
-            SingletonTemplate<WindowManager>.Singleton.openRoot("WindowJoystickDynamic");
+            SingletonTemplate<WindowManager>.Singleton.openRoot(WinNames.WindowJoystickDynamic);
         }
         resumeControll();
     }

@@ -164,7 +164,7 @@ public class WindowBattling : BaseUIWindow
         // callback reads it synchronously.
         tdFightType = getFightType((ReqFightType)res.type);
         isOverFight.setProperty(true);
-        WindowManager.Inst.open("WindowPlayEnd", res, UILayout.Center, UILayer.Popup);
+        WindowManager.Inst.open(WinNames.WindowPlayEnd, res, UILayout.Center, UILayer.Popup);
         // Challenge matches also report completion or failure under challengeId. A win
         // additionally sends fight event 2.
         if (res.type == (int)ReqFightType.Challenge)
@@ -307,9 +307,9 @@ public class WindowBattling : BaseUIWindow
             st = SystemSetWindow.Fight;
         }
         // This check stops repeated taps from opening a second copy of the settings window.
-        if (!WindowManager.Inst.isWindowOpen("WindowSystemSetting"))
+        if (!WindowManager.Inst.isWindowOpen(WinNames.WindowSystemSetting))
         {
-            WindowManager.Inst.open("WindowSystemSetting", st, UILayout.Center, UILayer.Popup);
+            WindowManager.Inst.open(WinNames.WindowSystemSetting, st, UILayout.Center, UILayer.Popup);
         }
     }
 

@@ -60,7 +60,7 @@ public class WindowJiesuan : BaseUIWindow {
 		// "3:1:2".
 		setText("txt_score", GetScore());
 		SetBattleData();
-		openSpecialChildWindow("WindowJiesuanOutline", info);
+		openSpecialChildWindow(WinNames.WindowJiesuanOutline, info);
 	}
 
 	string GetScore()
@@ -165,16 +165,16 @@ public class WindowJiesuan : BaseUIWindow {
 		// at a time.
 		getGameobject("btn_jiesuaType1").SetActive(true);
 		getGameobject("btn_jiesuaType2").SetActive(false);
-		hideSpecialChildWindow("WindowJiesuanDetail");
-		openSpecialChildWindow("WindowJiesuanOutline", info);
+		hideSpecialChildWindow(WinNames.WindowJiesuanDetail);
+		openSpecialChildWindow(WinNames.WindowJiesuanOutline, info);
 	}
 	
 	private void OnClickjJesuaType1()
 	{
 		getGameobject("btn_jiesuaType1").SetActive(false);
 		getGameobject("btn_jiesuaType2").SetActive(true);
-		hideSpecialChildWindow("WindowJiesuanOutline");
-		openSpecialChildWindow("WindowJiesuanDetail", info);
+		hideSpecialChildWindow(WinNames.WindowJiesuanOutline);
+		openSpecialChildWindow(WinNames.WindowJiesuanDetail, info);
 	}
 
 	private void OnClickReturnHall()

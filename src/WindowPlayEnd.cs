@@ -70,7 +70,7 @@ public class WindowPlayEnd : BaseUIWindow {
 	private void ShowJiesuan()
 	{
 		Hashtable hash = new Hashtable ();
-		hash.Add("ui", "WindowJiesuan");
+		hash.Add("ui", WinNames.WindowJiesuan);
 		hash.Add("param", jiesuanInfo);
 		SingletonBehaviour<GameManager>.Singleton.loadSceneWithLoadingParam ("UIScene", GameManager.GameState.BattleJiesuan, hash);
 
