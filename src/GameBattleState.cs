@@ -23,8 +23,8 @@ public class GameBattleState : GameBaseState
                 SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowGuide, null, UILayout.Center, UILayer.Guide);
         }
         // Events raised after the battle window and joystick are set up.
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101085, null);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(80001, null);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(EventDefine.LEVEL_OVER, null);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent((uint)ENGDEvent.GUIDE_MACTHSTEP, null);
     }
 
     public override void onUpdate()

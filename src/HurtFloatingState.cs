@@ -24,7 +24,7 @@ public class HurtFloatingState : ActorBaseState
         // The AI is notified only on the first entry and the first leave for each instance of this
         // state.
         if (fristHurt)
-            GED.Inst.ED.dispatchEvent(80001); //通知ai
+            GED.Inst.ED.dispatchEvent((uint)ENGDEvent.GUIDE_MACTHSTEP); //通知ai
         fristHurt = false;
     }
 
@@ -37,7 +37,7 @@ public class HurtFloatingState : ActorBaseState
     {
         base.onLeave(stateID);
         if (leavefristHurt)
-            GED.Inst.ED.dispatchEvent(80001); //通知ai
+            GED.Inst.ED.dispatchEvent((uint)ENGDEvent.GUIDE_MACTHSTEP); //通知ai
         leavefristHurt = false;
     }
 

@@ -38,8 +38,8 @@ public class JoystickConsole : EventTrigger
     {
         // Events 80003 and 80004 pause and resume drag input. The listeners are removed in
         // OnDestroy.
-        SingletonTemplate<GED>.Singleton.ED.addListener(80003, Stop);
-        SingletonTemplate<GED>.Singleton.ED.addListener(80004, Resume);
+        SingletonTemplate<GED>.Singleton.ED.addListener((uint)ClientEvent.JoyStop, Stop);
+        SingletonTemplate<GED>.Singleton.ED.addListener((uint)ClientEvent.JoyResume, Resume);
     }
 
     void Start()
@@ -376,7 +376,7 @@ public class JoystickConsole : EventTrigger
 
 	void OnDestroy()
 	{
-		SingletonTemplate<GED>.Singleton.ED.removeListener(80003, Stop);
-		SingletonTemplate<GED>.Singleton.ED.removeListener(80004, Resume);
+		SingletonTemplate<GED>.Singleton.ED.removeListener((uint)ClientEvent.JoyStop, Stop);
+		SingletonTemplate<GED>.Singleton.ED.removeListener((uint)ClientEvent.JoyResume, Resume);
 	}
 }

@@ -185,7 +185,7 @@ public class UIBattlingOpt : UIInterfaceItem
         if (SingletonTemplate<PlayerManager>.Singleton.MainPlayer.isCanMove())
             SingletonTemplate<FightService>.Singleton.reqCreatBomm(); 
         // Event 80001 is sent even when the player cannot move and no bomb is requested.
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(80001, null);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent((uint)ENGDEvent.GUIDE_MACTHSTEP, null);
     }
 
     void onBtnUseBattleItem()
