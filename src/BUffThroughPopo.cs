@@ -31,7 +31,7 @@ public class BUffThroughPopo : Buff
     {
         base.Update();
 		//monster的qte结束后有些时候要重新调用
-		if (mActor.buffManager.throughType == -1)
+		if (mActor.buffManager.throughType == BuffThroughTypeConfig.NOT_THROUGH)
 		 	mActor.buffManager.SetBuffThroughType(BuffThroughTypeConfig.THROUGH_);
 		
         // Tint toggles every 0.2 s, giving a 0.4 s red/white cycle.

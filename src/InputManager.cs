@@ -39,7 +39,7 @@ public class InputManager : SingletonTemplate<InputManager>
        {
            // With no saved value, 0 (JoyStickFreeMode) is stored before parsing.
            if(SingletonTemplate<PlayerLocalSetting>.Singleton.getData("ControllType").isNullOrEmpty())
-           SingletonTemplate<PlayerLocalSetting>.Singleton.setDataToHash("ControllType", ((int)0).ToString());
+           SingletonTemplate<PlayerLocalSetting>.Singleton.setDataToHash("ControllType", ((int)ControlMode.JoyStickFreeMode).ToString());
            int type = int.Parse(SingletonTemplate<PlayerLocalSetting>.Singleton.getData("ControllType"));
            return (ControlMode)type;
        }

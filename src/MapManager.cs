@@ -261,13 +261,13 @@ public class MapManager : SingletonTemplate<MapManager>
         return true;
     }
 
-    public bool IsCanMove(Vec3 pos, int throughType = -1)
+    public bool IsCanMove(Vec3 pos, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         return IsCanMove(pos.x, pos.z, throughType);
     }
 
     //判断该点是否可以通过
-    public bool IsCanMove(float px, float py, int throughType = -1)
+    public bool IsCanMove(float px, float py, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         // Takes grid coordinates directly, not world positions; a cell off the grid is not passable.
         int reqX = (int)px;
@@ -277,7 +277,7 @@ public class MapManager : SingletonTemplate<MapManager>
     }
 
     //判断该点是否可以通过
-    public bool IsCanMove(MapPoint dir, Vector3 pos, int throughType = -1)
+    public bool IsCanMove(MapPoint dir, Vector3 pos, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         float p_x = pos.x / unit;
         float p_z = -(pos.z / unit);
@@ -334,7 +334,7 @@ public class MapManager : SingletonTemplate<MapManager>
         return MoveThroughCheck(ob, throughType);
     }
 
-    public bool IsCanMove(ActroMoveDir dir, Vector3 pos, int throughType = -1)
+    public bool IsCanMove(ActroMoveDir dir, Vector3 pos, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         float p_x = pos.x / unit;
         float p_z = -(pos.z / unit);
@@ -412,7 +412,7 @@ public class MapManager : SingletonTemplate<MapManager>
     /// <summary>
     /// Same test as above but with coordinates already in grid units.
     /// </summary>
-    public bool IsCanMove(ActroMoveDir dir, float p_x, float p_y, int throughType = -1)
+    public bool IsCanMove(ActroMoveDir dir, float p_x, float p_y, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         int tmpx = (int)p_x;
         int tmpz = (int)p_y;
@@ -501,9 +501,9 @@ public class MapManager : SingletonTemplate<MapManager>
         // other value asks the obstacle itself.
         switch (throughType)
         {
-            case 0:
+            case BuffThroughTypeConfig.THROUGH_ALL:
                 return (ob.GetMoveType() != 2);
-            case 1:
+            case BuffThroughTypeConfig.THROUGH_:
                 return (ob is PopoObstacle);
             default:
                 return ob.IsCanMove();
