@@ -228,8 +228,7 @@ public class AngelaBaby : ActorBase
 
     public virtual float getSpeed()
     {
-        float speed = mSpeed * Time.deltaTime;
-        return speed;
+        return mSpeed * Time.deltaTime;
     }
 
     public virtual void moveWithSpeed(float speed)

@@ -59,7 +59,7 @@ public class MapLoder : SingletonBehaviourTemp<MapLoder>
     {
         // The load is started before the server lists are stored; this only works if the build
         // coroutine reads them later, which it does after at least one frame.
-        this.StartLoadMap((int)res.mapId);
+        this.StartLoadMap(res.mapId);
 
         BattingData.mapId = res.mapId;
         this.mapObsInfo = res.obss;

@@ -42,8 +42,7 @@ public class MapManager : SingletonTemplate<MapManager>
     public Vector2 GetMapPreferredSize()
     {
         // Example: 15 by 13 cells at unit 56 give 840 by 728.
-        Vector2 size = new Vector2(mapWidth * unit, mapHeight * unit);
-        return size;
+        return new Vector2(mapWidth * unit, mapHeight * unit);
     }
 
     //这个 Pivot 是UI的

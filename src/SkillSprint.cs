@@ -71,7 +71,7 @@ public class SkillSprint : Skill
 		}
 
 		// Distance over speed, e.g. 6 units at speed 3 gives a 2 second move.
-		float time = dis/(float)speed;
+		float time = dis/speed;
 
 		Tweener t = t_actor.DOMove(targetPos,time);
 		t.OnComplete(OnComplete);

@@ -46,9 +46,7 @@ public class UIBattlingScore: UIInterfaceItem
             }
             else
             {
-                UIInterface ui_right=null;
-                ui_right=ins_rightItem;
-                UIBattlingScoreItem item=CreateItem(ui_right,score);
+                UIBattlingScoreItem item=CreateItem(ins_rightItem,score);
                 scoreItems.Add(camp,item);
             }
         }

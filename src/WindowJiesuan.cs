@@ -111,8 +111,7 @@ public class WindowJiesuan : BaseUIWindow {
 		// Clones are placed beside the template.
 		ins.transform.setParentReset(rewardItem.transform, true);
 		ins.gameObject.SetActive(true);
-		BattleRewardItem item = new BattleRewardItem(ins);
-		return item;
+		return new BattleRewardItem(ins);
 	}
 	
 	private BattleRoleInfo GetSelfInfo()

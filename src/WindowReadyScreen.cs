@@ -110,8 +110,7 @@ public class WindowReadyScreen : BaseUIWindow
 
         bindProperty<ResMatchRoles>(MapService.Singleton.obs_resMatchRoles, resMatchRoles, true);
         GED.Singleton.ED.dispatchEvent((uint)ENGDEvent.GUIDE_MACTHSTEP, null);
-        UIChatCompentType t = UIChatCompentType.MainScene;
-        UIChat.Init(t);
+        UIChat.Init(UIChatCompentType.MainScene);
     }
 
     private int nowTime = 0;

@@ -74,8 +74,7 @@ public class battleHpBar : BaseBehaviour
         {
             return;
         }
-        Vector2 pos = WindowManager.worldToScreenPoint(mTrans.position); ;
-        mRectTrans.anchoredPosition = pos;
+        mRectTrans.anchoredPosition = WindowManager.worldToScreenPoint(mTrans.position);
     }
 
     protected override void OnDestroy()
