@@ -220,17 +220,17 @@ public class JoytickStaticDynamic : MonoBehaviour
         //计算当前UI坐标
         Vector2 dragUIPos = ScreenToUIPos(scrPos);
 
-        // Despite its name, this holds the distance from the press point. The offset is capped at
-        // joystickSize, so thumb_bg never leaves the ring.
-        float angle = Vector2.Distance(dragUIPos, curThumbPos);
+        // The offset from the press point is capped at joystickSize, so thumb_bg never leaves the
+        // ring.
+        float distance = Vector2.Distance(dragUIPos, curThumbPos);
         Vector2 dir = (dragUIPos-curThumbPos).normalized;
-        if (angle > joystickSize)
+        if (distance > joystickSize)
         {
             thumb_bg.anchoredPosition = dir * joystickSize;
         }
         else
         {
-            thumb_bg.anchoredPosition = dir * angle;
+            thumb_bg.anchoredPosition = dir * distance;
         }
 
         //中心位置小范围不作处理
@@ -239,11 +239,11 @@ public class JoytickStaticDynamic : MonoBehaviour
 
         // The dead zone is half the radius on each axis: with size 56 it is 28, so both |x| and
         // |y| must stay under 28. The division is integer, so an odd size rounds down.
-        float sqrt2 = joystickSize / 2;
-        sqrt2 *= sqrt2;
+        float deadZone2 = joystickSize / 2;
+        deadZone2 *= deadZone2;
         float posX2 = posX * posX;
         float poxY2 = posY * posY;
-        if (posX2 < sqrt2 && poxY2 < sqrt2)
+        if (posX2 < deadZone2 && poxY2 < deadZone2)
         {
             if (curDir != JoystickDirection.Center)
                 Center();
@@ -252,51 +252,51 @@ public class JoytickStaticDynamic : MonoBehaviour
 
         // Atan2(x, y) measures from +y toward +x; adding 180 gives 0 to 360 with 0 pointing
         // straight down. Each of the eight sectors is 45 degrees wide, centred on multiples of 45.
-        float angle2 = Mathf.Atan2(posX, posY) * 180 / Mathf.PI + 180;
+        float angle = Mathf.Atan2(posX, posY) * 180 / Mathf.PI + 180;
         //向下
-        if (angle2 < 22.5 || angle2 >= 337.5)
+        if (angle < 22.5 || angle >= 337.5)
         {
             if (curDir != JoystickDirection.Down)
                 Down();
         }
         //向右下
-        else if (angle2 < 337.5 && angle2 >= 292.5)
+        else if (angle < 337.5 && angle >= 292.5)
         {
             if (curDir != JoystickDirection.DownRight)
                 DownRight();
         }
         //向右
-        else if (angle2 < 292.5 && angle2 >= 247.5)
+        else if (angle < 292.5 && angle >= 247.5)
         {
             if (curDir != JoystickDirection.Right)
                 Right();
         }
         //向右上
-        else if (angle2 < 247.5 && angle2 >= 202.5)
+        else if (angle < 247.5 && angle >= 202.5)
         {
             if (curDir != JoystickDirection.UpRight)
                 UpRight();
         }
         //向上
-        else if (angle2 < 202.5 && angle2 >= 157.5)
+        else if (angle < 202.5 && angle >= 157.5)
         {
             if (curDir != JoystickDirection.Up)
                 Up();
         }
         //向左上
-        else if (angle2 < 157.5 && angle2 >= 112.5)
+        else if (angle < 157.5 && angle >= 112.5)
         {
             if (curDir != JoystickDirection.UpLeft)
                 UpLeft();
         }
         //向左
-        else if (angle2 < 112.5 && angle2 >= 67.5)
+        else if (angle < 112.5 && angle >= 67.5)
         {
             if (curDir != JoystickDirection.Left)
                 Left();
         }
         //向左下
-        if (angle2 < 67.5 && angle2 >= 22.5)
+        if (angle < 67.5 && angle >= 22.5)
         {
             if (curDir != JoystickDirection.DownLeft)
                 DownLeft();
