@@ -19,8 +19,8 @@ public class SkillBlowUp : Skill
 		// param2 serves as the speed for every object knocked back by this use.
 		speed = mSkillBean.param2;
 
-		Message.ResUseSkill sq = mParam as Message.ResUseSkill;
-		List<Message.SkillEffect> ls = sq.damages;
+		Message.ResUseSkill res = mParam as Message.ResUseSkill;
+		List<Message.SkillEffect> ls = res.damages;
 		foreach(Message.SkillEffect s in ls)
 		{
 			BlowUpObject(s);	

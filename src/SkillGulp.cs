@@ -18,9 +18,9 @@ public class SkillGulp:Skill
         // The end callback passed in is not given to the base; the skill ends through the delayed
         // UseEnd below.
         base.Use();
-        ResUseSkill temp = mParam as ResUseSkill;
-        List<SkillEffect> ngo_list = temp.damages;
-        foreach (SkillEffect s in ngo_list)
+        ResUseSkill res = mParam as ResUseSkill;
+        List<SkillEffect> damages = res.damages;
+        foreach (SkillEffect s in damages)
         {
             ObstacleBase popo = SingletonTemplate<MapManager>.Singleton.GetObstacleById(s.id);
             if (popo != null)
@@ -30,8 +30,8 @@ public class SkillGulp:Skill
                 if (popo is PopoObstacle)
                     (popo as PopoObstacle).ClearArea();
                 SingletonTemplate<MapManager>.Singleton.RemoveObstacle(popo);
-                Transform skill = popo.TransformExt;
-			    MoveToTarget mt = skill.gameObject.getOrAddComponent<MoveToTarget>();
+                Transform popoTrans = popo.TransformExt;
+			    MoveToTarget mt = popoTrans.gameObject.getOrAddComponent<MoveToTarget>();
                  mt.Init(mActor.TransformExt, speed,popo,OnMoveComplete);
             }
         }

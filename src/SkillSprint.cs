@@ -27,23 +27,23 @@ public class SkillSprint : Skill
 
 	private void StartUse()
 	{
-		Message.ResUseSkill sq = mParam as Message.ResUseSkill;
+		Message.ResUseSkill res = mParam as Message.ResUseSkill;
 		// With no move target from the server there is nothing to animate, so the skill ends at
 		// once.
-		if(sq.movePos.Count == 0)
+		if(res.movePos.Count == 0)
 		{
 			UseEnd();
 			return;
 		}
 
 		//计算方向和位移
-		ActroMoveDir dir = new ActroMoveDir(sq.dir.x,sq.dir.z);
+		ActroMoveDir dir = new ActroMoveDir(res.dir.x,res.dir.z);
 		Vector3 startPos = new Vector3();
 		targetPos = Vector3.zero;
 		int speed = mSkillBean.t_move_speed;
 
-		MapManager.Singleton.ServerPointToPosition(sq.startPos,ref startPos);
-		MapManager.Singleton.ServerPointToPosition(sq.movePos[0],ref targetPos);
+		MapManager.Singleton.ServerPointToPosition(res.startPos,ref startPos);
+		MapManager.Singleton.ServerPointToPosition(res.movePos[0],ref targetPos);
 		//如果这两个点差的比较大  就这这个位置 不然不知道怎么了
 		if(Vector3.Distance(t_actor.position,startPos) > MapManager.Singleton.unit * 2)
 		{
