@@ -25,14 +25,14 @@ public class WindowBattling : BaseUIWindow
     {
         base.cacheComponents();
         txtTimeOver = getComponent<Text>("txtTimeOver");
-        UIInterface B = getComponent<UIInterface>("ins_opt");
+        UIInterface optIns = getComponent<UIInterface>("ins_opt");
 
-        battlingOpt = new UIBattlingOpt(B, this);
+        battlingOpt = new UIBattlingOpt(optIns, this);
         battlingOpt.Init(null);
 
-        UIInterface S = getComponent<UIInterface>("ins_Score");
+        UIInterface scoreIns = getComponent<UIInterface>("ins_Score");
 
-        scoreSetting = new UIBattlingScore(S);
+        scoreSetting = new UIBattlingScore(scoreIns);
 
         isOverFight = new XProperty<bool>(false);
     }
@@ -148,9 +148,9 @@ public class WindowBattling : BaseUIWindow
 
     private void MapBattleInfo(ResMapBattleInfo res)
     {
-        List<Actor> List = PlayerManager.Inst.getAllActor();
+        List<Actor> actors = PlayerManager.Inst.getAllActor();
 
-        foreach (var item in List)
+        foreach (var item in actors)
         {
 
             if (item.getCurState() == ActorState.Move)
