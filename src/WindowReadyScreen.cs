@@ -201,11 +201,11 @@ public class WindowReadyScreen : BaseUIWindow
         {
             return;
         }
-        var d = PlayerInfo.Singleton.roleId;
+        var selfRoleId = PlayerInfo.Singleton.roleId;
         foreach (var data in res.roles)
         {
             SetPlayerInfo(data);
-            if (data.roleId == d)
+            if (data.roleId == selfRoleId)
             {
                 selectHero.SelectHero(data.heroId, data.skinId);
                 SetSelfAttribute(data);
@@ -385,8 +385,8 @@ public class WindowReadyScreen : BaseUIWindow
         {
             if (!isFinishedStep)
             {
-                var iteB = BeanFactory.getItemBean(itemId);
-                if (iteB != null)
+                var itemBean = BeanFactory.getItemBean(itemId);
+                if (itemBean != null)
                 {
                     isFinishedStep = true;
                     GED.Singleton.ED.dispatchEvent((uint)ENGDEvent.GUIDE_MACTHSTEP, null);
@@ -477,48 +477,48 @@ public class WindowReadyScreen : BaseUIWindow
     /// </summary>
     void SetSelfAttribute(MatchRole role)
     {
-        var l = new System.Collections.Generic.List<int>();
-        var h = BeanFactory.getHeroLevelBean(role.heroId, role.level);
-        if (h == null)
+        var attributeIds = new System.Collections.Generic.List<int>();
+        var levelBean = BeanFactory.getHeroLevelBean(role.heroId, role.level);
+        if (levelBean == null)
         {
             return;
         }
-        l.Add(h.t_attributeId);
+        attributeIds.Add(levelBean.t_attributeId);
 
-        var s = BeanFactory.getSkinBean(role.skinId);
-        if (s != null)
+        var skinBean = BeanFactory.getSkinBean(role.skinId);
+        if (skinBean != null)
         {
-            l.Add(s.t_attributeId);
+            attributeIds.Add(skinBean.t_attributeId);
         }
 
-        var b = BeanFactory.getBombBean(role.bombId);
-        if (b != null)
+        var bombBean = BeanFactory.getBombBean(role.bombId);
+        if (bombBean != null)
         {
-            var level = PlayerInfo.Singleton.playerHero.GetPopoLevel(b.t_id);
-            var bl = BeanFactory.getBombLevelBean(b.t_id, level);
-            if (bl != null)
+            var level = PlayerInfo.Singleton.playerHero.GetPopoLevel(bombBean.t_id);
+            var bombLevelBean = BeanFactory.getBombLevelBean(bombBean.t_id, level);
+            if (bombLevelBean != null)
             {
-                l.Add(bl.t_attributeId);
+                attributeIds.Add(bombLevelBean.t_attributeId);
             }
         }
         if (role.wingId != 0)
         {
-            var w = BeanFactory.getWingBean(role.wingId);
-            if (w != null)
+            var wingBean = BeanFactory.getWingBean(role.wingId);
+            if (wingBean != null)
             {
-                l.Add(w.t_attributeId);
+                attributeIds.Add(wingBean.t_attributeId);
             }
         }
         if (role.decorateId != 0)
         {
-            var d = BeanFactory.getDecorateBean(role.decorateId);
-            if (d != null)
+            var decorateBean = BeanFactory.getDecorateBean(role.decorateId);
+            if (decorateBean != null)
             {
-                l.Add(d.t_attributeId);
+                attributeIds.Add(decorateBean.t_attributeId);
             }
         }
 
-        macthHeroAttribute.SetInfo(l);
+        macthHeroAttribute.SetInfo(attributeIds);
     }
 
     /// <summary>
