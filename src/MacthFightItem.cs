@@ -45,19 +45,19 @@ public class MacthFightItem : SampleUICell
     protected override void addListeners()
     {
         base.addListeners();
-        Button item1 = getComponent<Button>("btn_item");
-        UGUIEventLestenerMacthScrollRect.Get(item1.gameObject).onClick = OnClickItem;
-        UGUIEventLestenerMacthScrollRect.Get(item1.gameObject).onPress = OnPressItem;
+        Button itemButton = getComponent<Button>("btn_item");
+        UGUIEventLestenerMacthScrollRect.Get(itemButton.gameObject).onClick = OnClickItem;
+        UGUIEventLestenerMacthScrollRect.Get(itemButton.gameObject).onPress = OnPressItem;
     }
 
-    void OnPressItem( GameObject go, bool b)
+    void OnPressItem( GameObject go, bool isPressed)
     {
         // The empty slot has no bean, so a long press does nothing.
         if(null == itemBean)
         {
             return ;
         }
-        if(b)
+        if(isPressed)
         {
             // Holding for 0.35 s opens the item details; releasing sooner stops the delayed call.
             delayCallId = CoroutineManager.Singleton.delayedCall(0.35f,ShowItemDesc);

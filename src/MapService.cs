@@ -99,8 +99,8 @@ public class MapService : BaseService<MapService>
 
     private void resReady(RMessage rMsg)
     {
-        var v = rMsg.deserialize<ResReady>();
-        obs_resReady.setProperty(v);
+        var res = rMsg.deserialize<ResReady>();
+        obs_resReady.setProperty(res);
     }
 
     //通知倒数开始

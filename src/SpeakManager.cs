@@ -29,10 +29,10 @@ public class SpeakManager : SingletonBehaviourTemp<SpeakManager>
     public AudioClip BytesToAudioClip(byte[] data)
     {
         //解压
-        byte[] data1 = GZip.unzip(data);
+        byte[] unzipped = GZip.unzip(data);
         // Decoded as mono, 8-bit, at FREQUENCY, with unity gain, matching the format
         // AudioClipToBytes produces.
-        return BytesToAudioClip(data1, 1, FREQUENCY, 1f);
+        return BytesToAudioClip(unzipped, 1, FREQUENCY, 1f);
     }
     /// <summary>
     /// AudioClip转换成byte[]

@@ -308,8 +308,8 @@ public class WindowJiesuanOutlineItem : UIInterfaceItem
             // Experience is mapped onto the 0.33–1 part of the bar, so an empty level still shows
             // a third. E.g. 50 of 100 gives 0.5 × 0.67 + 0.33 = 0.665.
             eValue = (float)BattingData.curUseHeroExp/lBean.t_level_exp * 0.67f + 0.33f;
-            float temp;
-            temp = (float)exp/lBean.t_level_exp * 0.67f + 0.33f;
+            float targetValue;
+            targetValue = (float)exp/lBean.t_level_exp * 0.67f + 0.33f;
             
             if (BattingData.curUseHeroExp < exp ) 
             {
@@ -322,18 +322,18 @@ public class WindowJiesuanOutlineItem : UIInterfaceItem
                 }
                 // Duration equals the distance to fill, so a full sweep from 0 to 1 takes one
                 // second.
-                float time = (temp-cur)/(1.0f);
+                float time = (targetValue-cur)/(1.0f);
 
                 DOTween.To(() => eValue, (x) => {
                     eValue = x;
                     img_exp.fillAmount = eValue;
-                }, temp, time);
+                }, targetValue, time);
                 playVoice(02053);
             }
             else
             {
                 if (img_exp != null)
-                    img_exp.fillAmount =temp;
+                    img_exp.fillAmount =targetValue;
             }
         }
     }
