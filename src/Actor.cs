@@ -341,10 +341,10 @@ public class Actor : AngelaBaby
 
     public virtual void moveWithSpeed(float speed, Transform trans)
     {
-        Vector3 changeForward = trans.position;
+        Vector3 position = trans.position;
         int type = buffManager.throughType;
         // When blocked, tries to slide instead of standing still.
-        if (!SingletonTemplate<MapManager>.Singleton.IsCanMove(currentDir, changeForward,type))
+        if (!SingletonTemplate<MapManager>.Singleton.IsCanMove(currentDir, position,type))
         {
             CheckSidesway(speed, trans);
             return;
@@ -528,9 +528,9 @@ public class Actor : AngelaBaby
     /// </summary>
     protected virtual void Sidesway(float speed, Transform trans)
     {
-        var changeForward = trans.position;
+        var position = trans.position;
         int type = buffManager.throughType;
-        SingletonTemplate<MapManager>.Singleton.PositionToServerPoint(changeForward, ref curPos);
+        SingletonTemplate<MapManager>.Singleton.PositionToServerPoint(position, ref curPos);
         float x = curPos.x - (int)curPos.x;
         float z = curPos.z - (int)curPos.z;
         //判断左右

@@ -7,7 +7,7 @@ using Data.Beans;
 public class BUffThroughPopo : Buff 
 {
 	float temoTimer = 0;
-	bool b = false;
+	bool isTinted = false;
 	Material mMat;
     Color addColor ;
 	/// <summary>
@@ -38,8 +38,8 @@ public class BUffThroughPopo : Buff
         if (Time.time - temoTimer > 0.2f)
         {
             temoTimer = Time.time;
-            b = !b;
-            if (b)
+            isTinted = !isTinted;
+            if (isTinted)
             {
                 mMat.SetColor("_Color", addColor);
             }

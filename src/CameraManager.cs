@@ -58,12 +58,12 @@ public class CameraManager : SingletonBehaviourTemp<CameraManager>
         Vector3 tmpPos = new Vector3(transForm.position.x, transForm.position.y + offect_y, transForm.position.z - offect_z);
         // Duration keeps the speed constant, e.g. 1800 units at speed 900 gives 2 s; rotation uses
         // the same time so both tweens end together.
-        float t = Vector3.Distance(tmpPos, mCamera.transform.position) / startMoveSpeed;
-        var t1 = mCamera.transform.DOMove(tmpPos, t,false);
-        var t2 = mCamera.transform.DORotate(new Vector3(fixedAngle, 0f, 0f), t);
-        t1.Play();t2.Play();
+        float duration = Vector3.Distance(tmpPos, mCamera.transform.position) / startMoveSpeed;
+        var moveTween = mCamera.transform.DOMove(tmpPos, duration,false);
+        var rotateTween = mCamera.transform.DORotate(new Vector3(fixedAngle, 0f, 0f), duration);
+        moveTween.Play();rotateTween.Play();
         // Following only starts once the move tween is complete.
-        t1.OnComplete(() => {
+        moveTween.OnComplete(() => {
             enabled = true;
         });
     }
