@@ -9,8 +9,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 18's second part: clones beside their template, ranking columns, the day-7 sign-in preview,
-// a match row for every fight type, the new player's guide, and the prefab defaults they show.
+// Rows cloned beside their template, the day-7 sign-in preview, a match row for every fight type,
+// the new player's guide, and the prefab defaults they show.
 [Collection("engine")]
 public class MatchAndGuideTests : IDisposable
 {
