@@ -147,10 +147,10 @@ public class UIBattlingOpt : UIInterfaceItem
 		while(coolTime > 0)
 		{
 			yield return new WaitForSeconds(0.01f);
-			float tempTime = allTime - (Time.time - nowTime);
-			float value = tempTime / allTime;
+			float remainTime = allTime - (Time.time - nowTime);
+			float value = remainTime / allTime;
 			img.fillAmount = value;
-			if(tempTime <= 0)
+			if(remainTime <= 0)
 			{
 				img.raycastTarget = false;
 				img.fillAmount = 0;

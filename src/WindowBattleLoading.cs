@@ -109,10 +109,10 @@ public class WindowBattleLoading : BaseUIWindow
         item.transform.localEulerAngles = Vector3.zero;
         item.transform.localScale = Vector3.one;
         item.gameObject.SetActive(true);
-        WindowBattleLoadingItem seeker = new WindowBattleLoadingItem(item);
-        seeker.Init(role);
+        WindowBattleLoadingItem row = new WindowBattleLoadingItem(item);
+        row.Init(role);
         // A duplicate roleId would make Add throw.
-        items.Add(role.roleId,seeker);
+        items.Add(role.roleId,row);
     }
 
 
@@ -136,7 +136,7 @@ public class WindowBattleLoading : BaseUIWindow
 /// </summary>
 public class WindowBattleLoadingItem : UIInterfaceItem
 {
-    int cur;
+    int target;
     Text txt_progress;
     long corId;
 
@@ -168,23 +168,23 @@ public class WindowBattleLoadingItem : UIInterfaceItem
     public void SetProgress(int p)
     {
         // Only stores the target; SetValue animates toward it.
-        cur = p;
+        target = p;
     }
 
     IEnumerator SetValue()
     {
         UGUISilder com_progress = getComponent<UGUISilder>("com_progress");
-        int temp = 0;
+        int shown = 0;
         while(true)
         {
-            if (cur > temp)
+            if (target > shown)
             {
-                // Moves in steps of 2, so it can run up to one step past cur, e.g. cur 45 shows
-                // 46%.
-                temp += 2;
+                // Moves in steps of 2, so it can run up to one step past target, e.g. target 45
+                // shows 46%.
+                shown += 2;
                 // When the step reaches 100 the row shows full and the coroutine ends, so later
                 // progress values are not shown.
-                if (temp >= 100)
+                if (shown >= 100)
                 {
                     txt_progress.text = "100%";
                     com_progress.Value = 1;
@@ -192,8 +192,8 @@ public class WindowBattleLoadingItem : UIInterfaceItem
                 }
                 else
                 {
-                    txt_progress.text = temp + "%";
-                    com_progress.Value = temp / 100f;
+                    txt_progress.text = shown + "%";
+                    com_progress.Value = shown / 100f;
                     yield return null;
                 }
             }
