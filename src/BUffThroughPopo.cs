@@ -7,7 +7,7 @@ using Data.Beans;
 public class BUffThroughPopo : Buff 
 {
 	float temoTimer = 0;
-	bool b = false;
+	bool isTinted = false;
 	Material mMat;
     Color addColor ;
 	/// <summary>
@@ -31,15 +31,15 @@ public class BUffThroughPopo : Buff
     {
         base.Update();
 		//monster的qte结束后有些时候要重新调用
-		if (mActor.buffManager.throughType == -1)
+		if (mActor.buffManager.throughType == BuffThroughTypeConfig.NOT_THROUGH)
 		 	mActor.buffManager.SetBuffThroughType(BuffThroughTypeConfig.THROUGH_);
 		
         // Tint toggles every 0.2 s, giving a 0.4 s red/white cycle.
         if (Time.time - temoTimer > 0.2f)
         {
             temoTimer = Time.time;
-            b = !b;
-            if (b)
+            isTinted = !isTinted;
+            if (isTinted)
             {
                 mMat.SetColor("_Color", addColor);
             }

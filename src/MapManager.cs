@@ -42,8 +42,7 @@ public class MapManager : SingletonTemplate<MapManager>
     public Vector2 GetMapPreferredSize()
     {
         // Example: 15 by 13 cells at unit 56 give 840 by 728.
-        Vector2 size = new Vector2(mapWidth * unit, mapHeight * unit);
-        return size;
+        return new Vector2(mapWidth * unit, mapHeight * unit);
     }
 
     //这个 Pivot 是UI的
@@ -261,13 +260,13 @@ public class MapManager : SingletonTemplate<MapManager>
         return true;
     }
 
-    public bool IsCanMove(Vec3 pos, int throughType = -1)
+    public bool IsCanMove(Vec3 pos, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         return IsCanMove(pos.x, pos.z, throughType);
     }
 
     //判断该点是否可以通过
-    public bool IsCanMove(float px, float py, int throughType = -1)
+    public bool IsCanMove(float px, float py, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         // Takes grid coordinates directly, not world positions; a cell off the grid is not passable.
         int reqX = (int)px;
@@ -277,7 +276,7 @@ public class MapManager : SingletonTemplate<MapManager>
     }
 
     //判断该点是否可以通过
-    public bool IsCanMove(MapPoint dir, Vector3 pos, int throughType = -1)
+    public bool IsCanMove(MapPoint dir, Vector3 pos, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         float p_x = pos.x / unit;
         float p_z = -(pos.z / unit);
@@ -334,7 +333,7 @@ public class MapManager : SingletonTemplate<MapManager>
         return MoveThroughCheck(ob, throughType);
     }
 
-    public bool IsCanMove(ActroMoveDir dir, Vector3 pos, int throughType = -1)
+    public bool IsCanMove(ActroMoveDir dir, Vector3 pos, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         float p_x = pos.x / unit;
         float p_z = -(pos.z / unit);
@@ -412,7 +411,7 @@ public class MapManager : SingletonTemplate<MapManager>
     /// <summary>
     /// Same test as above but with coordinates already in grid units.
     /// </summary>
-    public bool IsCanMove(ActroMoveDir dir, float p_x, float p_y, int throughType = -1)
+    public bool IsCanMove(ActroMoveDir dir, float p_x, float p_y, int throughType = BuffThroughTypeConfig.NOT_THROUGH)
     {
         int tmpx = (int)p_x;
         int tmpz = (int)p_y;
@@ -501,9 +500,9 @@ public class MapManager : SingletonTemplate<MapManager>
         // other value asks the obstacle itself.
         switch (throughType)
         {
-            case 0:
+            case BuffThroughTypeConfig.THROUGH_ALL:
                 return (ob.GetMoveType() != 2);
-            case 1:
+            case BuffThroughTypeConfig.THROUGH_:
                 return (ob is PopoObstacle);
             default:
                 return ob.IsCanMove();

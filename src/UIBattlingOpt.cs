@@ -147,10 +147,10 @@ public class UIBattlingOpt : UIInterfaceItem
 		while(coolTime > 0)
 		{
 			yield return new WaitForSeconds(0.01f);
-			float tempTime = allTime - (Time.time - nowTime);
-			float value = tempTime / allTime;
+			float remainTime = allTime - (Time.time - nowTime);
+			float value = remainTime / allTime;
 			img.fillAmount = value;
-			if(tempTime <= 0)
+			if(remainTime <= 0)
 			{
 				img.raycastTarget = false;
 				img.fillAmount = 0;
@@ -185,7 +185,7 @@ public class UIBattlingOpt : UIInterfaceItem
         if (SingletonTemplate<PlayerManager>.Singleton.MainPlayer.isCanMove())
             SingletonTemplate<FightService>.Singleton.reqCreatBomm(); 
         // Event 80001 is sent even when the player cannot move and no bomb is requested.
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(80001, null);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent((uint)ENGDEvent.GUIDE_MACTHSTEP, null);
     }
 
     void onBtnUseBattleItem()

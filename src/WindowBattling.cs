@@ -25,14 +25,14 @@ public class WindowBattling : BaseUIWindow
     {
         base.cacheComponents();
         txtTimeOver = getComponent<Text>("txtTimeOver");
-        UIInterface B = getComponent<UIInterface>("ins_opt");
+        UIInterface optIns = getComponent<UIInterface>("ins_opt");
 
-        battlingOpt = new UIBattlingOpt(B, this);
+        battlingOpt = new UIBattlingOpt(optIns, this);
         battlingOpt.Init(null);
 
-        UIInterface S = getComponent<UIInterface>("ins_Score");
+        UIInterface scoreIns = getComponent<UIInterface>("ins_Score");
 
-        scoreSetting = new UIBattlingScore(S);
+        scoreSetting = new UIBattlingScore(scoreIns);
 
         isOverFight = new XProperty<bool>(false);
     }
@@ -148,9 +148,9 @@ public class WindowBattling : BaseUIWindow
 
     private void MapBattleInfo(ResMapBattleInfo res)
     {
-        List<Actor> List = PlayerManager.Inst.getAllActor();
+        List<Actor> actors = PlayerManager.Inst.getAllActor();
 
-        foreach (var item in List)
+        foreach (var item in actors)
         {
 
             if (item.getCurState() == ActorState.Move)
@@ -164,7 +164,7 @@ public class WindowBattling : BaseUIWindow
         // callback reads it synchronously.
         tdFightType = getFightType((ReqFightType)res.type);
         isOverFight.setProperty(true);
-        WindowManager.Inst.open("WindowPlayEnd", res, UILayout.Center, UILayer.Popup);
+        WindowManager.Inst.open(WinNames.WindowPlayEnd, res, UILayout.Center, UILayer.Popup);
         // Challenge matches also report completion or failure under challengeId. A win
         // additionally sends fight event 2.
         if (res.type == (int)ReqFightType.Challenge)
@@ -307,9 +307,9 @@ public class WindowBattling : BaseUIWindow
             st = SystemSetWindow.Fight;
         }
         // This check stops repeated taps from opening a second copy of the settings window.
-        if (!WindowManager.Inst.isWindowOpen("WindowSystemSetting"))
+        if (!WindowManager.Inst.isWindowOpen(WinNames.WindowSystemSetting))
         {
-            WindowManager.Inst.open("WindowSystemSetting", st, UILayout.Center, UILayer.Popup);
+            WindowManager.Inst.open(WinNames.WindowSystemSetting, st, UILayout.Center, UILayer.Popup);
         }
     }
 
