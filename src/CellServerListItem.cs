@@ -35,7 +35,7 @@ public class CellServerListItem : SampleUICell
     {
         // The chosen server's data is saved for the login screen and the server list closes.
         SingletonTemplate<ServiceListManager>.Singleton.LoginShowService.setProperty(data);
-        SingletonTemplate<WindowManager>.Singleton.close("WindowServerList");
+        SingletonTemplate<WindowManager>.Singleton.close(WinNames.WindowServerList);
     }
 
     protected override void removeListeners()

@@ -38,8 +38,8 @@ public class UIEnterGame : UIInterfaceItem
 
     void onBtnServiceListClick()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowServerList"))
-            SingletonTemplate<WindowManager>.Singleton.open("WindowServerList", null, UILayout.Center, UILayer.Popup);
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowServerList))
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowServerList, null, UILayout.Center, UILayer.Popup);
     }
 
     void onBtnEnterClick()

@@ -38,14 +38,14 @@ public class UILoginBtnGroup : UIInterfaceItem
 
     void onBtnIDLoginClick()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowIDLoginGame"))
-            SingletonTemplate<WindowManager>.Singleton.open("WindowIDLoginGame", null, UILayout.Center, UILayer.Popup);
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowIDLoginGame))
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowIDLoginGame, null, UILayout.Center, UILayer.Popup);
     }
 
     void onBtnRegisterClick()
     {
         // false: a new account, not binding the guest one.
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowRegisterGame"))
-            SingletonTemplate<WindowManager>.Singleton.open("WindowRegisterGame", false, UILayout.Center, UILayer.Popup);
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowRegisterGame))
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowRegisterGame, false, UILayout.Center, UILayer.Popup);
     }
 }

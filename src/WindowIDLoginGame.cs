@@ -106,20 +106,20 @@ public class WindowIDLoginGame : BaseUIWindow
 
     void onBtnForgetPasswordClick()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowChangePassword"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowChangePassword))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowChangePassword", null, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowChangePassword, null, UILayout.Center, UILayer.Popup);
         }
 
     }
     //注册账号
     void onBtnRegister()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowRegisterGame"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowRegisterGame))
         {
             // The false passed here becomes isBind in the register window, which casts it straight
             // to bool.
-            SingletonTemplate<WindowManager>.Singleton.open("WindowRegisterGame", false, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowRegisterGame, false, UILayout.Center, UILayer.Popup);
         }
         // The login window closes whether or not the register window was already open.
         onClose();

@@ -141,7 +141,7 @@ public class WindowLoginScreen : BaseUIWindow
         // another month counts as already shown.
         if (System.DateTime.Now.Day != day)
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowGameNotify", null, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowGameNotify, null, UILayout.Center, UILayer.Popup);
         }
     }
 }

@@ -101,13 +101,13 @@ public class WindowServerList : BaseUIWindow
         switch (index)
         {
             case 1:
-                openSpecialChildWindow("WindowAllServiceList", recommendService);
+                openSpecialChildWindow(WinNames.WindowAllServiceList, recommendService);
                 break;
             case 2:
-                openSpecialChildWindow("WindowMyServiceList", haveMeService);
+                openSpecialChildWindow(WinNames.WindowMyServiceList, haveMeService);
                 break;
             case 3:
-                openSpecialChildWindow("WindowAllServiceList", serviceList);
+                openSpecialChildWindow(WinNames.WindowAllServiceList, serviceList);
                 break;
         }
     }
