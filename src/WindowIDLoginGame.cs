@@ -64,15 +64,15 @@ public class WindowIDLoginGame : BaseUIWindow
 
         // Both event handlers are removed again in removeListeners; keep the event ids matched on
         // both sides.
-        SingletonTemplate<GED>.Singleton.ED.addListener(101010, loginSucCloseWin);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101011, loginFailedCloseWin);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.LoginServerSucess, loginSucCloseWin);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.LoginServerError, loginFailedCloseWin);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101010, loginSucCloseWin);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101011, loginFailedCloseWin);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.LoginServerSucess, loginSucCloseWin);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.LoginServerError, loginFailedCloseWin);
     }
 
     void loginSucCloseWin(BaseEvent e)

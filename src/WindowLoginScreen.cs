@@ -23,9 +23,9 @@ public class WindowLoginScreen : BaseUIWindow
     protected override void addListeners()
     {
         base.addListeners();
-        // Event 101010 is the same one that closes the ID login and register windows, so this
+        // The login success event is the same one that closes the ID login and register windows, so this
         // screen switches panels on any successful login.
-        SingletonTemplate<GED>.Singleton.ED.addListener(101010, setDefService);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.LoginServerSucess, setDefService);
         MessageUtils.addNetworkListener((int)MHeroMsgID.M_CONNECT_SUCCESS, connectCallback);
         MessageUtils.addNetworkListener((int)MHeroMsgID.M_CONNECT_FAILED, connectFailed);
         MessageUtils.addNetworkListener((int)MHeroMsgID.M_CONNECT_TIMEOUT, connectFailed);
@@ -39,7 +39,7 @@ public class WindowLoginScreen : BaseUIWindow
     protected override void clearComponents()
     {
         base.clearComponents();
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101010, setDefService);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.LoginServerSucess, setDefService);
         MessageUtils.removeNetworkListener((int)MHeroMsgID.M_CONNECT_SUCCESS, connectCallback);
         MessageUtils.removeNetworkListener((int)MHeroMsgID.M_CONNECT_FAILED, connectFailed);
         MessageUtils.removeNetworkListener((int)MHeroMsgID.M_CONNECT_TIMEOUT, connectFailed);
@@ -55,7 +55,7 @@ public class WindowLoginScreen : BaseUIWindow
         ShowGameNotify();
         btnGroup.Init();
         enterGame.SetActive(false);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10301);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10301);
         SingletonTemplate<PopoTDMrg>.Singleton.codingGameInit(5f);
         // Bound without an immediate call; entering the main scene waits until the player info
         // actually changes.
@@ -76,7 +76,7 @@ public class WindowLoginScreen : BaseUIWindow
         SingletonTemplate<ServiceListManager>.Singleton.getLoginedServiceId();
         SingletonTemplate<ServiceListManager>.Singleton.getLoginShowService();
         bindProperty(SingletonTemplate<ServiceListManager>.Singleton.LoginShowService, enterGame.setService, true);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10701);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10701);
     }
 
     void connectCallback(RMessage rMsg)

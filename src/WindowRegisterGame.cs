@@ -70,15 +70,15 @@ public class WindowRegisterGame : BaseUIWindow
         mCom_PasswordResure.onEndEdit.AddListener(onValueChangePassWordResure);
         mCom_PhoneNum.onEndEdit.AddListener(onValueChangePhoneNum);
 
-        SingletonTemplate<GED>.Singleton.ED.addListener(101010, registerSuc);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101014, bindSuc);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.LoginServerSucess, registerSuc);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.WeiXinBindSuccess, bindSuc);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101010, registerSuc);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101014, bindSuc);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.LoginServerSucess, registerSuc);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.WeiXinBindSuccess, bindSuc);
     }
 
     void registerSuc(BaseEvent e)
@@ -86,14 +86,14 @@ public class WindowRegisterGame : BaseUIWindow
         // The phone number, not the account id, is stored as the saved login name together with
         // the password.
         SingletonTemplate<LoginManager>.Singleton.setPlayerPassword(mCom_PhoneNum.text, mCom_Password.text);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10601);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10601);
         onClose();
     }
 
     void bindSuc(BaseEvent e)
     {
         SingletonTemplate<LoginManager>.Singleton.setPlayerPassword(mCom_PhoneNum.text, mCom_Password.text);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10601);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10601);
         onClose();
     }
 
@@ -232,6 +232,6 @@ public class WindowRegisterGame : BaseUIWindow
         base.onShow();
         // Unboxing cast; a null or non-bool window parameter throws here.
         isBind = (bool)mWinParam;
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10501);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10501);
     }
 }
