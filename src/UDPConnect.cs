@@ -230,11 +230,11 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
                         // Pads with nulls so that index is in range. With Count 2 and index 3, two
                         // nulls are added, giving Count 4. If index is already below Count, the
                         // slot is overwritten.
-                        var length1 = index - receiveMsgs.Count;
-                        if (length1 >= 0)
+                        var padCount = index - receiveMsgs.Count;
+                        if (padCount >= 0)
                         {
-                            length1 = length1 + 1;
-                            for (int i = 0; i < length1; i++)
+                            padCount = padCount + 1;
+                            for (int i = 0; i < padCount; i++)
                             {
                                 receiveMsgs.Add(null);
                             }
@@ -299,10 +299,10 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
 
                     while (receiveMsgs.Count > 0)
                 {
-                    var var = receiveMsgs.GetMsg(0);
+                    var msg = receiveMsgs.GetMsg(0);
                     // A gap blocks the packets behind it. Once the gap's slot is over 2000 ms old,
                     // it is dropped, and the next pass dispatches what follows.
-                    if (var == null)
+                    if (msg == null)
                     {
                         var t = receiveMsgs.GetTicks(0);
                         var ts = (ticks - t) / 10000;
@@ -314,7 +314,7 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
                         break;
                     }
                     receiveMsgs.RemoveAt(0);
-                    DispatchMessage(var);
+                    DispatchMessage(msg);
                 }
             }
 
@@ -329,8 +329,8 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
                     // the queue cap evicts them.
                     if (ts > 80)
                     {
-                        var var = sendMsgs.GetMsg(i);
-                        udp.SendMsg(var, serverIpAddress);
+                        var msg = sendMsgs.GetMsg(i);
+                        udp.SendMsg(msg, serverIpAddress);
                         sendMsgs.ResetTicks(i, ticks);
                     }
                 }
@@ -373,12 +373,12 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
     /// <param name="id"></param>
     private void ReqClientendMsg(int id)
     {
-        byte[] var = null;
-        if (!sendMsgList.TryGetValue(id, out var))
+        byte[] msg = null;
+        if (!sendMsgList.TryGetValue(id, out msg))
         {
             return;
         }
-        udp.SendMsg(var, serverIpAddress);
+        udp.SendMsg(msg, serverIpAddress);
     }
 
 
@@ -389,7 +389,7 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
     private void Send(SMessage sMsg)
     {
         sendMsgIndex++;
-        var var = SingletonTemplate<PlayerInfo>.Singleton.roleId;
+        var roleId = SingletonTemplate<PlayerInfo>.Singleton.roleId;
 
         // This is 12 bytes: [seq int32][roleId int64]. Then [msgId int32] and the content follow.
         // A 20-byte content makes a 36-byte packet.
@@ -397,10 +397,10 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
 
         byte[] sendBts = WriteInt(sendMsgIndex);
 
-        byte[] play = WriteLong(var);
+        byte[] roleIdBts = WriteLong(roleId);
 
         Array.Copy(sendBts, 0, bytes, 0, sendBts.Length);
-        Array.Copy(play, 0, bytes, sendBts.Length, play.Length);
+        Array.Copy(roleIdBts, 0, bytes, sendBts.Length, roleIdBts.Length);
 
         int fillLength = sMsg.Content.Length;
 
@@ -429,14 +429,14 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
         }
     }
 
-    private void MsgReceiveEnter(int msgId)
+    private void MsgReceiveEnter(int seq)
     {
         // The ack is 8 bytes: [MSGRECEIVE][seq]. It relies on msgEnterHand, which is set after the
         // handshake.
-        var size = WriteInt(msgId);
+        var seqBts = WriteInt(seq);
         byte[] bytes = new byte[8];
         Array.Copy(msgEnterHand, 0, bytes, 0, 4);
-        Array.Copy(size, 0, bytes, 4, 4);
+        Array.Copy(seqBts, 0, bytes, 4, 4);
         udp.SendMsg(bytes, serverIpAddress);
     }
 
