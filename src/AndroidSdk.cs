@@ -117,8 +117,7 @@ public class AndroidSdk : ISdk {
         }
         ps.Add("key=YOUR_WECHAT_PAY_KEY");//这个是微信支付密钥！！！
         string str = string.Join("&", ps.ToArray());
-        string ret = Tools.getMd5(str).ToUpper();
-        return ret;
+        return Tools.getMd5(str).ToUpper();
 
     }
 

@@ -329,7 +329,6 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
     {
         PopoTDMrg.Singleton.codingGameInit(3.0f);
         string resPath = AppConst.UpdateUrl;
-        string timeNow = DateTime.Now.ToString("yyyymmddhhmmss");
         string url = resPath + "files.txt";
         updateCheck.setProperty(0);
         SingletonTemplate<WWWLoader>.Singleton.addRequest_New(url, mTimeout, onFileListSuccess, onFileListTimeout, onFileListFailed);
@@ -352,8 +351,7 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
         string str = System.Text.Encoding.UTF8.GetString(www.bytes);
         updateCheck.setProperty(100);
         errorTips.setProperty(string.Empty);
-        var serverFilelist = str;
-        updateFiles = GetUpdateFiles(serverFilelist);
+        updateFiles = GetUpdateFiles(str);
         StartPreDownloadFile();
     }
 
@@ -385,7 +383,6 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
             OnResourceInited();
             return;
         }
-        string timeNow = DateTime.Now.ToString("yyyymmddhhmmss");
         string resPath = AppConst.UpdateUrl;
         var file = updateFiles[0];
         string url = resPath + file.HashToString("filename");

@@ -18,8 +18,7 @@ public class GZip
         write.Write( data, 0, data.Length );
         // Close before ToArray so the gzip trailer is flushed into the stream.
         write.Close();
-        var write_data = stream.ToArray();
-        return write_data;
+        return stream.ToArray();
     }
 
     public static byte[] unzip( byte[] press )
@@ -33,7 +32,6 @@ public class GZip
         {
             memoryStream.Write( buffer, 0, seek );
         }
-        var data = memoryStream.ToArray();
-        return data;
+        return memoryStream.ToArray();
     }
 }

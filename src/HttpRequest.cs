@@ -78,7 +78,7 @@ public class HttpRequest : SingletonTemplate<HttpRequest>
 
 	public void RequestNoCallback(String url)
 	{
-		WWW www = new WWW(url);
+		new WWW(url);
 	}
 
 }

@@ -123,7 +123,6 @@ public class SDKHandler : MonoBehaviour {
         }
 
         int errCode = int.Parse(strArr[0]);
-        string str = strArr[1];
 
         switch (errCode) {
             case 0:

@@ -42,16 +42,15 @@ public class SocketHttp
             Logger.err("SocketHttp 请求失败:" + mUrl + " " + e.Message);
             body = null;
         }
-        string result = body;
         SingletonTemplate<ConnectManager>.Singleton.post(() =>
         {
-            if (result == null)
+            if (body == null)
             {
                 if (mFailCallback != null) mFailCallback();
             }
             else if (mCmpCallback != null)
             {
-                mCmpCallback(result);
+                mCmpCallback(body);
             }
         });
     }

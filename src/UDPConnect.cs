@@ -295,7 +295,6 @@ public class UDPConnect : SingletonBehaviourTemp<UDPConnect>
             {
             lock (receiveMsgs)
             {
-                    var count = receiveMsgs.Count;
 
                     while (receiveMsgs.Count > 0)
                 {

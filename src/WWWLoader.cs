@@ -15,7 +15,7 @@ public class WWWLoader : SingletonTemplate<WWWLoader> {
     /// The SocketHttp instance is not stored; creating it is enough to start the request.
     /// </summary>
     public void addRequestUseSocketHttp(string url, int timeout, float processLen, Action<string> cmpCallback = null, Action failCallback = null) {
-        SocketHttp shp = new SocketHttp(timeout, cmpCallback, processLen, failCallback, url, null);
+        new SocketHttp(timeout, cmpCallback, processLen, failCallback, url, null);
     }
     #endregion
 

@@ -97,8 +97,7 @@ public class WindowLoginScreen : BaseUIWindow
     {
         SingletonTemplate<PlayerInfo>.Singleton.Init(res);
         SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101016, null);
-        int reConnectState = res.reConnectState;
-        switch (reConnectState)
+        switch (res.reConnectState)
         {
             // Only state 0 loads the main scene; any other reconnect state leaves the player on
             // this screen.
