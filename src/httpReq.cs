@@ -24,43 +24,43 @@ public class HttpReq : SingletonTemplate<HttpReq>
 
     public void reqGuestLogin()
     {
-        Hashtable t = new Hashtable();
+        Hashtable param = new Hashtable();
         // The guest account is keyed to the device identifier.
-        t.Add("imei", SystemInfo.deviceUniqueIdentifier);
-        t.Add("platform", AppConst.GetPlatform());
-        t.Add("version", Application.version);
-        reqHttp("/LoginServer/guestLogin", t);
+        param.Add("imei", SystemInfo.deviceUniqueIdentifier);
+        param.Add("platform", AppConst.GetPlatform());
+        param.Add("version", Application.version);
+        reqHttp("/LoginServer/guestLogin", param);
     }
 
     public void reqQuickyLogin(UserInfo userInfo)
     {
-        Hashtable t = new Hashtable();
-        t.Add("platform", QuickSDK.getInstance().channelType());
-        t.Add("uid", userInfo.uid);
-        t.Add("token", userInfo.token);
-        t.Add("version", Application.version);
-        reqHttp("/LoginServer/quickLogin", t);
+        Hashtable param = new Hashtable();
+        param.Add("platform", QuickSDK.getInstance().channelType());
+        param.Add("uid", userInfo.uid);
+        param.Add("token", userInfo.token);
+        param.Add("version", Application.version);
+        reqHttp("/LoginServer/quickLogin", param);
     }
 
     private void LoginCallback(WWW www)
     {
         PublicWindowManager.Singleton.closeServiceDataWindow();
         // If the reply does not parse, the waiting window is closed but no tip is shown.
-        Hashtable t = www.text.ToHashtable();
-        if (t == null)
+        Hashtable reply = www.text.ToHashtable();
+        if (reply == null)
             return;
 
-        loginState(t);
+        loginState(reply);
     }
 
     private void ResetCallback(WWW www, bool change)
     {
         PublicWindowManager.Singleton.closeServiceDataWindow();
-        Hashtable t = www.text.ToHashtable();
-        if (t == null)
+        Hashtable reply = www.text.ToHashtable();
+        if (reply == null)
             return;
         // A failure shows the state's tip as a login does; a sent phone code shows nothing.
-        int state = t.HashToInt("state");
+        int state = reply.HashToInt("state");
         if (state != 0)
             PublicWindowManager.Singleton.openTipWindow(state < 0 && state >= -14 ? 975 - state : 990, 2f);
         if (change)
@@ -141,16 +141,16 @@ public class HttpReq : SingletonTemplate<HttpReq>
     private void PushCallBack(WWW www)
     {
         PublicWindowManager.Singleton.closeServiceDataWindow();
-        Hashtable t = www.text.ToHashtable();
-        if (t == null)
+        Hashtable reply = www.text.ToHashtable();
+        if (reply == null)
             return;
 
-        int state = t.HashToInt("state");
+        int state = reply.HashToInt("state");
         if (state == 0)
         {
-            PlayerInfo.Singleton.setHeadUrl(t.HashToString("headIconUrl"));
+            PlayerInfo.Singleton.setHeadUrl(reply.HashToString("headIconUrl"));
             PublicWindowManager.Singleton.openTipWindow(993, 2f);
-            PlayerService.Singleton.reqUploadHeadIcon(t.HashToString("headIconUrl"));
+            PlayerService.Singleton.reqUploadHeadIcon(reply.HashToString("headIconUrl"));
         }
         else
             PublicWindowManager.Singleton.openTipWindow(994, 2f);
