@@ -9,27 +9,27 @@ using System.Threading;
 public class QrCode : MonoBehaviour {
     WebCamTexture webCam;
     BarcodeReader barcodeReader;
-    int x = 400, y = 200, l = 300;
+    int x = 400, y = 200, side = 300;
     string code = string.Empty;
     List<Thread> threadList = new List<Thread>();
 
-    private string Set(Color32[] c32, int height, int width) {
+    private string DecodeCenterSquare(Color32[] c32, int height, int width) {
         if (!string.IsNullOrEmpty(code)) {
             return code;
         }
-        l = height / 2;
-        x = width / 2 - l / 2;
-        y = height / 2 - l / 2;
+        side = height / 2;
+        x = width / 2 - side / 2;
+        y = height / 2 - side / 2;
 
-        Color32[] c = new Color32[l * l];
-        for (int i = 0; i < l; i++) {
+        Color32[] c = new Color32[side * side];
+        for (int i = 0; i < side; i++) {
             int c32index = (y + i) * width + x;
-            Array.Copy(c32, c32index, c, i * l, l);
+            Array.Copy(c32, c32index, c, i * side, side);
         }
 
         Thread t = new Thread((object parameter) => {
             if (!string.IsNullOrEmpty(code)) { return; }
-            Result res = barcodeReader.Decode(c, l, l);
+            Result res = barcodeReader.Decode(c, side, side);
             if (res != null) {
                 code = res.Text;
             }
@@ -81,7 +81,7 @@ public class QrCode : MonoBehaviour {
     }
 
     private string DeQrCode(Color32[] c,int width,int height) {
-        return Set(c, height, width);
+        return DecodeCenterSquare(c, height, width);
     }
 
     IEnumerator StartUpCam(Action<WebCamTexture> camTexCallback, Action<string> qrCodeCallback) {
