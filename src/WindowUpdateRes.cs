@@ -14,7 +14,7 @@ public class WindowUpdateRes : MonoBehaviour {
 	/// Holds the total for the current phase: file count when extracting, byte count when
 	/// downloading.
 	/// </summary>
-	int value = 0;
+	int total = 0;
 
 	public GameObject obj_eventSys;
 	float curSize = 0;
@@ -40,15 +40,15 @@ public class WindowUpdateRes : MonoBehaviour {
 	}
 
 	private void startExtractResource(int v){
-		value = v;
+		total = v;
 		mSdr_value.value = 0;
-		mTxt_value.text = string.Format("释放资源(此过程不耗流量):{0}/{1}",0,value);
+		mTxt_value.text = string.Format("释放资源(此过程不耗流量):{0}/{1}",0,total);
 	}
 
 	private void extractResource(int v){
 		// Progress is done divided by total; a total of 0 makes the division give NaN or Infinity.
-		mSdr_value.value = (float)v/(float)value;
-		mTxt_value.text = string.Format("释放资源(此过程不耗流量):{0}/{1}",v,value);
+		mSdr_value.value = (float)v/(float)total;
+		mTxt_value.text = string.Format("释放资源(此过程不耗流量):{0}/{1}",v,total);
 	}
 
 	private void updateCheck(int v){
@@ -63,7 +63,7 @@ public class WindowUpdateRes : MonoBehaviour {
 		{
 			eSize = 0.01f;
 		}
-		value = v;
+		total = v;
 		curSize = 0;
 		mSdr_value.value = 0;
 		mTxt_value.text = string.Format("下载中:{0}/{1}Mb",0,eSize.ToString("F2"));
@@ -72,17 +72,17 @@ public class WindowUpdateRes : MonoBehaviour {
 	private void updateResource(int v){
 		// Each event adds a chunk to the running total, which updateSize resets for each download.
 		curSize += v;
-		mSdr_value.value = curSize/value;
-		float mm = (curSize/1024f)/1024f;
-		if(mm < 0.01f)
-		mm = 0.01f;
+		mSdr_value.value = curSize/total;
+		float doneMb = (curSize/1024f)/1024f;
+		if(doneMb < 0.01f)
+		doneMb = 0.01f;
 		
-		float eSize = value/1024f/1024f;
+		float eSize = total/1024f/1024f;
 		if(eSize < 0.01f)
 		{
 			eSize = 0.01f;
 		}
-		mTxt_value.text = string.Format("下载中:{0}/{1}Mb",mm.ToString("F2"),eSize.ToString("F2"));
+		mTxt_value.text = string.Format("下载中:{0}/{1}Mb",doneMb.ToString("F2"),eSize.ToString("F2"));
 	}
 
 	private void VersionUpdate(int i){
