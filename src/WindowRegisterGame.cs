@@ -165,8 +165,8 @@ public class WindowRegisterGame : BaseUIWindow
         }
 
         //请输入正确的手机号码
-        Regex regex1 = new Regex("^(13|14|15|16|17|18|19)[0-9]{9}$");
-        if (!regex1.IsMatch(mCom_PhoneNum.text))
+        Regex phoneReg = new Regex("^(13|14|15|16|17|18|19)[0-9]{9}$");
+        if (!phoneReg.IsMatch(mCom_PhoneNum.text))
         {
             SingletonTemplate<PublicWindowManager>.Singleton.openTipWindow(1047, 2);
             return;
@@ -188,15 +188,15 @@ public class WindowRegisterGame : BaseUIWindow
     void onBtnGetAuthcodeClick()
     {
         //请输入正确的手机号码
-        Regex regex1 = new Regex("^(13|14|15|16|17|18|19)[0-9]{9}$");
-        if (!regex1.IsMatch(mCom_PhoneNum.text))
+        Regex phoneReg = new Regex("^(13|14|15|16|17|18|19)[0-9]{9}$");
+        if (!phoneReg.IsMatch(mCom_PhoneNum.text))
         {
             SingletonTemplate<PublicWindowManager>.Singleton.openTipWindow(1047, 2);
             return;
         }
-        Hashtable dataNew1 = new Hashtable();
-        dataNew1.Add("phone", mCom_PhoneNum.text);
-        SingletonTemplate<HttpReq>.Singleton.reqHttp("/LoginServer/phoneCode", dataNew1);
+        Hashtable sendDic = new Hashtable();
+        sendDic.Add("phone", mCom_PhoneNum.text);
+        SingletonTemplate<HttpReq>.Singleton.reqHttp("/LoginServer/phoneCode", sendDic);
         // The button stays disabled until the 60 second countdown ends; closing the window does
         // not re-enable it here.
         mBtnGetAuthcode.interactable = false;
