@@ -112,8 +112,8 @@ public class AndroidSdk : ISdk {
             sParams.Add(dic.Key.Split('#')[0], dic.Value);
         }
         List<string> ps = new List<string>();
-        foreach (var paster in sParams) {
-            ps.Add(string.Format("{0}={1}", paster.Key, paster.Value));
+        foreach (var pair in sParams) {
+            ps.Add(string.Format("{0}={1}", pair.Key, pair.Value));
         }
         ps.Add("key=YOUR_WECHAT_PAY_KEY");//这个是微信支付密钥！！！
         string str = string.Join("&", ps.ToArray());

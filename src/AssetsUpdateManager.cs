@@ -69,11 +69,11 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
         string curV = "0.1.1";
         if (File.Exists(AppConst.VersionFile))
         {
-            var ss = File.ReadAllText(AppConst.VersionFile);
-            int r = VersionComparison(ss, curV);
-            if (r > 0)
+            var stored = File.ReadAllText(AppConst.VersionFile);
+            int storedCompare = VersionComparison(stored, curV);
+            if (storedCompare > 0)
             {
-                curV = ss;
+                curV = stored;
             }
         }
         var versionCompare = VersionComparison(newV, curV);
@@ -158,9 +158,9 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
     {
         StartCoroutine(ExtractMapResource());
         // GetInt returns 0 when the key is missing, so a first run always extracts.
-        int isExit = PlayerPrefs.GetInt("extractAssets");
+        int extracted = PlayerPrefs.GetInt("extractAssets");
         bool isExists = Directory.Exists(GameConfig.DataPath) && File.Exists(GameConfig.DataPath + "files.txt");
-        if (isExit == 0)
+        if (extracted == 0)
         {
             isExists = false;
         }

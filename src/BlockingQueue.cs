@@ -48,8 +48,8 @@ public class BlockingQueue<TVal> where TVal : class
     {
         lock (mSyncObj)
         {
-            int num = Math.Min(len, mQueue.Count);
-            for (int i = 0; i < num; i++)
+            int count = Math.Min(len, mQueue.Count);
+            for (int i = 0; i < count; i++)
             {
                 TVal val = this.get();
                 if (val != null)

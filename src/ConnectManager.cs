@@ -27,13 +27,13 @@ public class ConnectManager : SingletonTemplate<ConnectManager>
     {
         while (true)
         {
-            Action a;
+            Action action;
             lock (mPosted)
             {
                 if (mPosted.Count == 0) break;
-                a = mPosted.Dequeue();
+                action = mPosted.Dequeue();
             }
-            a();
+            action();
         }
         SingletonTemplate<HeartBeatManager>.Singleton.update(deltaTime);
     }

@@ -25,12 +25,12 @@ public class GZip
     {
         var read = new GZipInputStream( new MemoryStream( press ) );
         var memoryStream = new MemoryStream();
-        int seek = 0;
+        int count = 0;
         var buffer = new byte[ 4096 ];
         // Reads 4096-byte chunks until Read returns 0 at end of data.
-        while( ( seek = read.Read( buffer, 0, buffer.Length ) ) != 0 )
+        while( ( count = read.Read( buffer, 0, buffer.Length ) ) != 0 )
         {
-            memoryStream.Write( buffer, 0, seek );
+            memoryStream.Write( buffer, 0, count );
         }
         return memoryStream.ToArray();
     }

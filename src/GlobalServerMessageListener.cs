@@ -70,13 +70,13 @@ public class GlobalServerMessageListener : SingletonTemplate<GlobalServerMessage
     /// <summary>
     /// 收到程序的前后台切换
     /// </summary>
-    /// <param name="p"></param>
-    public void OnApplicationPause(bool p)
+    /// <param name="paused"></param>
+    public void OnApplicationPause(bool paused)
     {
         if (CoroutineManager.Singleton == null)
             return;
 
-        if (!p)
+        if (!paused)
         {
             // The return-to-foreground event is sent after 0.5 seconds instead of straight away.
             CoroutineManager.Singleton.delayedCall(0.5f, () => {
@@ -88,9 +88,9 @@ public class GlobalServerMessageListener : SingletonTemplate<GlobalServerMessage
             SingletonTemplate<GED>.Singleton.ED.dispatchEvent(101080, null);
                
             //返回的请求判断
-            bool isnewwork = NetworkManager.Singleton.isConnected();
+            bool connected = NetworkManager.Singleton.isConnected();
             // The back-page request is only sent while a network connection exists.
-            if (!isnewwork)
+            if (!connected)
                 return;
             SingletonTemplate<PlayerService>.Singleton.reqEnterBackPage();
         }
