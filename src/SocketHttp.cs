@@ -95,8 +95,8 @@ public class SocketHttp
                 }
                 if (bodyStart >= 0 && total > 0 && mProgress != null)
                 {
-                    float p = Math.Min(1f, (all.Length - bodyStart) / (float)total) * mProcessLen;
-                    SingletonTemplate<ConnectManager>.Singleton.post(() => mProgress(p));
+                    float progress = Math.Min(1f, (all.Length - bodyStart) / (float)total) * mProcessLen;
+                    SingletonTemplate<ConnectManager>.Singleton.post(() => mProgress(progress));
                 }
             }
             if (bodyStart < 0) return null;

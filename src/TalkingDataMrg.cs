@@ -49,10 +49,10 @@ public class TalkingDataMrg : SingletonTemplate<TalkingDataMrg>
 
     public void codingFightEvent(int step, int challengeId)
     {
-        Dictionary<string, object> p = new Dictionary<string, object>();
-        p.Add("step", step);
-        p.Add("challengeId", challengeId);
-        TalkingDataGA.OnEvent("fightEvent", p);
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
+        parameters.Add("step", step);
+        parameters.Add("challengeId", challengeId);
+        TalkingDataGA.OnEvent("fightEvent", parameters);
     }
 
     /// <summary>
@@ -60,17 +60,17 @@ public class TalkingDataMrg : SingletonTemplate<TalkingDataMrg>
     /// </summary>
     public void codingFightTime(int fightType, int stage, int seconds)
     {
-        Dictionary<string, object> p = new Dictionary<string, object>();
-        p.Add("fightType", fightType);
-        p.Add("stage", stage);
-        p.Add("seconds", seconds);
-        TalkingDataGA.OnEvent("fightTime", p);
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
+        parameters.Add("fightType", fightType);
+        parameters.Add("stage", stage);
+        parameters.Add("seconds", seconds);
+        TalkingDataGA.OnEvent("fightTime", parameters);
     }
 
     public void codingMallItemClickToTD(string itemName)
     {
-        Dictionary<string, object> p = new Dictionary<string, object>();
-        p.Add("item", itemName);
-        TalkingDataGA.OnEvent("mallItemClick", p);
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
+        parameters.Add("item", itemName);
+        TalkingDataGA.OnEvent("mallItemClick", parameters);
     }
 }
