@@ -386,7 +386,7 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
         string resPath = AppConst.UpdateUrl;
         var file = updateFiles[0];
         string url = resPath + file.HashToString("filename");
-        SingletonTemplate<WWWLoader>.Singleton.addRequestWithFilesize(url, file.HashToInt("size"), OnFiletSuccess, OnFileTimeOutCallBack, OnFileFailCallBack, OnProgress, "_UpdateRes");
+        SingletonTemplate<WWWLoader>.Singleton.addRequestWithFilesize(url, file.HashToInt("size"), OnFiletSuccess, OnFileTimeOutCallBack, OnFileFailCallBack, OnProgress, WWWLoader.hotUpdate);
     }
 
     void OnProgress(float v)
