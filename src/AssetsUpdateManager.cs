@@ -69,11 +69,11 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
         string curV = "0.1.1";
         if (File.Exists(AppConst.VersionFile))
         {
-            var ss = File.ReadAllText(AppConst.VersionFile);
-            int r = VersionComparison(ss, curV);
-            if (r > 0)
+            var stored = File.ReadAllText(AppConst.VersionFile);
+            int storedCompare = VersionComparison(stored, curV);
+            if (storedCompare > 0)
             {
-                curV = ss;
+                curV = stored;
             }
         }
         var versionCompare = VersionComparison(newV, curV);
@@ -158,9 +158,9 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
     {
         StartCoroutine(ExtractMapResource());
         // GetInt returns 0 when the key is missing, so a first run always extracts.
-        int isExit = PlayerPrefs.GetInt("extractAssets");
+        int extracted = PlayerPrefs.GetInt("extractAssets");
         bool isExists = Directory.Exists(GameConfig.DataPath) && File.Exists(GameConfig.DataPath + "files.txt");
-        if (isExit == 0)
+        if (extracted == 0)
         {
             isExists = false;
         }
@@ -329,7 +329,6 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
     {
         PopoTDMrg.Singleton.codingGameInit(3.0f);
         string resPath = AppConst.UpdateUrl;
-        string timeNow = DateTime.Now.ToString("yyyymmddhhmmss");
         string url = resPath + "files.txt";
         updateCheck.setProperty(0);
         SingletonTemplate<WWWLoader>.Singleton.addRequest_New(url, mTimeout, onFileListSuccess, onFileListTimeout, onFileListFailed);
@@ -352,8 +351,7 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
         string str = System.Text.Encoding.UTF8.GetString(www.bytes);
         updateCheck.setProperty(100);
         errorTips.setProperty(string.Empty);
-        var serverFilelist = str;
-        updateFiles = GetUpdateFiles(serverFilelist);
+        updateFiles = GetUpdateFiles(str);
         StartPreDownloadFile();
     }
 
@@ -385,11 +383,10 @@ public class AssetsUpdateManager : SingletonBehaviourTemp<AssetsUpdateManager>
             OnResourceInited();
             return;
         }
-        string timeNow = DateTime.Now.ToString("yyyymmddhhmmss");
         string resPath = AppConst.UpdateUrl;
         var file = updateFiles[0];
         string url = resPath + file.HashToString("filename");
-        SingletonTemplate<WWWLoader>.Singleton.addRequestWithFilesize(url, file.HashToInt("size"), OnFiletSuccess, OnFileTimeOutCallBack, OnFileFailCallBack, OnProgress, "_UpdateRes");
+        SingletonTemplate<WWWLoader>.Singleton.addRequestWithFilesize(url, file.HashToInt("size"), OnFiletSuccess, OnFileTimeOutCallBack, OnFileFailCallBack, OnProgress, WWWLoader.hotUpdate);
     }
 
     void OnProgress(float v)

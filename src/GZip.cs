@@ -18,22 +18,20 @@ public class GZip
         write.Write( data, 0, data.Length );
         // Close before ToArray so the gzip trailer is flushed into the stream.
         write.Close();
-        var write_data = stream.ToArray();
-        return write_data;
+        return stream.ToArray();
     }
 
     public static byte[] unzip( byte[] press )
     {
         var read = new GZipInputStream( new MemoryStream( press ) );
         var memoryStream = new MemoryStream();
-        int seek = 0;
+        int count = 0;
         var buffer = new byte[ 4096 ];
         // Reads 4096-byte chunks until Read returns 0 at end of data.
-        while( ( seek = read.Read( buffer, 0, buffer.Length ) ) != 0 )
+        while( ( count = read.Read( buffer, 0, buffer.Length ) ) != 0 )
         {
-            memoryStream.Write( buffer, 0, seek );
+            memoryStream.Write( buffer, 0, count );
         }
-        var data = memoryStream.ToArray();
-        return data;
+        return memoryStream.ToArray();
     }
 }

@@ -42,16 +42,15 @@ public class SocketHttp
             Logger.err("SocketHttp 请求失败:" + mUrl + " " + e.Message);
             body = null;
         }
-        string result = body;
         SingletonTemplate<ConnectManager>.Singleton.post(() =>
         {
-            if (result == null)
+            if (body == null)
             {
                 if (mFailCallback != null) mFailCallback();
             }
             else if (mCmpCallback != null)
             {
-                mCmpCallback(result);
+                mCmpCallback(body);
             }
         });
     }
@@ -96,8 +95,8 @@ public class SocketHttp
                 }
                 if (bodyStart >= 0 && total > 0 && mProgress != null)
                 {
-                    float p = Math.Min(1f, (all.Length - bodyStart) / (float)total) * mProcessLen;
-                    SingletonTemplate<ConnectManager>.Singleton.post(() => mProgress(p));
+                    float progress = Math.Min(1f, (all.Length - bodyStart) / (float)total) * mProcessLen;
+                    SingletonTemplate<ConnectManager>.Singleton.post(() => mProgress(progress));
                 }
             }
             if (bodyStart < 0) return null;

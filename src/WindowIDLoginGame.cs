@@ -64,15 +64,15 @@ public class WindowIDLoginGame : BaseUIWindow
 
         // Both event handlers are removed again in removeListeners; keep the event ids matched on
         // both sides.
-        SingletonTemplate<GED>.Singleton.ED.addListener(101010, loginSucCloseWin);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101011, loginFailedCloseWin);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.LoginServerSucess, loginSucCloseWin);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.LoginServerError, loginFailedCloseWin);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101010, loginSucCloseWin);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101011, loginFailedCloseWin);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.LoginServerSucess, loginSucCloseWin);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.LoginServerError, loginFailedCloseWin);
     }
 
     void loginSucCloseWin(BaseEvent e)
@@ -106,20 +106,20 @@ public class WindowIDLoginGame : BaseUIWindow
 
     void onBtnForgetPasswordClick()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowChangePassword"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowChangePassword))
         {
-            SingletonTemplate<WindowManager>.Singleton.open("WindowChangePassword", null, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowChangePassword, null, UILayout.Center, UILayer.Popup);
         }
 
     }
     //注册账号
     void onBtnRegister()
     {
-        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen("WindowRegisterGame"))
+        if (!SingletonTemplate<WindowManager>.Singleton.isWindowOpen(WinNames.WindowRegisterGame))
         {
             // The false passed here becomes isBind in the register window, which casts it straight
             // to bool.
-            SingletonTemplate<WindowManager>.Singleton.open("WindowRegisterGame", false, UILayout.Center, UILayer.Popup);
+            SingletonTemplate<WindowManager>.Singleton.open(WinNames.WindowRegisterGame, false, UILayout.Center, UILayer.Popup);
         }
         // The login window closes whether or not the register window was already open.
         onClose();

@@ -70,15 +70,15 @@ public class WindowRegisterGame : BaseUIWindow
         mCom_PasswordResure.onEndEdit.AddListener(onValueChangePassWordResure);
         mCom_PhoneNum.onEndEdit.AddListener(onValueChangePhoneNum);
 
-        SingletonTemplate<GED>.Singleton.ED.addListener(101010, registerSuc);
-        SingletonTemplate<GED>.Singleton.ED.addListener(101014, bindSuc);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.LoginServerSucess, registerSuc);
+        SingletonTemplate<GED>.Singleton.ED.addListener((int)EventId.WeiXinBindSuccess, bindSuc);
     }
 
     protected override void removeListeners()
     {
         base.removeListeners();
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101010, registerSuc);
-        SingletonTemplate<GED>.Singleton.ED.removeListener(101014, bindSuc);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.LoginServerSucess, registerSuc);
+        SingletonTemplate<GED>.Singleton.ED.removeListener((int)EventId.WeiXinBindSuccess, bindSuc);
     }
 
     void registerSuc(BaseEvent e)
@@ -86,14 +86,14 @@ public class WindowRegisterGame : BaseUIWindow
         // The phone number, not the account id, is stored as the saved login name together with
         // the password.
         SingletonTemplate<LoginManager>.Singleton.setPlayerPassword(mCom_PhoneNum.text, mCom_Password.text);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10601);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10601);
         onClose();
     }
 
     void bindSuc(BaseEvent e)
     {
         SingletonTemplate<LoginManager>.Singleton.setPlayerPassword(mCom_PhoneNum.text, mCom_Password.text);
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10601);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10601);
         onClose();
     }
 
@@ -165,8 +165,8 @@ public class WindowRegisterGame : BaseUIWindow
         }
 
         //请输入正确的手机号码
-        Regex regex1 = new Regex("^(13|14|15|16|17|18|19)[0-9]{9}$");
-        if (!regex1.IsMatch(mCom_PhoneNum.text))
+        Regex phoneReg = new Regex("^(13|14|15|16|17|18|19)[0-9]{9}$");
+        if (!phoneReg.IsMatch(mCom_PhoneNum.text))
         {
             SingletonTemplate<PublicWindowManager>.Singleton.openTipWindow(1047, 2);
             return;
@@ -188,15 +188,15 @@ public class WindowRegisterGame : BaseUIWindow
     void onBtnGetAuthcodeClick()
     {
         //请输入正确的手机号码
-        Regex regex1 = new Regex("^(13|14|15|16|17|18|19)[0-9]{9}$");
-        if (!regex1.IsMatch(mCom_PhoneNum.text))
+        Regex phoneReg = new Regex("^(13|14|15|16|17|18|19)[0-9]{9}$");
+        if (!phoneReg.IsMatch(mCom_PhoneNum.text))
         {
             SingletonTemplate<PublicWindowManager>.Singleton.openTipWindow(1047, 2);
             return;
         }
-        Hashtable dataNew1 = new Hashtable();
-        dataNew1.Add("phone", mCom_PhoneNum.text);
-        SingletonTemplate<HttpReq>.Singleton.reqHttp("/LoginServer/phoneCode", dataNew1);
+        Hashtable sendDic = new Hashtable();
+        sendDic.Add("phone", mCom_PhoneNum.text);
+        SingletonTemplate<HttpReq>.Singleton.reqHttp("/LoginServer/phoneCode", sendDic);
         // The button stays disabled until the 60 second countdown ends; closing the window does
         // not re-enable it here.
         mBtnGetAuthcode.interactable = false;
@@ -232,6 +232,6 @@ public class WindowRegisterGame : BaseUIWindow
         base.onShow();
         // Unboxing cast; a null or non-bool window parameter throws here.
         isBind = (bool)mWinParam;
-        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(70000, 10501);
+        SingletonTemplate<GED>.Singleton.ED.dispatchEvent(GameEvent.COLLECT_GAME_EVENT, 10501);
     }
 }
